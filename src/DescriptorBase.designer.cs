@@ -1,0 +1,10 @@
+using System.CodeDom.Compiler;
+
+internal abstract class DescriptorBase
+{
+    public abstract byte Kind();
+
+    protected DescriptorBase()
+    {
+    }
+}
