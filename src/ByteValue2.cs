@@ -1,3 +1,5 @@
+using System;
+
 internal sealed partial class ByteValue2 : ValueNode
 {
     /// <summary>
@@ -7,5 +9,34 @@ internal sealed partial class ByteValue2 : ValueNode
     public ByteValue2()
     {
         // Nothing
+    }
+    public bool GetValue()
+    {
+        return value;
+    }
+    public override object GetObjectValue()
+    {
+        return GetValue();
+    }
+    public override void SetValue(object obj)
+    {
+        value = Convert.ToBoolean(obj);
+    }
+    public override int GetTypeId()
+    {
+        return 19;
+    }
+    public override ValueNode Clone()
+    {
+        ByteValue2 clone = new ByteValue2();
+        clone.value = value;
+        clone.SetValueType(GetValueType());
+        return clone;
+    }
+    public override ValueNode copy(ValueNode d)
+    {
+        SetValueType(d.GetValueType());
+        SetValue(d.GetObjectValue());
+        return this;
     }
 }

@@ -79,7 +79,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		this.fillItemListHandler = new ConnectionDialog.UpdateUiHandler(this.FillItemList);
 		this.fillAddressListHandler = new ConnectionDialog.UpdateUiHandler(this.FillAddressList);
 		// Replaces the designer default with the stored port. The field itself is hidden.
-		this.portSpinEdit.Value = (decimal)AppSettings.bbo;
+		this.portSpinEdit.Value = (decimal)AppSettings.DebugLevel;
 	}
 
 	public DatabaseConnection GetSession()
@@ -122,7 +122,7 @@ public sealed partial class ConnectionDialog : XtraForm
 	public int OpenConnection()
 	{
 		string text = string.Empty;
-		text = AppSettings.brc();
+		text = AppSettings.LoadStoredValue();
 		int result = -1;
 		try
 		{
@@ -133,7 +133,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		catch (Exception ex)
 		{
 			result = 1;
-			MessageBox.Show(StringTable.bhg(1859993959) + ex.Message, AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(StringTable.bhg(1859993959) + ex.Message, AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 		return result;
 	}
@@ -158,7 +158,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		}
 		foreach (DataRow dataRow in dataTable.Rows)
 		{
-			this.savedAddresses.Add(ValueConverter.bkq(dataRow[StringTable.bhg(1860009704)]));
+			this.savedAddresses.Add(ValueConverter.ToText(dataRow[StringTable.bhg(1860009704)]));
 		}
 		// The combo box may only be filled on the UI thread, so the update is marshalled there.
 		if (base.InvokeRequired)
@@ -186,7 +186,7 @@ public sealed partial class ConnectionDialog : XtraForm
 	{
 		// The database name comes from the selected list entry, while the server address and port
 		// come from the combo box and the hidden port field.
-		this.connection = new DatabaseConnection(this.itemListBox.SelectedValue.ToString(), AppSettings.bbq, AppSettings.bbp, this.addressComboBox.Text.Trim(), Convert.ToInt32(this.portSpinEdit.Value));
+		this.connection = new DatabaseConnection(this.itemListBox.SelectedValue.ToString(), AppSettings.Notes, AppSettings.Tag, this.addressComboBox.Text.Trim(), Convert.ToInt32(this.portSpinEdit.Value));
 		int num = this.connection.Open2();
 		this.selectedDatabase = this.addressComboBox.Text.Trim();
 		this.selectedServer = this.itemListBox.Text.Trim();
@@ -196,7 +196,7 @@ public sealed partial class ConnectionDialog : XtraForm
 			// value: 0 lets the dialog close, while -1 or 5 keeps it open.
 			num = this.CheckSetup();
 			// The shared connection is published even when CheckSetup rejects the installation.
-			AppConfig.azv = this.connection;
+			AppConfig.Handler = this.connection;
 		}
 		return num;
 	}
@@ -208,14 +208,14 @@ public sealed partial class ConnectionDialog : XtraForm
 	public int TryConnect(string a, string b)
 	{
 		int result = -1;
-		this.connection = new DatabaseConnection(b, AppSettings.bbq, AppSettings.bbp, a, AppSettings.bbo);
+		this.connection = new DatabaseConnection(b, AppSettings.Notes, AppSettings.Tag, a, AppSettings.DebugLevel);
 		if (this.connection.Open2() == 0)
 		{
 			result = 1;
 			this.selectedServer = b;
 			this.selectedDatabase = a;
 			int num = this.CheckSetup();
-			AppConfig.azv = this.connection;
+			AppConfig.Handler = this.connection;
 			if (num != 0)
 			{
 				result = -1;
@@ -246,8 +246,8 @@ public sealed partial class ConnectionDialog : XtraForm
 		// If several rows come back, the last one supplies both values.
 		foreach (DataRow dataRow in dataTable.Rows)
 		{
-			text2 = ValueConverter.bkq(dataRow[StringTable.bhg(1859995559)]);
-			text3 = ValueConverter.bkq(dataRow[StringTable.bhg(1860009567)]);
+			text2 = ValueConverter.ToText(dataRow[StringTable.bhg(1859995559)]);
+			text3 = ValueConverter.ToText(dataRow[StringTable.bhg(1860009567)]);
 			num = 0;
 		}
 		num2 = Convert.ToInt32(text2);
@@ -308,7 +308,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		state.errorMessage = string.Empty;
 		// A null list means the lookup failed. The state object then reports errorMessage on the
 		// UI thread instead of filling the list.
-		System.Collections.ArrayList arrayList = DatabaseConnection.ListTableNames(this.addressComboBox.Text, Convert.ToInt32(portSpinEdit.Value), AppSettings.bbq, AppSettings.bbp, out state.errorMessage);
+		System.Collections.ArrayList arrayList = DatabaseConnection.ListTableNames(this.addressComboBox.Text, Convert.ToInt32(portSpinEdit.Value), AppSettings.Notes, AppSettings.Tag, out state.errorMessage);
 		if (arrayList == null)
 		{
 			if (this.InvokeRequired)
@@ -335,17 +335,17 @@ public sealed partial class ConnectionDialog : XtraForm
 	private bool IsKnownCode(string a)
 	{
 		bool result = false;
-		if (AppSettings.bag.Equals(a))
+		if (AppSettings.DatabaseName.Equals(a))
 		{
 			result = true;
 			return result;
 		}
-		if (AppSettings.bah.Equals(a))
+		if (AppSettings.ConnectionString.Equals(a))
 		{
 			result = true;
 			return result;
 		}
-		if (AppSettings.bai.Equals(a))
+		if (AppSettings.ProxyAddress.Equals(a))
 		{
 			result = true;
 			return result;
@@ -375,7 +375,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		// Connect needs a selected entry, because SelectedValue is read from it.
 		if (this.itemListBox.SelectedIndex == -1)
 		{
-			MessageBox.Show(StringTable.bhg(1860009798), AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(StringTable.bhg(1860009798), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			return;
 		}
 		if (this.addressComboBox.Text.Trim().Equals(string.Empty))
@@ -406,9 +406,9 @@ public sealed partial class ConnectionDialog : XtraForm
 	private void OnBrowseClick(object sender, EventArgs e)
 	{
 		FileBrowser fileBrowser = new FileBrowser();
-		if (fileBrowser.brd() == 0)
+		if (fileBrowser.ShowPicker() == 0)
 		{
-			this.addressComboBox.Text = fileBrowser.bgg();
+			this.addressComboBox.Text = fileBrowser.GetSelectedName();
 			// Entries found for the previous address no longer apply once a new file is chosen.
 			this.itemListBox.Items.Clear();
 		}
@@ -639,6 +639,16 @@ public sealed partial class ConnectionDialog : XtraForm
 
 		public SearchState()
 		{
+		}
+
+		public void axm()
+		{
+			this.owner.ShowWarning(this.errorMessage);
+		}
+
+		public void axn()
+		{
+			this.owner.FillItemList();
 		}
 	}
 

@@ -6,6 +6,10 @@ abstract partial class ValueNode
     public abstract void SetValue(object obj);
     public abstract ValueNode Clone();
     public abstract ValueNode copy(ValueNode node);
+    public abstract object GetObjectValue();
+    public abstract int GetTypeId();
+    public Type GetValueType() { return currentType; }
+    public void SetValueType(Type type) { currentType = type; }
 }
 /// <summary>
 /// Holds a single byte and converts other numeric holders into it.
@@ -64,13 +68,13 @@ sealed class ByteValue : ValueNode
             case 19: Amount(Convert.ToByte(((ByteValue2)d).GetValue())); break;
             case 10: Amount(((ByteValue)d).Amount()); break;
             case 13: Amount((byte)((Int16Value)d).GetValue()); break;
-            case 8: Amount((byte)((DecimalValue)d).GetValue()); break;
+            case 8: Amount((byte)((DecimalValue)d).Value()); break;
             case 7: Amount((byte)((LongValue)d).GetValue()); break;
             case 4: Amount((byte)((SByteValueWrapper)d).GetSByteValue()); break;
             case 22: Amount(Convert.ToByte((object)((EnumValueWrapper)d).GetEnumValue())); break;
             case 12: Amount((byte)((DoubleValue)d).GetValue()); break;
             case 21: Amount((byte)((DoubleValue2)d).GetValue()); break;
-            case 15: Amount((byte)(int)((IntPtrValue)d).GetValue()); break;
+            case 15: Amount((byte)(int)((IntPtrValue)d).Value()); break;
             case 18: Amount((byte)(uint)((PointerValue)d).GetValue()); break;
             case 20: Amount((byte)((UShortValue)d).GetValue()); break;
             case 2: Amount((byte)((UInt32Value)d).Value()); break;

@@ -59,8 +59,8 @@ sealed class DatabaseConnector
         Values.Clear();
         while (dr.Read())
         {                
-            Values.Add(ValueConverter.toString(dr.GetValue(0)), ValueConverter.toString(dr.GetValue(1)));
-            add(ValueConverter.toString(dr.GetValue(0)), ValueConverter.toString(dr.GetValue(1)));
+            Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+            add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
         }
         dr.Close();
         dr = null;
@@ -81,15 +81,15 @@ sealed class DatabaseConnector
         Values.Clear();            
         while (dr.Read())
         {
-            Values.Add(ValueConverter.toString(dr.GetValue(0)), ValueConverter.toString(dr.GetValue(1)));
-            add(ValueConverter.toString(dr.GetValue(0)), ValueConverter.toString(dr.GetValue(1)));
+            Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+            add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
             // Only the two matching keys take the third column as an image. For other rows that
             // column is not read.
-            if (ValueConverter.toString(dr.GetValue(0)).Equals(StringTable.Get(1859994675)))
+            if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994675)))
             {
                 HeaderImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
             }
-            else if (ValueConverter.toString(dr.GetValue(0)).Equals(StringTable.Get(1859994668)))
+            else if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994668)))
             {
                 FooterImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
             }
@@ -137,15 +137,15 @@ sealed class DatabaseConnector
             // A value that matches none of the three strings leaves TipeLayanan unchanged.
             if (value.Equals(StringTable.Get(1859993927)))
             {
-                AppSettings.TipeLayanan = AppSettings.ThemeMode.Fast;
+                AppSettings.DisplayMode = AppSettings.ThemeMode.Fast;
             }
             else if (value.Equals(StringTable.Get(1859993981)))
             {
-                AppSettings.TipeLayanan = AppSettings.ThemeMode.Instan;
+                AppSettings.DisplayMode = AppSettings.ThemeMode.Instan;
             }
             else if (value.Equals(StringTable.Get(1859993962)))
             {
-                AppSettings.TipeLayanan = AppSettings.ThemeMode.Regular;
+                AppSettings.DisplayMode = AppSettings.ThemeMode.Regular;
             }
         }
         else if (id == StringTable.Get(1859994909))

@@ -18,71 +18,65 @@ internal sealed class DecimalValue : ValueNode
     {
         this.number = value;
     }
-    public override object BoxedValue
+    public override object GetObjectValue()
     {
-        get
+        return this.Value();
+    }
+    public override void SetValue(object value)
+    {
+        // Casts from long, uint and ulong drop the high bits in an unchecked context, so uint
+        // 4294967295 becomes -1. Casts from float and double truncate toward zero: 2.9 becomes
+        // 2 and -2.9 becomes -2. Every other type goes through Convert.ToInt32, which rounds
+        // half to even (2.5 becomes 2) and throws OverflowException when out of range.
+        if (value is long)
         {
-            return this.Value();
+            this.Value((int)((long)value));
         }
-        set
+        else if (value is ushort)
         {
-            // Casts from long, uint and ulong drop the high bits in an unchecked context, so uint
-            // 4294967295 becomes -1. Casts from float and double truncate toward zero: 2.9 becomes
-            // 2 and -2.9 becomes -2. Every other type goes through Convert.ToInt32, which rounds
-            // half to even (2.5 becomes 2) and throws OverflowException when out of range.
-            if (value is long)
-            {
-                this.Value((int)((long)value));
-            }
-            else if (value is ushort)
-            {
-                this.Value((int)((ushort)value));
-            }
-            else if (value is uint)
-            {
-                this.Value((int)((uint)value));
-            }
-            else if (value is ulong)
-            {
-                this.Value((int)((ulong)value));
-            }
-            else if (value is float)
-            {
-                this.Value((int)((float)value));
-            }
-            else if (value is double)
-            {
-                this.Value((int)((double)value));
-            }
-            else
-            {
-                this.Value(Convert.ToInt32(value));
-            }
+            this.Value((int)((ushort)value));
+        }
+        else if (value is uint)
+        {
+            this.Value((int)((uint)value));
+        }
+        else if (value is ulong)
+        {
+            this.Value((int)((ulong)value));
+        }
+        else if (value is float)
+        {
+            this.Value((int)((float)value));
+        }
+        else if (value is double)
+        {
+            this.Value((int)((double)value));
+        }
+        else
+        {
+            this.Value(Convert.ToInt32(value));
         }
     }
     public override ValueNode Clone()
     {
         DecimalValue clone = new DecimalValue();
         clone.Value(this.number);
-        clone.SetTag(GetTag());
+        clone.SetValueType(GetValueType());
         return clone;
     }
     /// <summary>
     /// Other holders switch on this code before casting to DecimalValue.
     /// </summary>
-    public override int Kind
+    public override int GetTypeId()
     {
-        get
-        {
-            return 8;
-        }
+        return 8;
     }
-    public override ValueNode AssignFrom(ValueNode source)
+    public override ValueNode copy(ValueNode source)
     {
         // The tag is copied before the switch, so an unsupported kind still replaces the tag
         // before throwing.
-        SetTag(source.GetTag());
-        switch (source.Kind)
+        SetValueType(source.GetValueType());
+        switch (source.GetTypeId())
         {
             case 19:
                 this.Value(Convert.ToByte(((ByteValue2)source).GetValue()));

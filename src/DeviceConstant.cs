@@ -34,28 +34,32 @@ internal sealed class ArrayElement : TypedValue
         this.index = value;
     }
 
-    public override object Value
+    public override object Value()
     {
         // Array.GetValue(long) expects a one-dimensional array, and index must be within its
         // bounds.
-        get { return items.GetValue(index); }
-        set { items.SetValue(value, index); }
+        return items.GetValue(index);
     }
 
-    public override int Kind
+    public override void Value(object value)
     {
-        get { return 3; }
+        items.SetValue(value, index);
+    }
+
+    public override int GetTypeId()
+    {
+        return 3;
     }
 
     /// <summary>
     /// Only another kind-3 element can be copied in. Afterwards this element refers to the same
     /// array and slot as src.
     /// </summary>
-    public override ValueNode CopyFrom(ValueNode src)
+    public override ValueNode copy(ValueNode src)
     {
-        SetElementName(src.GetElementName());
+        SetValueType(src.GetValueType());
 
-        int count = src.Kind;
+        int count = src.GetTypeId();
 
         if (3 == count)
         {
@@ -63,7 +67,7 @@ internal sealed class ArrayElement : TypedValue
 
             SetItems(t.GetItems());
             SetIndex(t.GetIndex());
-            ValueType = t.ValueType;
+            ValueType(t.ValueType());
         }
         else
         {
@@ -82,8 +86,8 @@ internal sealed class ArrayElement : TypedValue
 
         cvt.SetItems(items);
         cvt.SetIndex(index);
-        cvt.ValueType = ValueType;
-        cvt.SetElementName(GetElementName());
+        cvt.ValueType(ValueType());
+        cvt.SetValueType(GetValueType());
 
         return cvt;
     }
@@ -117,27 +121,31 @@ internal sealed class StringValue : ValueNode
         this.strText = value;
     }
 
-    public override object Data
+    public override object GetObjectValue()
     {
-        get { return GetText(); }
-        // Only a string or null may be assigned; any other type throws InvalidCastException.
-        set { SetText((string)value); }
+        return GetText();
     }
 
-    public override int Kind
+    public override void SetValue(object value)
     {
-        get { return 6; }
+        // Only a string or null may be assigned; any other type throws InvalidCastException.
+        SetText((string)value);
+    }
+
+    public override int GetTypeId()
+    {
+        return 6;
     }
 
     /// <summary>
     /// Accepts a kind-5 binary value, whose value must be a string or null, or another kind-6
     /// string value. Any other kind throws.
     /// </summary>
-    public override ValueNode CopyFrom(ValueNode src)
+    public override ValueNode copy(ValueNode src)
     {
-        SetElementName(src.GetElementName());
+        SetValueType(src.GetValueType());
 
-        int count = src.Kind;
+        int count = src.GetTypeId();
 
         if (count == 5)
         {
@@ -159,7 +167,7 @@ internal sealed class StringValue : ValueNode
     {
         StringValue cov = new StringValue();
         cov.SetText(strText);
-        cov.SetElementName(GetElementName());
+        cov.SetValueType(GetValueType());
         return cov;
     }
 }

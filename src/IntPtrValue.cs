@@ -23,34 +23,28 @@ internal sealed class IntPtrValue : ValueNode
         IntPtrValue result;
         result = new IntPtrValue();
         result.Value(this.pointer);
-        result.SetTag(this.GetTag());
+        result.SetValueType(this.GetValueType());
         return result;
     }
-    public override object BoxedValue
+    public override object GetObjectValue()
     {
-        get
-        {
-            return this.Value();
-        }
-        set
-        {
-            // This is an unbox, so the boxed value must be exactly nint. A boxed int or long
-            // throws InvalidCastException.
-            this.Value((nint)value);
-        }
+        return this.Value();
     }
-    public override int Kind
+    public override void SetValue(object value)
     {
-        get
-        {
-            return 15;
-        }
+        // This is an unbox, so the boxed value must be exactly nint. A boxed int or long
+        // throws InvalidCastException.
+        this.Value((nint)value);
     }
-    public override ValueNode AssignFrom(ValueNode source)
+    public override int GetTypeId()
+    {
+        return 15;
+    }
+    public override ValueNode copy(ValueNode source)
     {
         // The tag is replaced before the kind is checked, even when the switch throws.
-        SetTag(source.GetTag());
-        switch (source.Kind)
+        SetValueType(source.GetValueType());
+        switch (source.GetTypeId())
         {
             case 15:
                 this.Value(((IntPtrValue)source).Value());

@@ -63,7 +63,7 @@ internal sealed class ItemLookup
         else
         {
             RecordPickerForm picker;
-            picker = new RecordPickerForm(true, true, true, true, true, ValueConverter.FilterMode.None, string.Empty);
+            picker = new RecordPickerForm(true, true, true, true, true, FilterMode.None, string.Empty);
             // The picker is seeded with the keyword the user typed, so its search starts from the
             // same text.
             picker.SetSearchText(keyword);
@@ -124,7 +124,7 @@ internal sealed class ItemLookup
         else
         {
             RecordPickerForm picker;
-            picker = new RecordPickerForm(true, true, true, true, true, ValueConverter.FilterMode.None, string.Empty);
+            picker = new RecordPickerForm(true, true, true, true, true, FilterMode.None, string.Empty);
             picker.SetSearchText(keyword);
             if (picker.ShowPicker() == 1)
             {

@@ -678,21 +678,21 @@ internal sealed class LookupService
     public void FillComboByAccessLevel(ComboBoxEdit combo, bool flag)
     {
         FillComboForRole(combo);
-        if (AppSettings.CurrentRole == UserRole.Cashier || AppSettings.CurrentRole == UserRole.Guest)
+        if (AppSettings.PrimaryPolicy == AppSettings.UserRole.Cashier || AppSettings.PrimaryPolicy == AppSettings.UserRole.Guest)
             combo.Enabled = false;
     }
 
     public void FillComboByMode(ComboBoxEdit combo, FieldMode mode, bool flag)
     {
         FillComboForRole(combo);
-        if (AppSettings.CurrentRole == UserRole.Cashier || AppSettings.CurrentRole == UserRole.Guest || AppSettings.CurrentRole == UserRole.Operator)
+        if (AppSettings.PrimaryPolicy == AppSettings.UserRole.Cashier || AppSettings.PrimaryPolicy == AppSettings.UserRole.Guest || AppSettings.PrimaryPolicy == AppSettings.UserRole.Operator)
             combo.Enabled = false;
     }
 
     private static void FillComboForRole(ComboBoxEdit combo)
     {
         combo.Properties.Items.Clear();
-        if (AppSettings.CurrentRole == UserRole.Cashier)
+        if (AppSettings.PrimaryPolicy == AppSettings.UserRole.Cashier)
         {
             foreach (KeyValuePair<string, string> item in LookupTables.RestrictedEntries)
                 combo.Properties.Items.Add(item.Key);
@@ -1241,7 +1241,7 @@ internal sealed class LookupService
     public void FillRepositoryComboItems(RepositoryItemComboBox ap)
     {
         ap.Items.Clear();
-        if (AppSettings.CurrentRole == UserRole.Cashier || AppSettings.CurrentRole == UserRole.Guest)
+        if (AppSettings.PrimaryPolicy == AppSettings.UserRole.Cashier || AppSettings.PrimaryPolicy == AppSettings.UserRole.Guest)
         {
             foreach (KeyValuePair<string, string> item in LookupTables.RestrictedEntries)
                 ap.Items.Add(item.Key);
@@ -1689,7 +1689,7 @@ internal sealed class LookupService
     /// </summary>
     public DataTable MergeRateRows(ref DataTable table, string itemCode, double quantity, string arg3, string arg4, string typeCode)
     {
-        TradeDataAccess trade = new TradeDataAccess(AppConfig.Connection);
+        TradeDataAccess trade = new TradeDataAccess(AppConfig.Handler);
         int rate = trade.CalculateRate(itemCode, typeCode, arg3, quantity, arg4);
 
         if (table != null)

@@ -25,17 +25,17 @@ public sealed class PasswordPromptForm : XtraForm
 
     private void OnLoginClick(object sender, EventArgs e)
     {
-        string password = AppSettings.bbj;
+        string password = AppSettings.ExportPath;
         // Blank input gets its own message before the comparison. Surrounding spaces are trimmed
         // on every check, so " abc " matches a stored "abc".
         if (passwordEdit.Text.Trim().Equals(string.Empty))
         {
-            MessageBox.Show(StringTable.bhg(1860029850), AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(StringTable.bhg(1860029850), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
         if (!passwordEdit.Text.Trim().Equals(password))
         {
-            MessageBox.Show(StringTable.bhg(1860029885), AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(StringTable.bhg(1860029885), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
         if (passwordEdit.Text.Trim().Equals(password))

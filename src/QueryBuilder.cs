@@ -49,13 +49,13 @@ public sealed class QueryBuilder
 
     /// <summary>
     /// The connection comes from the given database object. TryExecute and ExecuteStatement can
-    /// later swap it for the shared AppConfig.azv connection if that one had to be reopened.
+    /// later swap it for the shared AppConfig.Handler connection if that one had to be reopened.
     /// </summary>
     public QueryBuilder(DatabaseConnection db)
     {
         this.connection = db.GetConnection();
         this.database = db;
-        this.connectionFactory = ConnectionFactory.ayq();
+        this.connectionFactory = ConnectionFactory.GetInstance();
         this.timeoutSet = false;
     }
 
@@ -124,15 +124,15 @@ public sealed class QueryBuilder
     public int TryExecute()
     {
         int status = -1;
-        // The check and reopen use the shared AppConfig.azv connection, not this.connection. The
+        // The check and reopen use the shared AppConfig.Handler connection, not this.connection. The
         // field is repointed only after a successful reopen.
-        if (AppConfig.azv.GetConnection().State != ConnectionState.Open)
+        if (AppConfig.Handler.GetConnection().State != ConnectionState.Open)
         {
-            AppConfig.azv.Close2();
-            if (AppConfig.azv.Open2() == 0)
+            AppConfig.Handler.Close2();
+            if (AppConfig.Handler.Open2() == 0)
             {
-                this.connection = AppConfig.azv.GetConnection();
-                this.database = AppConfig.azv;
+                this.connection = AppConfig.Handler.GetConnection();
+                this.database = AppConfig.Handler;
             }
             else
             {
@@ -172,8 +172,8 @@ public sealed class QueryBuilder
             }
             else if (this.connection.State == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
             {
-                AppConfig.azv.Close2();
-                AppConfig.azv.Open2();
+                AppConfig.Handler.Close2();
+                AppConfig.Handler.Open2();
             }
         }
         // Reached on success and on class 1 or unrecognised errors. The early returns leave the
@@ -212,8 +212,8 @@ public sealed class QueryBuilder
             {
                 if (this.connection.State == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
                 {
-                    AppConfig.azv.Close2();
-                    AppConfig.azv.Open2();
+                    AppConfig.Handler.Close2();
+                    AppConfig.Handler.Open2();
                 }
             }
             else
@@ -385,13 +385,13 @@ public sealed class QueryBuilder
     {
         string str = string.Empty;
         int status = -1;
-        if (AppConfig.azv.GetConnection().State != ConnectionState.Open)
+        if (AppConfig.Handler.GetConnection().State != ConnectionState.Open)
         {
-            AppConfig.azv.Close2();
-            if (AppConfig.azv.Open2() == 0)
+            AppConfig.Handler.Close2();
+            if (AppConfig.Handler.Open2() == 0)
             {
-                this.connection = AppConfig.azv.GetConnection();
-                this.database = AppConfig.azv;
+                this.connection = AppConfig.Handler.GetConnection();
+                this.database = AppConfig.Handler;
             }
             else
             {
@@ -431,7 +431,7 @@ public sealed class QueryBuilder
         }
         catch (NpgsqlException ex)
         {
-            string code = ex.Code;
+            string code = (ex as PostgresException)?.SqlState;
             // Two known server codes get fixed messages. All other codes pass the server message
             // through.
             if (code == StringTable.bhg(1859998313))
@@ -446,7 +446,7 @@ public sealed class QueryBuilder
             {
                 str = ex.Message;
             }
-            throw new DatabaseException(str, ex.Code);
+            throw new DatabaseException(str, code);
         }
         // The lists are cleared only after success, so SetMode must be called again before the
         // next statement. After a failure the lists remain and the same statement can be run

@@ -97,7 +97,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         includeThirdKind = true;
         filterMode = FilterMode.All;
         includeFourthKind = true;
-        lookupService = new LookupService(AppConfig.azv);
+        lookupService = new LookupService(AppConfig.Handler);
     }
     /// <summary>
     /// Constructor with many parameters
@@ -114,7 +114,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         filterMode = mode;
         onlyActive = activeOnly;
         includeFourthKind = fourthKind;
-        lookupService = new LookupService(AppConfig.azv);
+        lookupService = new LookupService(AppConfig.Handler);
     }
 
     private void RecordPickerForm_Load(object sender, EventArgs e)
@@ -126,7 +126,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
 
     private void ResetPeriodSelection()
     {
-        periodComboBox.EditValue = AppSettings.bam;
+        periodComboBox.EditValue = AppSettings.DateFormat;
     }
 
     private void RecordPickerForm_Shown(object sender, System.EventArgs e)
@@ -164,13 +164,13 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         ValueConverter.nx(gridView1, StringTable.bhg(1860029149), StringTable.bhg(1859992074), StringTable.bhg(1859992074), 250, false, string.Empty, true, 1);
         if (showExtraColumn)
         {
-            ValueConverter.nx(gridView1, StringTable.bhg(1860029004), StringTable.bhg(1859993054), StringTable.bhg(1859993054), 70, false, StringTable.bhg(1859985997) + AppSettings.bat.ToString(), false, -1);
+            ValueConverter.nx(gridView1, StringTable.bhg(1860029004), StringTable.bhg(1859993054), StringTable.bhg(1859993054), 70, false, StringTable.bhg(1859985997) + AppSettings.IndentSize.ToString(), false, -1);
         }
         ValueConverter.nx(gridView1, StringTable.bhg(1859980202), StringTable.bhg(1859985250), StringTable.bhg(1859985250), 50, false, string.Empty, true, 1);
         ValueConverter.nx(gridView1, StringTable.bhg(1860029049), StringTable.bhg(1859986570), StringTable.bhg(1859986570), 60, false, string.Empty, false, -1);
         ValueConverter.nx(gridView1, StringTable.bhg(1860032344), StringTable.bhg(1859992105), StringTable.bhg(1859992105), 60, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029133), StringTable.bhg(1860029047), StringTable.bhg(1860029047), 100, false, StringTable.bhg(1859985997) + AppSettings.bar.ToString(), false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029171), StringTable.bhg(1860029106), StringTable.bhg(1860029106), 150, false, StringTable.bhg(1859985997) + AppSettings.bar.ToString(), true, 1);
+        ValueConverter.nx(gridView1, StringTable.bhg(1860029133), StringTable.bhg(1860029047), StringTable.bhg(1860029047), 100, false, StringTable.bhg(1859985997) + AppSettings.DecimalDigits.ToString(), false, -1);
+        ValueConverter.nx(gridView1, StringTable.bhg(1860029171), StringTable.bhg(1860029106), StringTable.bhg(1860029106), 150, false, StringTable.bhg(1859985997) + AppSettings.DecimalDigits.ToString(), true, 1);
         ValueConverter.nx(gridView1, StringTable.bhg(1860032340), StringTable.bhg(1859992101), StringTable.bhg(1859992101), 60, false, string.Empty, false, -1);
         ValueConverter.nx(gridView1, StringTable.bhg(1859982328), StringTable.bhg(1860005473), StringTable.bhg(1860029024), 70, false, string.Empty, false, -1);
         ValueConverter.nx(gridView1, StringTable.bhg(1860028945), StringTable.bhg(1860034503), StringTable.bhg(1860034503), 150, false, string.Empty, false, -1);
@@ -379,11 +379,11 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         long recordCount = 0;
         long pageTotal = 0;
 
-        string pYear = AppSettings.bap.ToString();
+        string pYear = AppSettings.MinLength.ToString();
 
-        countQuery = new QueryBuilder(AppConfig.azv);
+        countQuery = new QueryBuilder(AppConfig.Handler);
 
-        pageQuery = new QueryBuilder(AppConfig.azv);
+        pageQuery = new QueryBuilder(AppConfig.Handler);
 
         string columnStart = string.Empty;
         string columnFirst = string.Empty;
@@ -402,7 +402,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         string joinPart = StringTable.bhg(1860029288);
         string wherePart = StringTable.bhg(1860028666);
 
-        pageSql = StringTable.bhg(1860028561) + AppSettings.bao + StringTable.bhg(1860028849);
+        pageSql = StringTable.bhg(1860028561) + AppSettings.TimeFormat + StringTable.bhg(1860028849);
         countSql = StringTable.bhg(1860028713);
 
         if (includeFirstKind)
@@ -478,13 +478,13 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         }
         countQuery = null;
 
-        if (recordCount % AppSettings.bal == 0)
+        if (recordCount % AppSettings.TimeoutSeconds == 0)
         {
-            pageTotal = recordCount / AppSettings.bal;
+            pageTotal = recordCount / AppSettings.TimeoutSeconds;
         }
         else
         {
-            pageTotal = (recordCount / AppSettings.bal) + 1;
+            pageTotal = (recordCount / AppSettings.TimeoutSeconds) + 1;
         }
 
         pageCount = pageTotal;
@@ -544,7 +544,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
             pageSql = pageSql + StringTable.bhg(1860027725) + GetSortColumn(sortComboBox.Text) + StringTable.bhg(1860027752);
         }
 
-        pageSql = pageSql + StringTable.bhg(1860027675) + AppSettings.bal + StringTable.bhg(1860027670) + pageIndex * AppSettings.bal + StringTable.bhg(1859999617);
+        pageSql = pageSql + StringTable.bhg(1860027675) + AppSettings.TimeoutSeconds + StringTable.bhg(1860027670) + pageIndex * AppSettings.TimeoutSeconds + StringTable.bhg(1859999617);
 
         pageQuery.SetCommandText(pageSql);
 
@@ -597,7 +597,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
     private void clearButton_Click(object sender, System.EventArgs e)
     {
         searchTextEdit.Text = string.Empty;
-        periodComboBox.EditValue = AppSettings.bam;
+        periodComboBox.EditValue = AppSettings.DateFormat;
         RefreshResults();
     }
 
@@ -668,7 +668,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception)
         {
-            MessageBox.Show(StringTable.bhg(1860027655), AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(StringTable.bhg(1860027655), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             // Gridde seçili birşey yok 
             pickResult = 0;
             return;

@@ -9,10 +9,10 @@ internal sealed partial class SqlStatementBuilder
 {
     public SqlStatementBuilder()
     {
-        if (AppConfig.azv == null)
+        if (AppConfig.Handler == null)
             return;
-        this.database = AppConfig.azv;
-        this.connection = AppConfig.azv.GetConnection();
+        this.database = AppConfig.Handler;
+        this.connection = AppConfig.Handler.GetConnection();
         this.sql = (StringBuilder)null;
         this.statementCount = 0;
         this.sql = new StringBuilder();
@@ -26,7 +26,7 @@ internal sealed partial class SqlStatementBuilder
 
     public SqlStatementBuilder(DatabaseConnection source)
     {
-        if (AppConfig.azv == null)
+        if (AppConfig.Handler == null)
             return;
         this.database = source;
         this.connection = source.GetConnection();
@@ -171,8 +171,8 @@ internal sealed partial class SqlStatementBuilder
         {
             if (connection.State != ConnectionState.Open)
             {
-                int num3 = AppConfig.azv.Open2();
-                connection = AppConfig.azv.GetConnection();
+                int num3 = AppConfig.Handler.Open2();
+                connection = AppConfig.Handler.GetConnection();
 
                 if (num3 != 0)
                 {
@@ -204,8 +204,8 @@ internal sealed partial class SqlStatementBuilder
                 {
                     if (MessageBox.Show(StringTable.bhg(1859997766), StringTable.bhg(1859997715), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        AppConfig.azv.Open2();
-                        connection = AppConfig.azv.GetConnection();
+                        AppConfig.Handler.Open2();
+                        connection = AppConfig.Handler.GetConnection();
                     }
                     result = 11;
                 }

@@ -22,7 +22,7 @@ internal sealed class SqliteDatabase
 
 	public SqliteDatabase()
 	{
-		this.dbPath = AppSettings.ben;
+		this.dbPath = AppSettings.DateMask;
 	}
 
 	public void InitBatch()
@@ -45,7 +45,7 @@ internal sealed class SqliteDatabase
 		{
 			// Each row is applied in table order, so if a name appears twice the later row's value
 			// wins.
-			this.ApplySetting(ValueConverter.bkq(dataRow[StringTable.bhg(1859996193)]), ValueConverter.bkq(dataRow[StringTable.bhg(1859996336)]));
+			this.ApplySetting(ValueConverter.ToText(dataRow[StringTable.bhg(1859996193)]), ValueConverter.ToText(dataRow[StringTable.bhg(1859996336)]));
 		}
 	}
 
@@ -58,198 +58,198 @@ internal sealed class SqliteDatabase
 		// case-sensitive.
 		if (name == StringTable.bhg(1859996626))
 		{
-			AppSettings.bbc = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.ShowWarnings = value.Equals(StringTable.bhg(1859997661));
 		}
 		else if (name == StringTable.bhg(1859996666))
 		{
-			AppSettings.bbd = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.ShowHints = value.Equals(StringTable.bhg(1859997661));
 		}
 		else if (name == StringTable.bhg(1859996654))
 		{
-			AppSettings.bbe = value;
+			AppSettings.ReportTitle = value;
 		}
 		else if (name == StringTable.bhg(1859996575))
 		{
-			AppSettings.bbf = value;
+			AppSettings.ReportFooter = value;
 		}
 		else if (name == StringTable.bhg(1859996554))
 		{
-			AppSettings.bbg = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.UseCache = value.Equals(StringTable.bhg(1859997661));
 		}
 		else if (name == StringTable.bhg(1859996605))
 		{
-			AppSettings.bbh = value;
+			AppSettings.CachePath = value;
 		}
 		else if (name == StringTable.bhg(1859996590))
 		{
-			AppSettings.bbi = value;
+			AppSettings.LogPath = value;
 		}
 		else if (name == StringTable.bhg(1859996505))
 		{
-			AppSettings.bbl = value;
+			AppSettings.TemplatePath = value;
 		}
 		else if (name == StringTable.bhg(1859996488))
 		{
-			AppSettings.bbx = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.IsLocked = value.Equals(StringTable.bhg(1859997661));
 		}
 		else if (name == StringTable.bhg(1859996521))
 		{
-			AppSettings.bby = value;
+			AppSettings.FirstName = value;
 		}
 		else if (name == StringTable.bhg(1859996437))
 		{
-			AppSettings.bbz = value;
+			AppSettings.LastName = value;
 		}
 		else if (name == StringTable.bhg(1859996471))
 		{
-			AppSettings.bca = value;
+			AppSettings.Email = value;
 		}
 		else if (name == StringTable.bhg(1859995863))
 		{
-			AppSettings.bcb = value;
+			AppSettings.Phone = value;
 		}
 		else if (name == StringTable.bhg(1859995889))
 		{
-			AppSettings.bcc = value;
+			AppSettings.Address = value;
 		}
 		else if (name == StringTable.bhg(1859995794))
 		{
-			AppSettings.bcd = value;
+			AppSettings.City = value;
 		}
 		else if (name == StringTable.bhg(1859995827))
 		{
-			AppSettings.bcv = value;
+			AppSettings.Group = value;
 		}
 		else if (name == StringTable.bhg(1859995728))
 		{
-			AppSettings.bda = value;
+			AppSettings.KeyName = value;
 		}
 		else if (name == StringTable.bhg(1859995770))
 		{
-			AppSettings.bdb = value;
+			AppSettings.KeyValue = value;
 		}
 		else if (name == StringTable.bhg(1859995746))
 		{
-			AppSettings.bbk = value;
+			AppSettings.ImportPath = value;
 		}
 		else if (name == StringTable.bhg(1859995656))
 		{
-			AppSettings.bdc = value;
+			AppSettings.Header = value;
 			// The companion field bdd is set only for these two values; any other value leaves bdd
 			// as it was.
-			if (AppSettings.bdc.Equals(StringTable.bhg(1859995136)))
+			if (AppSettings.Header.Equals(StringTable.bhg(1859995136)))
 			{
-				AppSettings.bdd = StringTable.bhg(1859995199);
+				AppSettings.Footer = StringTable.bhg(1859995199);
 			}
-			else if (AppSettings.bdc.Equals(StringTable.bhg(1859995188)))
+			else if (AppSettings.Header.Equals(StringTable.bhg(1859995188)))
 			{
-				AppSettings.bdd = StringTable.bhg(1859995171);
+				AppSettings.Footer = StringTable.bhg(1859995171);
 			}
 		}
 		else if (name == StringTable.bhg(1859995699))
 		{
-			AppSettings.bce = value;
+			AppSettings.Region = value;
 		}
 		else if (name == StringTable.bhg(1859995687))
 		{
-			AppSettings.bcf = value;
+			AppSettings.PostalCode = value;
 		}
 		else if (name == StringTable.bhg(1859996104))
 		{
-			AppSettings.bcg = value;
+			AppSettings.Country = value;
 		}
 		else if (name == StringTable.bhg(1859996144))
 		{
-			AppSettings.bch = value;
+			AppSettings.Company = value;
 		}
 		else if (name == StringTable.bhg(1859996135))
 		{
-			AppSettings.bci = value;
+			AppSettings.Department = value;
 		}
 		else if (name == StringTable.bhg(1859996043))
 		{
-			AppSettings.bcj = value;
+			AppSettings.JobTitle = value;
 		}
 		else if (name == StringTable.bhg(1859996090))
 		{
-			AppSettings.bck = value;
+			AppSettings.Website = value;
 		}
 		else if (name == StringTable.bhg(1859996075))
 		{
-			AppSettings.bcl = value;
+			AppSettings.Fax = value;
 		}
 		else if (name == StringTable.bhg(1859996068))
 		{
-			AppSettings.bcm = value;
+			AppSettings.Mobile = value;
 		}
 		else if (name == StringTable.bhg(1859995976))
 		{
-			AppSettings.bcn = value;
+			AppSettings.Nickname = value;
 		}
 		else if (name == StringTable.bhg(1859996029))
 		{
-			AppSettings.bco = value;
+			AppSettings.Gender = value;
 		}
 		else if (name == StringTable.bhg(1859996002))
 		{
-			AppSettings.bcp = value;
+			AppSettings.Nationality = value;
 		}
 		else if (name == StringTable.bhg(1859995924))
 		{
 			if (value.Equals(StringTable.bhg(1859997229)))
 			{
-				AppSettings.bcq = 0d;
+				AppSettings.Balance = 0d;
 			}
 			else
 			{
-				AppSettings.bcq = System.Convert.ToDouble(value);
+				AppSettings.Balance = System.Convert.ToDouble(value);
 			}
 		}
 		else if (name == StringTable.bhg(1859995964))
 		{
-			AppSettings.bcr = value;
+			AppSettings.CurrencyCode = value;
 		}
 		else if (name == StringTable.bhg(1859995940))
 		{
-			AppSettings.bct = value;
+			AppSettings.Unit = value;
 		}
 		else if (name == StringTable.bhg(1859995343))
 		{
-			AppSettings.bcw = value;
+			AppSettings.Role = value;
 		}
 		else if (name == StringTable.bhg(1859995379))
 		{
-			AppSettings.bcu = value;
+			AppSettings.Category = value;
 		}
 		else if (name == StringTable.bhg(1859995290))
 		{
-			AppSettings.bcx = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.IsActive = value.Equals(StringTable.bhg(1859997661));
 		}
 		else if (name == StringTable.bhg(1859995267))
 		{
-			AppSettings.bcz = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.IsVisible = value.Equals(StringTable.bhg(1859997661));
 		}
 		else if (name == StringTable.bhg(1859995307))
 		{
 			// Inverted test: every value except this one turns the flag on, including an empty
 			// value.
-			AppSettings.bey = !value.Equals(StringTable.bhg(1859997229));
+			AppSettings.IsGrouped = !value.Equals(StringTable.bhg(1859997229));
 		}
 		else if (name == StringTable.bhg(1859995218))
 		{
-			AppSettings.bbv = value;
+			AppSettings.Token = value;
 		}
 		else if (name == StringTable.bhg(1859995257))
 		{
-			AppSettings.bbw = value;
+			AppSettings.Secret = value;
 		}
 		else if (name == StringTable.bhg(1859995234))
 		{
-			AppSettings.bbj = value;
+			AppSettings.ExportPath = value;
 		}
 		else if (name == StringTable.bhg(1859995152))
 		{
-			AppSettings.bfo = value;
+			AppSettings.TargetPath = value;
 		}
 	}
 
@@ -261,7 +261,7 @@ internal sealed class SqliteDatabase
 		try
 		{
 			// Path is re-read at each connect, so the value set in the constructor is replaced.
-			this.dbPath = AppSettings.brc();
+			this.dbPath = AppSettings.LoadStoredValue();
 			this.Connection = new System.Data.SQLite.SQLiteConnection(StringTable.bhg(1859999299) + this.dbPath + StringTable.bhg(1859999344));
 			this.Connection.Open();
 			result = 0;
@@ -269,7 +269,7 @@ internal sealed class SqliteDatabase
 		catch (System.Exception ex)
 		{
 			result = 1;
-			System.Windows.Forms.MessageBox.Show(StringTable.bhg(1859995615) + this.dbPath + StringTable.bhg(1859995639) + ex.Message, AppMessages.bja, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+			System.Windows.Forms.MessageBox.Show(StringTable.bhg(1859995615) + this.dbPath + StringTable.bhg(1859995639) + ex.Message, AppMessages.Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 		}
 		return result;
 	}
@@ -295,7 +295,7 @@ internal sealed class SqliteDatabase
 			reader.Close();
 			if (dataTable.Rows.Count > 0)
 			{
-				result = ValueConverter.bks(dataTable.Rows[0][StringTable.bhg(1859995559)]);
+				result = ValueConverter.ToInt(dataTable.Rows[0][StringTable.bhg(1859995559)]);
 			}
 		}
 		catch (System.Exception)
@@ -375,7 +375,7 @@ internal sealed class SqliteDatabase
 		while (enumerator.MoveNext())
 		{
 			System.Data.DataRow dataRow = (System.Data.DataRow)enumerator.Current;
-			text = ValueConverter.bkq(dataRow[StringTable.bhg(1859996336)]);
+			text = ValueConverter.ToText(dataRow[StringTable.bhg(1859996336)]);
 		}
 		return text;
 	}

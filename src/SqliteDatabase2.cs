@@ -57,7 +57,7 @@ internal sealed partial class SqliteDatabase2
         catch (Exception ex)
         {
             result = 1;
-            MessageBox.Show("Open Connection is Fail, the error is : " + ex.Message, AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show("Open Connection is Fail, the error is : " + ex.Message, AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }            
 
         return result;
@@ -80,7 +80,7 @@ internal sealed partial class SqliteDatabase2
         catch (Exception ex)
         {
             iResult = 1;
-            MessageBox.Show("Open Connection is Fail, the error is : " + ex.Message, AppMessages.bja, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show("Open Connection is Fail, the error is : " + ex.Message, AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         return iResult;

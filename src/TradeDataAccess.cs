@@ -2691,7 +2691,7 @@ internal sealed partial class TradeDataAccess
         {
             if (showmessage)
             {
-                MessageBox.Show(StringTable.Get(1859993401) + kodegudang + StringTable.Get(1859993378), AppMessages.Caption, 
+                MessageBox.Show(StringTable.Get(1859993401) + kodegudang + StringTable.Get(1859993378), AppMessages.Title, 
                                                                                                  MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             hasil = false;
@@ -2750,7 +2750,7 @@ internal sealed partial class TradeDataAccess
                 return hasil;
             }
             if (((stokgudang - currentstock) < stokbarang) && (MessageBox.Show(StringTable.Get(1859993035) + kodeitem + StringTable.Get(1859993080) + stokbarang + StringTable.Get(1859992981),
-                                        AppMessages.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No))
+                                        AppMessages.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No))
             {
                 hasil = false;
             }
@@ -2758,7 +2758,7 @@ internal sealed partial class TradeDataAccess
         else if (AppSettings.StockCheckMode.Equals(StringTable.Get(1859997221)))
         {
             if (((stokgudang - currentstock) < 0) && (MessageBox.Show(StringTable.Get(1859993035) + kodeitem +
-                    StringTable.Get(1859992923), AppMessages.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No))
+                    StringTable.Get(1859992923), AppMessages.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No))
             {
                 hasil = false;
             }
@@ -2767,7 +2767,7 @@ internal sealed partial class TradeDataAccess
         {
             if (((stokgudang - currentstock) < 0))
             {
-                MessageBox.Show(StringTable.Get(1859993035) + kodeitem + StringTable.Get(1859992928), AppMessages.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(StringTable.Get(1859993035) + kodeitem + StringTable.Get(1859992928), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 hasil = false;
             }
         }
@@ -3437,5 +3437,14 @@ internal sealed partial class TradeDataAccess
         {
             throw new System.NullReferenceException(StringTable.Get(1859990315));
         }
+    }
+
+    /// <summary>
+    /// The rate comes from a query whose text is among the build's hidden strings, which are not
+    /// restored, so it cannot be computed here.
+    /// </summary>
+    public int CalculateRate(string itemCode, string typeCode, string arg3, double quantity, string arg4)
+    {
+        throw new NotSupportedException("CalculateRate needs its hidden query, which is not in this build.");
     }
 }

@@ -13,6 +13,16 @@ internal abstract class TypedValue : OperandBase
     {
     }
 
+    public override object GetObjectValue()
+    {
+        return Value();
+    }
+
+    public override void SetValue(object newValue)
+    {
+        Value(newValue);
+    }
+
     public Type ValueType()
     {
         return valueType;

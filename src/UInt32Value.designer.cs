@@ -17,12 +17,12 @@ internal sealed class UInt32Value : ValueNode
         value = newValue;
     }
 
-    public override object BoxedValue()
+    public override object GetObjectValue()
     {
         return (object)Value();
     }
 
-    public override void BoxedValue(object source)
+    public override void SetValue(object source)
     {
         if (source is short)
         {
@@ -61,22 +61,22 @@ internal sealed class UInt32Value : ValueNode
     {
         UInt32Value copy = new UInt32Value();
         copy.Value(value);
-        copy.aei(aei());
+        copy.SetValueType(GetValueType());
         return copy;
     }
 
-    public override int TypeId()
+    public override int GetTypeId()
     {
         return 2;
     }
 
-    public override ValueNode AssignFrom(ValueNode source)
+    public override ValueNode copy(ValueNode source)
     {
-        aei(source.aei());
-        switch (source.TypeId())
+        SetValueType(source.GetValueType());
+        switch (source.GetTypeId())
         {
         case 19:
-            Value((uint)Convert.ToByte(((ByteValue2)source).bgm()));
+            Value((uint)Convert.ToByte(((ByteValue2)source).GetValue()));
             break;
         case 10:
             Value((uint)((ByteValue)source).Amount());
@@ -85,7 +85,7 @@ internal sealed class UInt32Value : ValueNode
             Value((uint)((Int16Value)source).GetValue());
             break;
         case 8:
-            Value((uint)((DecimalValue)source).bgo());
+            Value((uint)((DecimalValue)source).Value());
             break;
         case 4:
             Value((uint)((SByteValueWrapper)source).GetSByteValue());
@@ -97,25 +97,25 @@ internal sealed class UInt32Value : ValueNode
             Value(((UInt32Value)source).Value());
             break;
         case 7:
-            Value((uint)((LongValue)source).ip());
+            Value((uint)((LongValue)source).GetValue());
             break;
         case 11:
-            Value((uint)((CharValue)source).afc());
+            Value((uint)((CharValue)source).GetValue());
             break;
         case 22:
             Value(Convert.ToUInt32((object)((EnumValueWrapper)source).GetEnumValue()));
             break;
         case 5:
-            Value(Convert.ToUInt32(((BinaryValue)source).aib()));
+            Value(Convert.ToUInt32(((BinaryValue)source).GetValue()));
             break;
         case 15:
-            Value((uint)(int)((IntPtrValue)source).bgw());
+            Value((uint)(int)((IntPtrValue)source).Value());
             break;
         case 18:
-            Value((uint)((PointerValue)source).lt());
+            Value((uint)((PointerValue)source).GetValue());
             break;
         case 21:
-            Value((uint)((DoubleValue2)source).atc());
+            Value((uint)((DoubleValue2)source).GetValue());
             break;
         case 12:
             Value((uint)((DoubleValue)source).GetValue());

@@ -69,7 +69,7 @@ public sealed class DatabaseConnection
         }
         catch (NpgsqlException er)
         {
-            MessageBox.Show("Error number : " + er.Code.ToString() + "\nerror desc. : " + er.Message, "Koneksi database gagal", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            MessageBox.Show("Error number : " + (er as PostgresException)?.SqlState + "\nerror desc. : " + er.Message, "Koneksi database gagal", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             hasil = 10;
         }
         return hasil;
@@ -82,7 +82,7 @@ public sealed class DatabaseConnection
         }
         catch (NpgsqlException er)
         {
-            MessageBox.Show("Error number : " + er.Code.ToString() + "\nerror desc. : " + er.Message, "Koneksi database gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show("Error number : " + (er as PostgresException)?.SqlState + "\nerror desc. : " + er.Message, "Koneksi database gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }
     public static ArrayList ListTableNames(string namaUserKoneksi, int baudRate, string namaDatabaseKoneksi, string namaServerKoneksi, out string pesan)
@@ -146,7 +146,7 @@ internal sealed class UserRecordReader
         System.Data.DataTable tableBaru1;
         string hasil = string.Empty;
 
-        cClassDataset = new QueryBuilder(AppConfig.GlobalSettings);
+        cClassDataset = new QueryBuilder(AppConfig.Handler);
 
         cClassDataset.SetCommandText("SELECT PolaKupon FROM TCompSetting WHERE ");
         cClassDataset.AddParameter("TCompSetting.Branch=", branch);
@@ -171,7 +171,7 @@ internal sealed class UserRecordReader
         System.Data.DataTable tableBranch;
         Image photoImage = null;
 
-        cClassDataset = new QueryBuilder(AppConfig.GlobalSettings);
+        cClassDataset = new QueryBuilder(AppConfig.Handler);
 
         cClassDataset.SetCommandText("SELECT Photo FROM TCompSetting WHERE ");
         cClassDataset.AddParameter("TCompSetting.Branch=", branch);
@@ -221,31 +221,31 @@ internal sealed class EnumValueWrapper
             pvt = obj;
         }
     }
-    public override object getValue()
+    public override object GetObjectValue()
     {
         return GetEnumValue();
     }
-    public override void setValue(object value)
+    public override void SetValue(object value)
     {
         SetEnumValue((Enum)Enum.Parse(GetEnumValue().GetType(), value.ToString()));
     }
 
-    public override int getVariantType()
+    public override int GetTypeId()
     {
         return 22;
     }
 
-    public override ValueNode assignFrom(ValueNode variant)
+    public override ValueNode copy(ValueNode variant)
     {
-        setVariantState(variant.getVariantState());
-        int varType = variant.getVariantType();
+        SetValueType(variant.GetValueType());
+        int varType = variant.GetTypeId();
         switch (varType)
         {
             case 13:
                 SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((Int16Value)variant).GetValue()));
                 break;
             case 8:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((DecimalValue)variant).GetValue()));
+                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((DecimalValue)variant).Value()));
                 break;
             case 7:
                 SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((LongValue)variant).GetValue()));
@@ -254,7 +254,7 @@ internal sealed class EnumValueWrapper
                 SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((UShortValue)variant).GetValue()));
                 break;
             case 2:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((UInt32Value)variant).Value));
+                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((UInt32Value)variant).Value()));
                 break;
             case 11:
                 SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((CharValue)variant).GetValue()));
@@ -263,7 +263,7 @@ internal sealed class EnumValueWrapper
                 SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((SByteValueWrapper)variant).GetSByteValue()));
                 break;
             case 10:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((ByteValue)variant).Amount));
+                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((ByteValue)variant).Amount()));
                 break;
             case 5:
                 SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((BinaryValue)variant).GetValue()));
@@ -288,7 +288,7 @@ internal sealed class EnumValueWrapper
     public override ValueNode Clone()
     {
         EnumValueWrapper newEnum = new EnumValueWrapper(pvt);
-        newEnum.setVariantState(getVariantState());
+        newEnum.SetValueType(GetValueType());
         return newEnum;
     }
     private enum EmptyMarker : int
@@ -420,11 +420,11 @@ internal sealed class SByteValueWrapper
     {
         i8 = value;
     }
-    public override object getValue()
+    public override object GetObjectValue()
     {
         return (object)GetSByteValue();
     }
-    public override void setValue(object value)
+    public override void SetValue(object value)
     {
         if (value is byte)
         {
@@ -477,17 +477,17 @@ internal sealed class SByteValueWrapper
     {
         SByteValueWrapper newI8 = new SByteValueWrapper();
         newI8.SetSByteValue(i8);
-        newI8.setVariantState(getVariantState());
+        newI8.SetValueType(GetValueType());
         return newI8;
     }
-    public override int getVariantType()
+    public override int GetTypeId()
     {
         return 4;
     }
-    public override ValueNode assignFrom(ValueNode variant)
+    public override ValueNode copy(ValueNode variant)
     {
-        setVariantState(variant.getVariantState());
-        int varType = variant.getVariantType();
+        SetValueType(variant.GetValueType());
+        int varType = variant.GetTypeId();
         switch (varType)
         {
             case 19:
@@ -500,19 +500,19 @@ internal sealed class SByteValueWrapper
                 SetSByteValue(Convert.ToSByte((object)((EnumValueWrapper)variant).GetEnumValue()));
                 break;
             case 10:
-                SetSByteValue((sbyte)((ByteValue)variant).Amount);
+                SetSByteValue((sbyte)((ByteValue)variant).Amount());
                 break;
             case 13:
                 SetSByteValue((sbyte)((Int16Value)variant).GetValue());
                 break;
             case 8:
-                SetSByteValue((sbyte)((DecimalValue)variant).GetValue());
+                SetSByteValue((sbyte)((DecimalValue)variant).Value());
                 break;
             case 20:
                 SetSByteValue((sbyte)((UShortValue)variant).GetValue());
                 break;
             case 2:
-                SetSByteValue((sbyte)((UInt32Value)variant).Value);
+                SetSByteValue((sbyte)((UInt32Value)variant).Value());
                 break;
             case 7:
                 SetSByteValue((sbyte)((LongValue)variant).GetValue());
@@ -524,7 +524,7 @@ internal sealed class SByteValueWrapper
                 SetSByteValue(Convert.ToSByte(((BinaryValue)variant).GetValue()));
                 break;
             case 15:
-                SetSByteValue((sbyte)(int)((IntPtrValue)variant).GetValue());
+                SetSByteValue((sbyte)(int)((IntPtrValue)variant).Value());
                 break;
             case 21:
                 SetSByteValue((sbyte)((DoubleValue2)variant).GetValue());

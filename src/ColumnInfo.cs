@@ -1,0 +1,6 @@
+/// <summary>
+/// One column of a table that FieldDescriptor describes.
+/// </summary>
+internal sealed class ColumnInfo
+{
+}
