@@ -170,7 +170,7 @@ public sealed class QueryBuilder
                     return 10;
                 }
             }
-            else if (this.connection.State == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
+            else if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
             {
                 AppConfig.Handler.Close2();
                 AppConfig.Handler.Open2();
@@ -210,7 +210,7 @@ public sealed class QueryBuilder
             }.bpm();
             if (num == 1)
             {
-                if (this.connection.State == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
+                if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
                 {
                     AppConfig.Handler.Close2();
                     AppConfig.Handler.Open2();

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the screens as a user would: while a window runs, a timer closes each message box it
+/// meets (recording its caption and text) and, when none is open, runs the test's next step. A
+/// step that returns false is tried again on the next tick.
+/// </summary>
+internal sealed class Ui
+{
+    public readonly List<string> Messages = new List<string>();
+
+    public void Run(Action start, params Func<bool>[] steps)
+    {
+        int next = 0;
+        bool busy = false;
+        Exception failure = null;
+        DateTime deadline = DateTime.Now.AddSeconds(30);
+        Timer timer = new Timer();
+        timer.Interval = 100;
+        timer.Tick += delegate
+        {
+            Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+            Form box = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box != null)
+            {
+                Messages.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
+                box.Close();
+            }
+            else if (DateTime.Now > deadline || failure != null)
+            {
+                // A window the steps did not close would block the run: fail instead of hanging.
+                timer.Stop();
+                foreach (Form form in open)
+                    form.Close();
+            }
+            else if (!busy && next < steps.Length && open.Length > 0)
+            {
+                // Posted rather than run here, so that a message box the step opens is met by
+                // the next tick.
+                busy = true;
+                open[0].BeginInvoke((MethodInvoker)delegate
+                {
+                    try
+                    {
+                        if (steps[next]())
+                            next++;
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                    }
+                    busy = false;
+                });
+            }
+        };
+        timer.Start();
+        try
+        {
+            start();
+        }
+        finally
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+        if (failure != null)
+            throw new InvalidOperationException("a step failed", failure);
+        Assert.True(next == steps.Length, "steps left undone: " + (steps.Length - next) + "; messages: " + string.Join(" | ", Messages));
+    }
+
+    public static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+    }
+
+    public static bool Click(object form, string button)
+    {
+        Field<Button>(form, button).PerformClick();
+        return true;
+    }
+
+    /// <summary>Raises the control's KeyDown as a key press would.</summary>
+    public static bool Key(Control control, Keys key)
+    {
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+        return true;
+    }
+}
+
+/// <summary>
+/// The throwaway PostgreSQL server of the test run: 127.0.0.1 port 5444 unless TEST_PGHOST and
+/// TEST_PGPORT say otherwise, user postgres with trust authentication.
+/// </summary>
+internal static class TestDb
+{
+    public static readonly string Host = Environment.GetEnvironmentVariable("TEST_PGHOST") ?? "127.0.0.1";
+    public static readonly int Port = Convert.ToInt32(Environment.GetEnvironmentVariable("TEST_PGPORT") ?? "5444");
+
+    /// <summary>Opens a connection to the postgres database and publishes it as the shared one.</summary>
+    public static DatabaseConnection OpenShared()
+    {
+        DatabaseConnection connection = new DatabaseConnection("postgres", "postgres", string.Empty, Host, Port);
+        Assert.Equal(0, connection.Open2());
+        AppConfig.Handler = connection;
+        return connection;
+    }
+}
