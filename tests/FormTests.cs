@@ -48,7 +48,10 @@ public class FormTests
         FileBrowser browser = new FileBrowser();
         Ui ui = new Ui();
         int result = 0;
-        ui.Run(() => result = browser.ShowPicker(), () => Ui.Click(browser, "simpleButton4"));
+        ui.Run(() => result = browser.ShowPicker(),
+            () => Ui.Click(browser, "btnEdit"),
+            () => Application.OpenForms.OfType<PageEditForm>().Any(f => f.Visible && Ui.Click(f, "closeButton")),
+            () => !Application.OpenForms.OfType<PageEditForm>().Any() && Ui.Click(browser, "simpleButton4"));
         Assert.Equal(1, result);
         Assert.Single(ui.Messages);
         Assert.StartsWith(AppMessages.Title + ": " + StringTable.GetString(1859993959), ui.Messages[0]);
@@ -96,7 +99,7 @@ public class FormTests
             prompt.Show();
             TextEdit password = Ui.Field<TextEdit>(prompt, "passwordEdit");
             Ui ui = new Ui();
-            ui.Run(() => Ui.Click(prompt, "loginButton"));
+            ui.Run(() => Ui.Field<SimpleButton>(prompt, "loginButton").PerformClick());
             password.Text = "salah";
             ui.Run(() => Ui.Key(password, Keys.Return));
             Assert.Equal(new[] { AppMessages.Title + ": " + StringTable.bhg(1860029850), AppMessages.Title + ": " + StringTable.bhg(1860029885) }, ui.Messages);
@@ -106,8 +109,7 @@ public class FormTests
             if (byEnter)
                 Ui.Key(password, Keys.Return);
             else
-                Ui.Click(prompt, "loginButton");
-            Application.DoEvents();
+                Ui.Field<SimpleButton>(prompt, "loginButton").PerformClick();
             MainForm main = Application.OpenForms.OfType<MainForm>().Single();
             Assert.True(prompt.IsDisposed);
             main.Close();

@@ -19,7 +19,6 @@ internal sealed class Ui
     public void Run(Action start, params Func<bool>[] steps)
     {
         int next = 0;
-        bool busy = false;
         Exception failure = null;
         DateTime deadline = DateTime.Now.AddSeconds(30);
         Timer timer = new Timer();
@@ -28,36 +27,28 @@ internal sealed class Ui
         {
             Form[] open = Application.OpenForms.Cast<Form>().ToArray();
             Form box = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            if (box != null)
+            try
             {
-                Messages.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
-                box.Close();
+                if (box != null)
+                {
+                    Messages.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
+                    box.Close();
+                }
+                else if (next < steps.Length && DateTime.Now < deadline && steps[next]())
+                {
+                    next++;
+                }
             }
-            else if (DateTime.Now > deadline || failure != null)
+            catch (Exception e)
+            {
+                failure = e;
+            }
+            if (DateTime.Now > deadline || failure != null)
             {
                 // A window the steps did not close would block the run: fail instead of hanging.
                 timer.Stop();
                 foreach (Form form in open)
                     form.Close();
-            }
-            else if (!busy && next < steps.Length && open.Length > 0)
-            {
-                // Posted rather than run here, so that a message box the step opens is met by
-                // the next tick.
-                busy = true;
-                open[0].BeginInvoke((MethodInvoker)delegate
-                {
-                    try
-                    {
-                        if (steps[next]())
-                            next++;
-                    }
-                    catch (Exception e)
-                    {
-                        failure = e;
-                    }
-                    busy = false;
-                });
             }
         };
         timer.Start();
@@ -80,9 +71,14 @@ internal sealed class Ui
         return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
     }
 
+    /// <summary>
+    /// Clicks the button from the message loop, so that a window the click opens does not hold up
+    /// the step that follows.
+    /// </summary>
     public static bool Click(object form, string button)
     {
-        Field<Button>(form, button).PerformClick();
+        Button target = Field<Button>(form, button);
+        target.BeginInvoke((MethodInvoker)target.PerformClick);
         return true;
     }
 
