@@ -1,6 +1,6 @@
 using System;
 
-internal sealed partial class ByteValue2 : ValueNode
+internal sealed partial class ByteValue2 : PlainValue
 {
     /// <summary>
     /// The single flag this holder wraps. It is false until assigned.
@@ -25,18 +25,5 @@ internal sealed partial class ByteValue2 : ValueNode
     public override int GetTypeId()
     {
         return 19;
-    }
-    public override ValueNode Clone()
-    {
-        ByteValue2 clone = new ByteValue2();
-        clone.value = value;
-        clone.SetValueType(GetValueType());
-        return clone;
-    }
-    public override ValueNode copy(ValueNode d)
-    {
-        SetValueType(d.GetValueType());
-        SetValue(d.GetObjectValue());
-        return this;
     }
 }

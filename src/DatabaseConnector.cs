@@ -134,7 +134,7 @@ sealed class DatabaseConnector
         }
         else if (id == StringTable.Get(1859994990))
         {
-            // A value that matches none of the three strings leaves TipeLayanan unchanged.
+            // A value that matches none of the three strings leaves DisplayMode unchanged.
             if (value.Equals(StringTable.Get(1859993927)))
             {
                 AppSettings.DisplayMode = AppSettings.ThemeMode.Fast;
