@@ -70,8 +70,8 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
-        /// Rebuilds the columns from the view (every data column when the view has none) and the
-        /// rows from the data source. keepSelection re-selects the rows selected before.
+        /// Rebuilds the columns from the view and the rows from the data source. keepSelection
+        /// re-selects the rows selected before.
         /// </summary>
         internal void RefreshData(bool keepSelection)
         {
@@ -94,16 +94,8 @@ namespace DevExpress.XtraGrid
                 IEnumerable<GridColumn> shown = columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex);
                 foreach (GridColumn column in shown.Concat(columns.Where(c => !c.Visible)))
                 {
-                    this.AddColumn(column.Name, column.Caption, column.Visible, column.Width, column, table, column.FieldName);
+                    this.AddColumn(column, table);
                     fields.Add(column.FieldName);
-                }
-            }
-            else if (table != null)
-            {
-                foreach (DataColumn dataColumn in table.Columns)
-                {
-                    this.AddColumn(dataColumn.ColumnName, dataColumn.Caption, true, 75, null, table, dataColumn.ColumnName);
-                    fields.Add(dataColumn.ColumnName);
                 }
             }
             if (table == null)
@@ -130,17 +122,17 @@ namespace DevExpress.XtraGrid
             this.RestoreSelection(selected);
         }
 
-        private void AddColumn(string name, string caption, bool visible, int width, GridColumn gridColumn, DataTable table, string fieldName)
+        private void AddColumn(GridColumn gridColumn, DataTable table)
         {
             DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-            column.Name = name;
-            column.HeaderText = caption;
-            column.Visible = visible;
-            column.Width = Math.Max(width, 5);
+            column.Name = gridColumn.Name;
+            column.HeaderText = gridColumn.Caption;
+            column.Visible = gridColumn.Visible;
+            column.Width = Math.Max(gridColumn.Width, 5);
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
-            if (table != null && fieldName != null && table.Columns.Contains(fieldName))
+            if (table != null && gridColumn.FieldName != null && table.Columns.Contains(gridColumn.FieldName))
             {
-                column.ValueType = table.Columns[fieldName].DataType;
+                column.ValueType = table.Columns[gridColumn.FieldName].DataType;
             }
             column.Tag = gridColumn;
             this.Columns.Add(column);
