@@ -24,6 +24,10 @@ public sealed partial class ConnectionDialog : XtraForm
 
 	private Thread searchThread;
 
+	private string searchAddress;
+
+	private int searchPort;
+
 	private Thread loadThread;
 
 	private string selectedDatabase = string.Empty;
@@ -282,12 +286,14 @@ public sealed partial class ConnectionDialog : XtraForm
 
 	private void StartSearch()
 	{
-		// The worker thread reads the combo text, so a default address must be in place before it
-		// starts.
+		// The worker thread searches the address and port read here, on the UI thread, so a default
+		// address must be in place before it starts.
 		if (this.addressComboBox.Text.Trim().Equals(string.Empty))
 		{
 			this.addressComboBox.Text = StringTable.bhg(1860009814);
 		}
+		this.searchAddress = this.addressComboBox.Text;
+		this.searchPort = Convert.ToInt32(this.portSpinEdit.Value);
 		this.searchThread = new Thread(new ThreadStart(this.SearchWorker));
 		this.searchThread.Start();
 	}
@@ -308,7 +314,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		state.errorMessage = string.Empty;
 		// A null list means the lookup failed. The state object then reports errorMessage on the
 		// UI thread instead of filling the list.
-		System.Collections.ArrayList arrayList = DatabaseConnection.ListTableNames(this.addressComboBox.Text, Convert.ToInt32(portSpinEdit.Value), AppSettings.Notes, AppSettings.Tag, out state.errorMessage);
+		System.Collections.ArrayList arrayList = DatabaseConnection.ListTableNames(this.searchAddress, this.searchPort, AppSettings.Notes, AppSettings.Tag, out state.errorMessage);
 		if (arrayList == null)
 		{
 			if (this.InvokeRequired)
@@ -382,11 +388,11 @@ public sealed partial class ConnectionDialog : XtraForm
 		{
 			this.addressComboBox.Text = StringTable.bhg(1860009814);
 		}
-		// Set before connecting. If the connection fails the dialog stays open, and a later close
-		// without Exit still returns 1.
-		this.resultCode = 1;
+		// Set only once connected. If the connection or the setup check fails the dialog stays
+		// open, and a later close without Exit returns 0.
 		if (this.Connect() == 0)
 		{
+			this.resultCode = 1;
 			base.Close();
 		}
 	}
@@ -412,6 +418,7 @@ public sealed partial class ConnectionDialog : XtraForm
 			// Entries found for the previous address no longer apply once a new file is chosen.
 			this.itemListBox.Items.Clear();
 		}
+		fileBrowser.Dispose();
 	}
 
 	protected override void Dispose(bool disposing)
@@ -419,6 +426,10 @@ public sealed partial class ConnectionDialog : XtraForm
 		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
+		}
+		if (disposing && this.sqliteConnection != null)
+		{
+			this.sqliteConnection.Dispose();
 		}
 		base.Dispose(disposing);
 	}

@@ -11,6 +11,7 @@ sealed class DatabaseConnector
     private NpgsqlConnection conn;
     private string ConnectionString = "";
     private Thread thread;
+    private Exception loadError;
     private static DatabaseConnector instance = null;
     public static Dictionary<string, string> Values = new Dictionary<string, string>();        
     public static Image HeaderImage = null;
@@ -29,10 +30,13 @@ sealed class DatabaseConnector
     public void Load()
     {
         // The caller blocks until the worker thread finishes, so Load returns only after every
-        // setting and image has been read.
-        thread = new Thread(new ThreadStart(ExecuteCommand));            
+        // setting and image has been read. A failure on the worker is thrown here, to the caller.
+        loadError = null;
+        thread = new Thread(new ThreadStart(delegate { try { ExecuteCommand(); } catch (Exception ex) { loadError = ex; } }));
         thread.Start();
         thread.Join();
+        if (loadError != null)
+            throw loadError;
     }
     public void Stop()
     {
@@ -55,14 +59,21 @@ sealed class DatabaseConnector
         NpgsqlCommand command = new NpgsqlCommand(StringTable.Get(1859994789), connection.GetConnection());
         NpgsqlDataReader dr = command.ExecuteReader();
         // Values is cleared before reading, so a reload replaces the previous settings rather than
-        // merging with them. Dictionary.Add throws if the query returns the same key twice.
-        Values.Clear();
-        while (dr.Read())
-        {                
-            Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
-            add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+        // merging with them. Dictionary.Add throws if the query returns the same key twice; the
+        // reader is closed even then.
+        try
+        {
+            Values.Clear();
+            while (dr.Read())
+            {                
+                Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+                add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+            }
         }
-        dr.Close();
+        finally
+        {
+            dr.Close();
+        }
         dr = null;
     }
     /// <summary>
@@ -76,27 +87,34 @@ sealed class DatabaseConnector
         {
             conn.Open();
         }
-        NpgsqlCommand command = new NpgsqlCommand(StringTable.Get(1859994741), conn);
-        NpgsqlDataReader dr = command.ExecuteReader();
-        Values.Clear();            
-        while (dr.Read())
+        try
         {
-            Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
-            add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
-            // Only the two matching keys take the third column as an image. For other rows that
-            // column is not read.
-            if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994675)))
+            NpgsqlCommand command = new NpgsqlCommand(StringTable.Get(1859994741), conn);
+            NpgsqlDataReader dr = command.ExecuteReader();
+            Values.Clear();            
+            while (dr.Read())
             {
-                HeaderImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
+                Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+                add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+                // Only the two matching keys take the third column as an image. For other rows that
+                // column is not read.
+                if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994675)))
+                {
+                    HeaderImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
+                }
+                else if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994668)))
+                {
+                    FooterImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
+                }
             }
-            else if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994668)))
-            {
-                FooterImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
-            }
+            dr.Close();
+            dr = null;
         }
-        dr.Close();
-        dr = null;
-        conn.Close();
+        finally
+        {
+            // Closing the connection also ends an open reader.
+            conn.Close();
+        }
     }
     private void add(string id, string value)
     {

@@ -43,6 +43,10 @@ public sealed class FileBrowser : XtraForm
         {
             this.components.Dispose();
         }
+        if (disposing && this.connection != null)
+        {
+            this.connection.Dispose();
+        }
         base.Dispose(disposing);
     }
 
@@ -145,8 +149,10 @@ public sealed class FileBrowser : XtraForm
     {
         string sql = "";
 
-        // Cleared first so that reloads do not pile up rows.
+        // Cleared first so that reloads do not pile up rows, and so that a failed reload leaves no
+        // list item without its row.
         this.dataTable.Clear();
+        this.imageListBoxControl1.Items.Clear();
 
         sql = StringTable.GetString(1859993898);
 
@@ -164,7 +170,6 @@ public sealed class FileBrowser : XtraForm
         }
 
         // Items are added in row order, so a list index is also the index into dataTable.Rows.
-        this.imageListBoxControl1.Items.Clear();
         foreach (DataRow dr in this.dataTable.Rows)
         {
             this.imageListBoxControl1.Items.Add(ValueConverter.ToText(dr[StringTable.GetString(1860008782)]), 0);
@@ -295,6 +300,7 @@ public sealed class FileBrowser : XtraForm
     {
         PageEditForm editor = new PageEditForm();
         editor.ShowDialog();
+        editor.Dispose();
         // The list is reloaded after the editor closes, whatever happened inside it.
         this.LoadData();
     }

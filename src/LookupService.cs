@@ -231,9 +231,8 @@ internal sealed class LookupService
     }
 
     /// <summary>
-    /// Every rule row for the item and group is checked in query order. The rates are reset at the
-    /// start of each row, so the out rates end up holding only the last row's values. If that last
-    /// row is out of period, all four rates come back as zero even when an earlier row matched.
+    /// Every rule row for the item and group is checked in query order. The first row in its period
+    /// sets the out rates; when none is, all four rates come back as zero.
     /// </summary>
     public int ApplyRateRulesForDate(string itemCode, string groupCode, DateTime docDate, double basePrice, ref double rate1, ref double rate2, ref double rate3, ref double rate4)
     {
@@ -290,6 +289,7 @@ internal sealed class LookupService
                 // gives infinity or NaN.
                 if (valueType.Equals(StringTable.Get(1859997221)))
                     rate1 = rate1 / basePrice * 100d;
+                break;
             }
         }
 
@@ -298,9 +298,9 @@ internal sealed class LookupService
     }
 
     /// <summary>
-    /// Only the last rule row decides the outputs, because amount and both texts are reset at the
-    /// start of every row. As in the rate method, -1 means a failed query or no rows, and 0 means
-    /// the rows were evaluated.
+    /// The first rule row that applies decides the outputs; when none applies, amount and both
+    /// texts come back empty. As in the rate method, -1 means a failed query or no rows, and 0
+    /// means the rows were evaluated.
     /// </summary>
     public int ApplyTextRateRulesForDate(string itemCode, string groupCode, DateTime docDate, double quantity, ref double amount, ref string text1, ref string text2)
     {
@@ -363,6 +363,7 @@ internal sealed class LookupService
                     amount = multiplier * ValueConverter.ToDouble(dr[StringTable.Get(1859987708)]);
                     text1 = ValueConverter.ToText(dr[StringTable.Get(1859987681)]);
                     text2 = ValueConverter.ToText(dr[StringTable.Get(1859987600)]);
+                    break;
                 }
             }
             else if (quantity.Equals(minQuantity) && !quantity.Equals(0d))
@@ -370,6 +371,7 @@ internal sealed class LookupService
                 amount = ValueConverter.ToDouble(dr[StringTable.Get(1859987708)]);
                 text1 = ValueConverter.ToText(dr[StringTable.Get(1859987681)]);
                 text2 = ValueConverter.ToText(dr[StringTable.Get(1859987600)]);
+                break;
             }
         }
 
@@ -1333,7 +1335,7 @@ internal sealed class LookupService
     }
 
     /// <summary>
-    /// A missing key leaves the result null, not empty.
+    /// A missing key gives an empty symbol, which callers treat as no symbol.
     /// </summary>
     public string GetUnitSymbol(string a4)
     {
@@ -1342,7 +1344,8 @@ internal sealed class LookupService
         if (a4.Equals(string.Empty))
             df = AppSettings.DefaultUnit;
 
-        LookupTables.UnitSymbols.TryGetValue(df, out result);
+        if (!LookupTables.UnitSymbols.TryGetValue(df, out result))
+            result = string.Empty;
 
         return result;
     }
@@ -1535,9 +1538,7 @@ internal sealed class LookupService
                     status = ValueConverter.ToText(dr[StringTable.Get(1860034541)]);
                     refCode = ValueConverter.ToText(dr[StringTable.Get(1860034462)]);
                     term = ValueConverter.ToInt(dr[StringTable.Get(1860034440)]);
-                    // The amount is read as an int, so any fractional part is lost before it is
-                    // stored in the double.
-                    amount = ValueConverter.ToInt(dr[StringTable.Get(1860034491)]);
+                    amount = ValueConverter.ToDouble(dr[StringTable.Get(1860034491)]);
                     note = ValueConverter.ToText(dr[StringTable.Get(1860034472)]);
                     value = ValueConverter.ToDouble(dr[StringTable.Get(1860034399)]);
                 }
@@ -1682,10 +1683,9 @@ internal sealed class LookupService
     }
 
     /// <summary>
-    /// The rate is the int returned by CalculateRate. The code and type are both read from the same
-    /// column, so a match needs the type code to equal the item code. Every row that does not match
-    /// adds a new row during the loop, and the loop's bound grows with each one. In the else branch
-    /// the table is null, so NewRow is called on a null reference.
+    /// The rate is the int returned by CalculateRate. It is added to every row with the same code
+    /// and type. When no row matches, one new row is added; a null table is first created with the
+    /// code, type and rate columns.
     /// </summary>
     public DataTable MergeRateRows(ref DataTable table, string itemCode, double quantity, string arg3, string arg4, string typeCode)
     {
@@ -1694,28 +1694,34 @@ internal sealed class LookupService
 
         if (table != null)
         {
+            bool found = false;
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 DataRow dr = table.Rows[i];
                 double current = ValueConverter.ToDouble(dr[StringTable.Get(1859993054)]);
                 string rowCode = ValueConverter.ToText(dr[StringTable.Get(1859983744)]);
-                string rowType = ValueConverter.ToText(dr[StringTable.Get(1859983744)]);
+                string rowType = ValueConverter.ToText(dr[StringTable.Get(1859981402)]);
                 if (itemCode == rowCode && rowType == typeCode)
                 {
                     dr[StringTable.Get(1859993054)] = rate + current;
+                    found = true;
                 }
-                else
-                {
-                    DataRow row = table.NewRow();
-                    row[StringTable.Get(1859983744)] = itemCode;
-                    row[StringTable.Get(1859981402)] = typeCode;
-                    row[StringTable.Get(1859993054)] = rate;
-                    table.Rows.Add(row);
-                }
+            }
+            if (!found)
+            {
+                DataRow row = table.NewRow();
+                row[StringTable.Get(1859983744)] = itemCode;
+                row[StringTable.Get(1859981402)] = typeCode;
+                row[StringTable.Get(1859993054)] = rate;
+                table.Rows.Add(row);
             }
         }
         else
         {
+            table = new DataTable();
+            table.Columns.Add(StringTable.Get(1859983744));
+            table.Columns.Add(StringTable.Get(1859981402));
+            table.Columns.Add(StringTable.Get(1859993054), typeof(double));
             DataRow row = table.NewRow();
             row[StringTable.Get(1859983744)] = itemCode;
             row[StringTable.Get(1859981402)] = typeCode;
@@ -1775,8 +1781,8 @@ internal sealed class LookupService
     }
 
     /// <summary>
-    /// Each character is looked up one at a time, with a parameter added on the same builder each
-    /// pass. When no row is found, the previous mapped text is appended again. One specific
+    /// Each character is looked up one at a time; SetCommandText gives each pass a new command, so
+    /// only that character is bound. A character with no row adds nothing. One specific
     /// character is always kept as it is. A failed query returns the text built so far.
     /// </summary>
     public string ConcatenateMappedChars(string text)
@@ -1790,6 +1796,7 @@ internal sealed class LookupService
             this.query.SetCommandText(StringTable.Get(1860033368));
             this.query.AddParameter(StringTable.Get(1859986235), text[i]);
             DataTable dt = null;
+            mapped = string.Empty;
 
             if (this.query.FillTable(StringTable.Get(1859996294), ref dt) > 0)
                 return result;

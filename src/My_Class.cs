@@ -483,7 +483,7 @@ internal sealed class ByteBufferStream : IStreamSource, IDisposable
             default:
                 throw new ArgumentException();
         }
-        return position;
+        return position - origin;
     }
 
     public override void SetLength(long value)

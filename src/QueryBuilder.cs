@@ -101,7 +101,7 @@ public sealed class QueryBuilder
     public void AddDateParameter(string name, System.DateTime value)
     {
         NpgsqlParameter parameter = new NpgsqlParameter();
-        parameter.DbType = DbType.String;
+        parameter.DbType = DbType.DateTime;
         parameter.ParameterName = name;
         parameter.Value = value;
         this.command.Parameters.Add(parameter);

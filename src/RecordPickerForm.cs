@@ -421,7 +421,8 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         {
             kindFilter += StringTable.bhg(1860028025);
         }
-        kindFilter = kindFilter.Substring(0, kindFilter.Length - 1);
+        if (kindFilter.Length > 0)
+            kindFilter = kindFilter.Substring(0, kindFilter.Length - 1);
 
         pageSql = pageSql + StringTable.bhg(1860028022) + kindFilter + StringTable.bhg(1860027927) + columnList + StringTable.bhg(1859998551) + joinPart + StringTable.bhg(1860027904) + wherePart + StringTable.bhg(1860027953);
         countSql = countSql + StringTable.bhg(1860028022) + kindFilter + StringTable.bhg(1860027927) + columnList + StringTable.bhg(1859998551) + joinPart + StringTable.bhg(1860027904) + wherePart + StringTable.bhg(1860027953);

@@ -26,7 +26,7 @@ internal sealed partial class SqlStatementBuilder
 
     public SqlStatementBuilder(DatabaseConnection source)
     {
-        if (AppConfig.Handler == null)
+        if (source == null)
             return;
         this.database = source;
         this.connection = source.GetConnection();
@@ -171,8 +171,8 @@ internal sealed partial class SqlStatementBuilder
         {
             if (connection.State != ConnectionState.Open)
             {
-                int num3 = AppConfig.Handler.Open2();
-                connection = AppConfig.Handler.GetConnection();
+                int num3 = this.database.Open2();
+                connection = this.database.GetConnection();
 
                 if (num3 != 0)
                 {
@@ -204,8 +204,8 @@ internal sealed partial class SqlStatementBuilder
                 {
                     if (MessageBox.Show(StringTable.bhg(1859997766), StringTable.bhg(1859997715), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        AppConfig.Handler.Open2();
-                        connection = AppConfig.Handler.GetConnection();
+                        this.database.Open2();
+                        connection = this.database.GetConnection();
                     }
                     result = 11;
                 }

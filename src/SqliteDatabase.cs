@@ -335,9 +335,11 @@ internal sealed class SqliteDatabase
 		// failed query from an empty result.
 		try
 		{
-			System.Data.SQLite.SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
-			dataTable.Load(sQLiteDataReader);
-			sQLiteDataReader.Close();
+			using (System.Data.SQLite.SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
+			{
+				dataTable.Load(sQLiteDataReader);
+				sQLiteDataReader.Close();
+			}
 		}
 		catch (System.Exception ex)
 		{

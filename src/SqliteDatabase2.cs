@@ -17,8 +17,9 @@ internal sealed partial class SqliteDatabase2
     private System.Data.SQLite.SQLiteConnection _sQLiteConnection;
 
     /// <summary>
-    /// Set by Prepare or Commit. Execute and a successful Commit set it back to null, so
-    /// AddParameter and FillTable need a new Prepare after either.
+    /// Set by Prepare or Commit. Execute and a successful Commit other than a Select set it back to
+    /// null, so AddParameter and FillTable need a new Prepare after either. After a Select Commit,
+    /// FillTable reads the rows.
     /// </summary>
     private System.Data.SQLite.SQLiteCommand _sQLiteCommand = null;
     private QueryKind _queryMode;
@@ -110,9 +111,11 @@ internal sealed partial class SqliteDatabase2
     public int FillTable(string t, ref System.Data.DataTable dT)
     {
         dT = new System.Data.DataTable(t);
-        System.Data.SQLite.SQLiteDataReader sQLiteDataReader = _sQLiteCommand.ExecuteReader();
-        dT.Load(sQLiteDataReader);
-        sQLiteDataReader.Close();
+        using (System.Data.SQLite.SQLiteDataReader sQLiteDataReader = _sQLiteCommand.ExecuteReader())
+        {
+            dT.Load(sQLiteDataReader);
+            sQLiteDataReader.Close();
+        }
         return 0;
     }
 
@@ -277,6 +280,9 @@ internal sealed partial class SqliteDatabase2
             default:
                 break;
         }
+        // A Select is only built here. Its rows are read by FillTable.
+        if (_queryMode == QueryKind.Select)
+            return 0;
 
         try
         {
@@ -420,9 +426,15 @@ internal sealed partial class SqliteDatabase2
         nCount = _aryCriteriaFields.Count;
         for (int i = 0; i < nCount; i++)
         {
-            whereParam = whereParam + " " + _tableName + " " + _whereCondOperator + " @value" + i.ToString() + " " + _whereCondAnd + " @field" + i.ToString() + " ";
+            // The connector goes between keys, not after the last one.
+            whereParam = whereParam + _aryCriteriaFields[i] + " " + _whereCondOperator + " @value" + i.ToString() + " " + (i + 1 < nCount ? _whereCondAnd : string.Empty) + " ";
         }
-        _sql = whereParam;
+        // With no keys every row in the table is selected.
+        if (whereParam.Trim().Equals(string.Empty))
+        {
+            whereParam = "1 = 1";
+        }
+        _sql = string.Format(@"SELECT * FROM {0} WHERE {1}", _tableName, whereParam);
         _sQLiteCommand.CommandText = _sql;
         _sQLiteCommand.Parameters.Clear();
 
@@ -430,7 +442,6 @@ internal sealed partial class SqliteDatabase2
         for (int i = 0; i < nCount; i++)
         {
             _sQLiteCommand.Parameters.AddWithValue("@value" + i.ToString(), _aryCriteriaValue[i]);
-            _sQLiteCommand.Parameters.AddWithValue("@field" + i.ToString(), _aryCriteriaFields[i]);
         }
     }
 

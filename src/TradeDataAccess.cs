@@ -802,7 +802,7 @@ internal sealed partial class TradeDataAccess
             }
             else if (lokasi.Equals(StringTable.Get(1860003784)))
             {
-                colum = StringTable.Get(1860003367);
+                colum = StringTable.Get(1860003343);
             }
 
             fieldsyntax = StringTable.Get(1860002889) + colum + StringTable.Get(1860002852) + colum + StringTable.Get(1860003145) + colum ;
@@ -1087,12 +1087,10 @@ internal sealed partial class TradeDataAccess
         query.AddParameter(StringTable.Get(1859985325), kodeitem);
         query.AddParameter(StringTable.Get(1859985245), kodesatuan);
         query.AddParameter(StringTable.Get(1859985231), AppSettings.StationCode);
-        // Returns 0 when the execute does not throw and 1 when it does. The value TryExecute
-        // itself returns is not checked.
+        // Returns 0 when the execute succeeds and 1 when it fails or throws.
         try
         {
-            query.TryExecute();
-            hasil = 0;
+            hasil = query.TryExecute() == 0 ? 0 : 1;
         }
         catch (Exception)
         {

@@ -110,7 +110,14 @@ public sealed class DatabaseConnection
             DataTable dtTable = new DataTable();
 
             NpgsqlDataAdapter selecTables = new NpgsqlDataAdapter(StringTable.Get(1859998408) + AppSettings.GLOBALPREFIX + StringTable.Get(1859998338), koneksi);
-            selecTables.Fill(dtTable);
+            try
+            {
+                selecTables.Fill(dtTable);
+            }
+            finally
+            {
+                koneksi.Close();
+            }
             string namatables = string.Empty;
             if (dtTable != null)
             {

@@ -51,9 +51,51 @@ public class DatabaseTests
         Assert.Single(table.Rows);
         Assert.Equal(1500m, table.Rows[0]["harga"]);
 
+        builder.SetCommandText("SELECT kode FROM (VALUES ('A1', timestamp '2026-12-01 10:00')) t (kode, waktu) WHERE waktu < @batas");
+        builder.AddDateParameter("batas", new DateTime(2026, 12, 13));
+        table = null;
+        Assert.Equal(0, builder.FillTable("harga", ref table));
+        Assert.Single(table.Rows);
+
         builder.SetCommandText("INSERT INTO tidak_ada VALUES (1)");
         Assert.Throws<PostgresException>(() => builder.ExecuteCommand());
         connection.Close2();
+    }
+
+    [Fact]
+    public void StatementBuilderRunsOnTheConnectionItWasGiven()
+    {
+        using (NpgsqlConnection admin = new NpgsqlConnection("Server=" + TestDb.Host + ";Port=" + TestDb.Port + ";User Id=postgres;Database=postgres"))
+        {
+            admin.Open();
+            new NpgsqlCommand("DROP DATABASE IF EXISTS kedua", admin).ExecuteNonQuery();
+            new NpgsqlCommand("CREATE DATABASE kedua", admin).ExecuteNonQuery();
+        }
+        DatabaseConnection kedua = new DatabaseConnection("kedua", "postgres", string.Empty, TestDb.Host, TestDb.Port);
+        Assert.Equal(0, kedua.Open2());
+        new NpgsqlCommand("CREATE TABLE tanda (n bigint)", kedua.GetConnection()).ExecuteNonQuery();
+        kedua.Close2();
+        TestDb.OpenShared();
+
+        SqlStatementBuilder builder = new SqlStatementBuilder(kedua);
+        builder.StartStatement(StatementKind.Execute);
+        // The statement's closing text is hidden and reads back as a number, so the prefix ends
+        // where a number fits.
+        builder.SetPrefix("INSERT INTO tanda SELECT ");
+        builder.AppendStatement();
+        string what;
+        Assert.Equal(0, builder.Execute(out what));
+        Assert.Equal(1L, new NpgsqlCommand("SELECT count(*) FROM tanda", kedua.GetConnection()).ExecuteScalar());
+        kedua.Close2();
+        AppConfig.Handler.Close2();
+    }
+
+    [Fact]
+    public void SettingsLoaderHandsAFailedQueryToItsCaller()
+    {
+        DatabaseConnector connector = new DatabaseConnector("Server=" + TestDb.Host + ";Port=" + TestDb.Port + ";User Id=postgres;Database=postgres");
+        // The settings query is among the hidden strings, so the server refuses it.
+        Assert.Throws<PostgresException>(() => connector.Load());
     }
 
     [Fact]
@@ -132,6 +174,18 @@ public class DatabaseTests
         db.FillTable("item", ref table);
         Assert.Equal("teh", table.Rows[0]["name"]);
 
+        foreach (string name in new[] { "teh", "kopi" })
+        {
+            db.Begin(QueryKind.Select, "item");
+            db.AddKey("company_id", 7);
+            db.AddKey("name", name);
+            db.SetFilter("=", "AND");
+            Assert.Equal(0, db.Commit());
+            table = null;
+            db.FillTable("item", ref table);
+            Assert.Equal(name == "teh" ? 1 : 0, table.Rows.Count);
+        }
+
         db.Begin(QueryKind.Delete, "item");
         db.AddCondition("company_id", "=", 7, string.Empty);
         Assert.Equal(0, db.Commit());
@@ -179,5 +233,14 @@ public class DatabaseTests
         Assert.Equal(10d, trade.GetTaxAmount(110, 10), 9);
         AppSettings.TaxIncluded = string.Empty;
         Assert.Equal(0d, trade.GetTaxAmount(110, 10));
+    }
+
+    [Fact]
+    public void TradeDataAccessReportsAFailedCostUpdate()
+    {
+        TestDb.OpenShared();
+        // The update's statement is among the hidden strings, so the server refuses it.
+        Assert.Equal(1, new TradeDataAccess(AppConfig.Handler).UpdateItemCost("A1", "PCS", 1000, 10, "PCS", 12));
+        AppConfig.Handler.Close2();
     }
 }

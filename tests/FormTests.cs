@@ -43,6 +43,34 @@ public class FormTests
     }
 
     [Fact]
+    public void ConnectionDialogClosedAfterTheSetupCheckRefusesReportsNoSuccess()
+    {
+        AppSettings.Notes = "postgres";
+        AppSettings.Tag = string.Empty;
+        AppConfig.Handler = null;
+        ConnectionDialog dialog = new ConnectionDialog();
+        Ui ui = new Ui();
+        int result = -1;
+        ui.Run(() => result = dialog.ShowAndGetResult(),
+            () =>
+            {
+                // The search cannot list the server's databases in this build (its connection
+                // text is hidden), so the entry is put in the list as a search would.
+                ImageListBoxControl list = Ui.Field<ImageListBoxControl>(dialog, "itemListBox");
+                list.Items.Add("postgres", 0);
+                list.SelectedIndex = 0;
+                Ui.Field<ComboBoxEdit>(dialog, "addressComboBox").Text = TestDb.Host;
+                Ui.Field<SpinEdit>(dialog, "portSpinEdit").Value = TestDb.Port;
+                return Ui.Click(dialog, "okButton");
+            },
+            () => AppConfig.Handler != null && dialog.Visible,
+            () => { dialog.Close(); return true; });
+        Assert.Equal(0, result);
+        Assert.Equal(1, AppConfig.Handler.IsOpen());
+        AppConfig.Handler.Close2();
+    }
+
+    [Fact]
     public void FileBrowserStaysEmptyAndReportsCancelAndSelect()
     {
         FileBrowser browser = new FileBrowser();
@@ -85,6 +113,13 @@ public class FormTests
         // page count.
         Assert.Null(Ui.Field<GridControl>(picker, "gridControl1").DataSource);
         Assert.Equal(StringTable.bhg(1860027142), Ui.Field<LabelControl>(picker, "pageLabel").Text);
+
+        picker = new RecordPickerForm(false, false, false, false, false, FilterMode.None, string.Empty);
+        ui = new Ui();
+        ui.Run(() => result = picker.ShowPicker(),
+            () => picker.Visible && Ui.Key(picker, Keys.Escape));
+        Assert.Equal(0, result);
+        Assert.Empty(ui.Messages);
         AppConfig.Handler.Close2();
     }
 
