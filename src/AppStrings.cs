@@ -30,6 +30,6 @@ internal sealed class AppStrings
 	/// </summary>
 	public static void Initialize()
 	{
-		Invoker.sp().ut(Invoker.sq(), "5U%?o-RL,a", null);
+		Invoker.GetInterpreter().Execute(Invoker.GetCodeStream(), "5U%?o-RL,a", null);
 	}
 }

@@ -130,14 +130,14 @@ public sealed partial class ConnectionDialog : XtraForm
 		int result = -1;
 		try
 		{
-			this.sqliteConnection = new SQLiteConnection(StringTable.bhg(1859999299) + text + StringTable.bhg(1859999344));
+			this.sqliteConnection = new SQLiteConnection(StringTable.Get(1859999299) + text + StringTable.Get(1859999344));
 			this.sqliteConnection.Open();
 			result = 0;
 		}
 		catch (Exception ex)
 		{
 			result = 1;
-			MessageBox.Show(StringTable.bhg(1859993959) + ex.Message, AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(StringTable.Get(1859993959) + ex.Message, AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 		return result;
 	}
@@ -145,8 +145,8 @@ public sealed partial class ConnectionDialog : XtraForm
 	private void LoadAddressesWorker()
 	{
 		this.savedAddresses.Clear();
-		string sql = StringTable.bhg(1859993898);
-		DataTable dataTable = new DataTable(StringTable.bhg(1860009726));
+		string sql = StringTable.Get(1859993898);
+		DataTable dataTable = new DataTable(StringTable.Get(1860009726));
 		SQLiteCommand sQLiteCommand = new SQLiteCommand(this.sqliteConnection);
 		sQLiteCommand.CommandText = sql;
 		try
@@ -162,7 +162,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		}
 		foreach (DataRow dataRow in dataTable.Rows)
 		{
-			this.savedAddresses.Add(ValueConverter.ToText(dataRow[StringTable.bhg(1860009704)]));
+			this.savedAddresses.Add(ValueConverter.ToText(dataRow[StringTable.Get(1860009704)]));
 		}
 		// The combo box may only be filled on the UI thread, so the update is marshalled there.
 		if (base.InvokeRequired)
@@ -239,9 +239,9 @@ public sealed partial class ConnectionDialog : XtraForm
 		string text = string.Empty;
 		int num2 = 0;
 		text = string.Empty;
-		queryBuilder.SetCommandText(StringTable.bhg(1860009624));
+		queryBuilder.SetCommandText(StringTable.Get(1860009624));
 		DataTable dataTable = null;
-		if (queryBuilder.FillTable(StringTable.bhg(1860009645), ref dataTable) > 0)
+		if (queryBuilder.FillTable(StringTable.Get(1860009645), ref dataTable) > 0)
 		{
 			return num;
 		}
@@ -250,8 +250,8 @@ public sealed partial class ConnectionDialog : XtraForm
 		// If several rows come back, the last one supplies both values.
 		foreach (DataRow dataRow in dataTable.Rows)
 		{
-			text2 = ValueConverter.ToText(dataRow[StringTable.bhg(1859995559)]);
-			text3 = ValueConverter.ToText(dataRow[StringTable.bhg(1860009567)]);
+			text2 = ValueConverter.ToText(dataRow[StringTable.Get(1859995559)]);
+			text3 = ValueConverter.ToText(dataRow[StringTable.Get(1860009567)]);
 			num = 0;
 		}
 		num2 = Convert.ToInt32(text2);
@@ -264,21 +264,21 @@ public sealed partial class ConnectionDialog : XtraForm
 		string b = proxy.ReadText(text3, false);
 		if (!this.IsKnownCode(b))
 		{
-			text = StringTable.bhg(1860009545);
-			MessageBox.Show(this, text, StringTable.bhg(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			text = StringTable.Get(1860009545);
+			MessageBox.Show(this, text, StringTable.Get(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			num = 5;
 			return num;
 		}
 		// A flag of 1 blocks the start even though the code was accepted.
 		if (num2 == 1)
 		{
-			text = StringTable.bhg(1860009480);
-			MessageBox.Show(this, text, StringTable.bhg(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			text = StringTable.Get(1860009480);
+			MessageBox.Show(this, text, StringTable.Get(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			num = 5;
 		}
 		dataTable = null;
 		// The status text appears only for the forced repaint and is then cleared.
-		this.statusLabel.Text = StringTable.bhg(1860009919);
+		this.statusLabel.Text = StringTable.Get(1860009919);
 		base.Refresh();
 		this.statusLabel.Text = string.Empty;
 		return num;
@@ -290,7 +290,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		// address must be in place before it starts.
 		if (this.addressComboBox.Text.Trim().Equals(string.Empty))
 		{
-			this.addressComboBox.Text = StringTable.bhg(1860009814);
+			this.addressComboBox.Text = StringTable.Get(1860009814);
 		}
 		this.searchAddress = this.addressComboBox.Text;
 		this.searchPort = Convert.ToInt32(this.portSpinEdit.Value);
@@ -319,7 +319,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		{
 			if (this.InvokeRequired)
 			{
-				this.Invoke(new ConnectionDialog.UpdateUiHandler(state.axm));
+				this.Invoke(new ConnectionDialog.UpdateUiHandler(state.ShowError));
 			}
 			return;
 		}
@@ -331,7 +331,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		}
 		if (this.InvokeRequired)
 		{
-			this.Invoke(new ConnectionDialog.UpdateUiHandler(state.axn));
+			this.Invoke(new ConnectionDialog.UpdateUiHandler(state.FillItems));
 		}
 	}
 
@@ -361,7 +361,7 @@ public sealed partial class ConnectionDialog : XtraForm
 
 	private void ShowWarning(string a)
 	{
-		MessageBox.Show(this, a, StringTable.bhg(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		MessageBox.Show(this, a, StringTable.Get(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	}
 
 	private void OnSearchClick(object sender, EventArgs e)
@@ -381,12 +381,12 @@ public sealed partial class ConnectionDialog : XtraForm
 		// Connect needs a selected entry, because SelectedValue is read from it.
 		if (this.itemListBox.SelectedIndex == -1)
 		{
-			MessageBox.Show(StringTable.bhg(1860009798), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(StringTable.Get(1860009798), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			return;
 		}
 		if (this.addressComboBox.Text.Trim().Equals(string.Empty))
 		{
-			this.addressComboBox.Text = StringTable.bhg(1860009814);
+			this.addressComboBox.Text = StringTable.Get(1860009814);
 		}
 		// Set only once connected. If the connection or the setup check fails the dialog stays
 		// open, and a later close without Exit returns 0.
@@ -460,37 +460,37 @@ public sealed partial class ConnectionDialog : XtraForm
 		this.portSpinEdit.Properties.BeginInit();
 		base.SuspendLayout();
 
-		this.titleLabel.Appearance.Font = new Font(StringTable.bhg(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.titleLabel.Appearance.Font = new Font(StringTable.Get(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.titleLabel.AutoSizeMode = LabelAutoSizeMode.Horizontal;
 		this.titleLabel.Location = new Point(12, 3);
-		this.titleLabel.Name = StringTable.bhg(1860009827);
+		this.titleLabel.Name = StringTable.Get(1860009827);
 		this.titleLabel.Size = new Size(422, 34);
 		this.titleLabel.TabIndex = 0;
-		this.titleLabel.Text = StringTable.bhg(1860009751);
+		this.titleLabel.Text = StringTable.Get(1860009751);
 
-		this.step1Label.Appearance.Font = new Font(StringTable.bhg(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.step1Label.Appearance.Font = new Font(StringTable.Get(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.step1Label.Location = new Point(13, 43);
-		this.step1Label.Name = StringTable.bhg(1860009176);
+		this.step1Label.Name = StringTable.Get(1860009176);
 		this.step1Label.Size = new Size(20, 19);
 		this.step1Label.TabIndex = 1;
-		this.step1Label.Text = StringTable.bhg(1860009164);
+		this.step1Label.Text = StringTable.Get(1860009164);
 
 		this.step1TextLabel.AutoSizeMode = LabelAutoSizeMode.Horizontal;
 		this.step1TextLabel.Location = new Point(39, 44);
-		this.step1TextLabel.Name = StringTable.bhg(1859998016);
+		this.step1TextLabel.Name = StringTable.Get(1859998016);
 		this.step1TextLabel.Size = new Size(206, 21);
 		this.step1TextLabel.TabIndex = 2;
-		this.step1TextLabel.Text = StringTable.bhg(1860009210);
+		this.step1TextLabel.Text = StringTable.Get(1860009210);
 
-		this.addressLabel.Appearance.Font = new Font(StringTable.bhg(1859998037), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.addressLabel.Appearance.Font = new Font(StringTable.Get(1859998037), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.addressLabel.Location = new Point(39, 80);
-		this.addressLabel.Name = StringTable.bhg(1859997964);
+		this.addressLabel.Name = StringTable.Get(1859997964);
 		this.addressLabel.Size = new Size(102, 14);
 		this.addressLabel.TabIndex = 3;
-		this.addressLabel.Text = StringTable.bhg(1860009108);
+		this.addressLabel.Text = StringTable.Get(1860009108);
 
 		this.addressComboBox.Location = new Point(157, 80);
-		this.addressComboBox.Name = StringTable.bhg(1860009148);
+		this.addressComboBox.Name = StringTable.Get(1860009148);
 		this.addressComboBox.Properties.Buttons.AddRange(new EditorButton[]
 		{
 			new EditorButton(ButtonPredefines.Combo)
@@ -498,60 +498,60 @@ public sealed partial class ConnectionDialog : XtraForm
 		this.addressComboBox.Size = new Size(145, 20);
 		this.addressComboBox.TabIndex = 4;
 
-		this.step2Label.Appearance.Font = new Font(StringTable.bhg(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.step2Label.Appearance.Font = new Font(StringTable.Get(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.step2Label.Location = new Point(13, 126);
-		this.step2Label.Name = StringTable.bhg(1860009132);
+		this.step2Label.Name = StringTable.Get(1860009132);
 		this.step2Label.Size = new Size(20, 19);
 		this.step2Label.TabIndex = 5;
-		this.step2Label.Text = StringTable.bhg(1860009040);
+		this.step2Label.Text = StringTable.Get(1860009040);
 
 		this.step2TextLabel.AutoSizeMode = LabelAutoSizeMode.Horizontal;
 		this.step2TextLabel.Location = new Point(39, 127);
-		this.step2TextLabel.Name = StringTable.bhg(1860009038);
+		this.step2TextLabel.Name = StringTable.Get(1860009038);
 		this.step2TextLabel.Size = new Size(102, 21);
 		this.step2TextLabel.TabIndex = 6;
-		this.step2TextLabel.Text = StringTable.bhg(1860009074);
-		this.searchButton.Appearance.Font = new Font(StringTable.bhg(1859998037), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.step2TextLabel.Text = StringTable.Get(1860009074);
+		this.searchButton.Appearance.Font = new Font(StringTable.Get(1859998037), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.searchButton.Appearance.Options.UseFont = true;
-		this.searchButton.Image = ImageResources.gf();
+		this.searchButton.Image = ImageResources.ServerSearchImage();
 		this.searchButton.Location = new Point(157, 133);
-		this.searchButton.Name = StringTable.bhg(1860009277);
+		this.searchButton.Name = StringTable.Get(1860009277);
 		this.searchButton.Size = new Size(145, 32);
 		this.searchButton.TabIndex = 7;
-		this.searchButton.Text = StringTable.bhg(1860009260);
+		this.searchButton.Text = StringTable.Get(1860009260);
 		this.searchButton.Click += new EventHandler(this.OnSearchClick);
-		this.step3Label.Appearance.Font = new Font(StringTable.bhg(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.step3Label.Appearance.Font = new Font(StringTable.Get(1859998037), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.step3Label.Location = new Point(13, 181);
-		this.step3Label.Name = StringTable.bhg(1860008991);
+		this.step3Label.Name = StringTable.Get(1860008991);
 		this.step3Label.Size = new Size(20, 19);
 		this.step3Label.TabIndex = 8;
-		this.step3Label.Text = StringTable.bhg(1860008963);
+		this.step3Label.Text = StringTable.Get(1860008963);
 
 		this.step3TextLabel.AutoSizeMode = LabelAutoSizeMode.Horizontal;
 		this.step3TextLabel.Location = new Point(39, 179);
-		this.step3TextLabel.Name = StringTable.bhg(1860009017);
+		this.step3TextLabel.Name = StringTable.Get(1860009017);
 		this.step3TextLabel.Size = new Size(140, 21);
 		this.step3TextLabel.TabIndex = 9;
-		this.step3TextLabel.Text = StringTable.bhg(1860009005);
-		this.listLabel.Appearance.Font = new Font(StringTable.bhg(1859998037), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.step3TextLabel.Text = StringTable.Get(1860009005);
+		this.listLabel.Appearance.Font = new Font(StringTable.Get(1859998037), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		this.listLabel.Location = new Point(72, 206);
-		this.listLabel.Name = StringTable.bhg(1860009409);
+		this.listLabel.Name = StringTable.Get(1860009409);
 		this.listLabel.Size = new Size(69, 14);
 		this.listLabel.TabIndex = 10;
-		this.listLabel.Text = StringTable.bhg(1860009461);
+		this.listLabel.Text = StringTable.Get(1860009461);
 
 		this.itemListBox.Location = new Point(157, 206);
-		this.itemListBox.Name = StringTable.bhg(1860009371);
+		this.itemListBox.Name = StringTable.Get(1860009371);
 		this.itemListBox.Size = new Size(189, 95);
 		this.itemListBox.TabIndex = 11;
 
 		this.itemListBox.MouseDoubleClick += new MouseEventHandler(this.OnItemListDoubleClick);
 		this.hintLabel.AutoSizeMode = LabelAutoSizeMode.Horizontal;
 		this.hintLabel.Location = new Point(157, 106);
-		this.hintLabel.Name = StringTable.bhg(1860009355);
+		this.hintLabel.Name = StringTable.Get(1860009355);
 		this.hintLabel.Size = new Size(140, 21);
 		this.hintLabel.TabIndex = 15;
-		this.hintLabel.Text = StringTable.bhg(1860009406);
+		this.hintLabel.Text = StringTable.Get(1860009406);
 		this.portSpinEdit.EditValue = new decimal(new int[]
 		{
 			5444,
@@ -560,7 +560,7 @@ public sealed partial class ConnectionDialog : XtraForm
 			0
 		});
 		this.portSpinEdit.Location = new Point(352, 205);
-		this.portSpinEdit.Name = StringTable.bhg(1860009309);
+		this.portSpinEdit.Name = StringTable.Get(1860009309);
 		this.portSpinEdit.Properties.Buttons.AddRange(new EditorButton[]
 		{
 			new EditorButton()
@@ -570,34 +570,34 @@ public sealed partial class ConnectionDialog : XtraForm
 		this.portSpinEdit.Visible = false;
 		this.statusLabel.AutoSizeMode = LabelAutoSizeMode.Horizontal;
 		this.statusLabel.Location = new Point(85, 375);
-		this.statusLabel.Name = StringTable.bhg(1860009289);
+		this.statusLabel.Name = StringTable.Get(1860009289);
 		this.statusLabel.Size = new Size(274, 16);
 		this.statusLabel.TabIndex = 17;
 
-		this.browseButton.Image = ImageResources.hr();
+		this.browseButton.Image = ImageResources.BrowseImage();
 		this.browseButton.ImageLocation = ImageLocation.MiddleCenter;
 		this.browseButton.Location = new Point(320, 73);
-		this.browseButton.Name = StringTable.bhg(1860009339);
+		this.browseButton.Name = StringTable.Get(1860009339);
 		this.browseButton.Size = new Size(38, 35);
 		this.browseButton.TabIndex = 14;
 		this.browseButton.Click += new EventHandler(this.OnBrowseClick);
-		this.exitButton.Appearance.Font = new Font(StringTable.bhg(1859998037), 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		this.exitButton.Appearance.Font = new Font(StringTable.Get(1859998037), 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		this.exitButton.Appearance.Options.UseFont = true;
-		this.exitButton.Image = ImageResources.gr();
+		this.exitButton.Image = ImageResources.ExitImage();
 		this.exitButton.Location = new Point(234, 313);
-		this.exitButton.Name = StringTable.bhg(1860009323);
+		this.exitButton.Name = StringTable.Get(1860009323);
 		this.exitButton.Size = new Size(124, 56);
 		this.exitButton.TabIndex = 13;
-		this.exitButton.Text = StringTable.bhg(1860009316);
+		this.exitButton.Text = StringTable.Get(1860009316);
 		this.exitButton.Click += new EventHandler(this.OnExitClick);
-		this.okButton.Appearance.Font = new Font(StringTable.bhg(1859998037), 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		this.okButton.Appearance.Font = new Font(StringTable.Get(1859998037), 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		this.okButton.Appearance.Options.UseFont = true;
-		this.okButton.Image = ImageResources.gd();
+		this.okButton.Image = ImageResources.OkImage();
 		this.okButton.Location = new Point(85, 313);
-		this.okButton.Name = StringTable.bhg(1860009232);
+		this.okButton.Name = StringTable.Get(1860009232);
 		this.okButton.Size = new Size(126, 56);
 		this.okButton.TabIndex = 12;
-		this.okButton.Text = StringTable.bhg(1860009217);
+		this.okButton.Text = StringTable.Get(1860009217);
 		this.okButton.Click += new EventHandler(this.OnOkClick);
 
 		base.AutoScaleDimensions = new SizeF(6f, 13f);
@@ -622,13 +622,13 @@ public sealed partial class ConnectionDialog : XtraForm
 		base.Controls.Add(this.step1Label);
 		base.Controls.Add(this.titleLabel);
 		base.FormBorderStyle = FormBorderStyle.FixedSingle;
-		base.Icon = (Icon)resources.GetObject(StringTable.bhg(1859997263));
+		base.Icon = (Icon)resources.GetObject(StringTable.Get(1859997263));
 		base.MaximizeBox = false;
 		this.MaximumSize = new Size(472, 438);
 		this.MinimumSize = new Size(472, 438);
-		base.Name = StringTable.bhg(1860008656);
+		base.Name = StringTable.Get(1860008656);
 		base.StartPosition = FormStartPosition.CenterScreen;
-		this.Text = StringTable.bhg(1859999229);
+		this.Text = StringTable.Get(1859999229);
 		this.Load += new EventHandler(this.OnFormLoad);
 		this.addressComboBox.Properties.EndInit();
 		this.itemListBox.EndInit();
@@ -652,12 +652,12 @@ public sealed partial class ConnectionDialog : XtraForm
 		{
 		}
 
-		public void axm()
+		public void ShowError()
 		{
 			this.owner.ShowWarning(this.errorMessage);
 		}
 
-		public void axn()
+		public void FillItems()
 		{
 			this.owner.FillItemList();
 		}

@@ -13,7 +13,7 @@ public sealed class ConnectionFactory : DevExpress.XtraEditors.XtraForm
 {
     private static ConnectionFactory _instance;
 
-    private DatabaseConnector axz;
+    private DatabaseConnector connector;
 
     private DatabaseConnection objLoginDevEx;
 

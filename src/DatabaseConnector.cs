@@ -100,11 +100,11 @@ sealed class DatabaseConnector
                 // column is not read.
                 if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994675)))
                 {
-                    HeaderImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
+                    HeaderImage = ValueConverter.ByteToImage(dr.GetValue(2));
                 }
                 else if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994668)))
                 {
-                    FooterImage = ValueConverter.TobyteArrayToImage(dr.GetValue(2));
+                    FooterImage = ValueConverter.ByteToImage(dr.GetValue(2));
                 }
             }
             dr.Close();

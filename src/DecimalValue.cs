@@ -79,7 +79,7 @@ internal sealed class DecimalValue : ValueNode
         switch (source.GetTypeId())
         {
             case 19:
-                this.Value(Convert.ToByte(((ByteValue2)source).GetValue()));
+                this.Value(Convert.ToByte(((BoolValue)source).GetValue()));
                 break;
             case 10:
                 this.Value(((ByteValue)source).Amount());
@@ -113,7 +113,7 @@ internal sealed class DecimalValue : ValueNode
                 this.Value((int)(uint)((PointerValue)source).GetValue());
                 break;
             case 21:
-                this.Value((int)((DoubleValue2)source).GetValue());
+                this.Value((int)((FloatValue)source).GetValue());
                 break;
             case 12:
                 this.Value((int)((DoubleValue)source).GetValue());

@@ -1,5 +1,5 @@
 /// <summary>
-/// The statement SqliteDatabase2.Begin prepares.
+/// The statement SqliteStatementBuilder.Begin prepares.
 /// </summary>
 internal enum QueryKind
 {

@@ -16,11 +16,11 @@ internal sealed class ErrorClassifier
         "connection is broken"
     };
 
-    public string arz = string.Empty;
+    public string Message = string.Empty;
 
-    public int bpm()
+    public int Classify()
     {
-        string message = arz == null ? string.Empty : arz;
+        string message = Message == null ? string.Empty : Message;
         string code = message.Length > 5 && message[5] == ':' ? message.Substring(0, 5) : string.Empty;
         // Class 08 is a connection failure, and 57P01-57P03 mean the server shut the session down.
         if (code.StartsWith("08") || code.StartsWith("57P"))

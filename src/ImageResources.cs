@@ -14,16 +14,16 @@ internal static class ImageResources
     public static Image CancelImage() { return Blank(); }
     public static Image SelectImage() { return Blank(); }
     public static Image EditImage() { return Blank(); }
-    public static Image ga() { return Blank(); }
-    public static Image gd() { return Blank(); }
-    public static Image gf() { return Blank(); }
-    public static Image gr() { return Blank(); }
-    public static Image gt() { return Blank(); }
-    public static Image hk() { return Blank(); }
-    public static Image hr() { return Blank(); }
-    public static Image hz() { return Blank(); }
-    public static Image ia() { return Blank(); }
-    public static Image ih() { return Blank(); }
-    public static Image fs() { return Blank(); }
-    public static Image ft() { return Blank(); }
+    public static Image ConfirmImage() { return Blank(); }
+    public static Image OkImage() { return Blank(); }
+    public static Image ServerSearchImage() { return Blank(); }
+    public static Image ExitImage() { return Blank(); }
+    public static Image SearchImage() { return Blank(); }
+    public static Image ClearImage() { return Blank(); }
+    public static Image BrowseImage() { return Blank(); }
+    public static Image SortAscendingImage() { return Blank(); }
+    public static Image SortDescendingImage() { return Blank(); }
+    public static Image CloseImage() { return Blank(); }
+    public static Image NextPageImage() { return Blank(); }
+    public static Image PreviousPageImage() { return Blank(); }
 }

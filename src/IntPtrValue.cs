@@ -77,7 +77,7 @@ internal sealed class IntPtrValue : ValueNode
                 this.Value((nint)((BinaryValue)source).GetValue());
                 break;
             case 21:
-                this.Value((nint)(long)((DoubleValue2)source).GetValue());
+                this.Value((nint)(long)((FloatValue)source).GetValue());
                 break;
             case 22:
                 // new IntPtr(long) throws OverflowException in a 32-bit process when the value

@@ -99,7 +99,7 @@ public sealed class MainForm : XtraForm
         codeEdit.Size = new Size(260, 20);
         codeEdit.TabIndex = 1;
         codeEdit.KeyDown += new KeyEventHandler(OnCodeKeyDown);
-        searchButton.Image = ImageResources.gt();
+        searchButton.Image = ImageResources.SearchImage();
         searchButton.Location = new Point(370, 12);
         searchButton.Name = "searchButton";
         searchButton.Size = new Size(75, 24);

@@ -30,12 +30,12 @@ public sealed class PasswordPromptForm : XtraForm
         // on every check, so " abc " matches a stored "abc".
         if (passwordEdit.Text.Trim().Equals(string.Empty))
         {
-            MessageBox.Show(StringTable.bhg(1860029850), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(StringTable.Get(1860029850), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
         if (!passwordEdit.Text.Trim().Equals(password))
         {
-            MessageBox.Show(StringTable.bhg(1860029885), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(StringTable.Get(1860029885), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
         if (passwordEdit.Text.Trim().Equals(password))
@@ -78,22 +78,22 @@ public sealed class PasswordPromptForm : XtraForm
         SuspendLayout();
 
         passwordLabel.Location = new Point(14, 38);
-        passwordLabel.Name = StringTable.bhg(1860009827);
+        passwordLabel.Name = StringTable.Get(1860009827);
         passwordLabel.Size = new Size(53, 13);
         passwordLabel.TabIndex = 0;
-        passwordLabel.Text = StringTable.bhg(1860029772);
+        passwordLabel.Text = StringTable.Get(1860029772);
         passwordEdit.Location = new Point(88, 36);
-        passwordEdit.Name = StringTable.bhg(1860029515);
+        passwordEdit.Name = StringTable.Get(1860029515);
         passwordEdit.Properties.PasswordChar = '*';
         passwordEdit.Size = new Size(167, 20);
         passwordEdit.TabIndex = 1;
         passwordEdit.KeyDown += new KeyEventHandler(OnPasswordKeyDown);
-        loginButton.Image = ImageResources.ga();
+        loginButton.Image = ImageResources.ConfirmImage();
         loginButton.Location = new Point(180, 75);
-        loginButton.Name = StringTable.bhg(1860029811);
+        loginButton.Name = StringTable.Get(1860029811);
         loginButton.Size = new Size(75, 35);
         loginButton.TabIndex = 2;
-        loginButton.Text = StringTable.bhg(1860029806);
+        loginButton.Text = StringTable.Get(1860029806);
         loginButton.Click += new EventHandler(OnLoginClick);
         AutoScaleDimensions = new SizeF(6f, 13f);
         AutoScaleMode = AutoScaleMode.Font;
@@ -102,15 +102,15 @@ public sealed class PasswordPromptForm : XtraForm
         Controls.Add((Control)passwordEdit);
         Controls.Add((Control)passwordLabel);
         FormBorderStyle = FormBorderStyle.FixedDialog;
-        Icon = (Icon)componentResourceManager.GetObject(StringTable.bhg(1859997263));
+        Icon = (Icon)componentResourceManager.GetObject(StringTable.Get(1859997263));
         MaximizeBox = false;
         MaximumSize = new Size(300, 165);
         MinimizeBox = false;
         MinimumSize = new Size(300, 165);
-        Name = StringTable.bhg(1860029722);
+        Name = StringTable.Get(1860029722);
         ShowIcon = false;
         StartPosition = FormStartPosition.CenterScreen;
-        Text = StringTable.bhg(1860029705);
+        Text = StringTable.Get(1860029705);
         Load += new EventHandler(OnFormLoad);
         Shown += new EventHandler(OnFormShown);
         ((ISupportInitialize)passwordEdit.Properties).EndInit();

@@ -148,8 +148,8 @@ public sealed class QueryBuilder
         {
             int num = new ErrorClassifier
             {
-                arz = exception.Message
-            }.bpm();
+                Message = exception.Message
+            }.Classify();
             // Class 1 resets the shared connection and returns -1, so the caller can retry. Class
             // 2 returns at once, and class 3 also shuts the application down.
             if (num != 1)
@@ -206,8 +206,8 @@ public sealed class QueryBuilder
             status = 10;
             int num = new ErrorClassifier
             {
-                arz = exception.Message
-            }.bpm();
+                Message = exception.Message
+            }.Classify();
             if (num == 1)
             {
                 if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
@@ -434,13 +434,13 @@ public sealed class QueryBuilder
             string code = (ex as PostgresException)?.SqlState;
             // Two known server codes get fixed messages. All other codes pass the server message
             // through.
-            if (code == StringTable.bhg(1859998313))
+            if (code == StringTable.Get(1859998313))
             {
-                str = StringTable.bhg(1859998227);
+                str = StringTable.Get(1859998227);
             }
-            else if (code == StringTable.bhg(1859998310))
+            else if (code == StringTable.Get(1859998310))
             {
-                str = StringTable.bhg(1859998246);
+                str = StringTable.Get(1859998246);
             }
             else
             {
@@ -463,7 +463,7 @@ public sealed class QueryBuilder
 
     private void BuildInsert()
     {
-        string str = StringTable.bhg(1859999265);
+        string str = StringTable.Get(1859999265);
         string str2 = string.Empty;
         string str3 = string.Empty;
         int num = 0;
@@ -474,13 +474,13 @@ public sealed class QueryBuilder
         {
             if (i + 1 < num)
             {
-                str2 = str2 + this.columns[i] + StringTable.bhg(1860001002);
-                str3 = str3 + StringTable.bhg(1859998706) + this.columns[i] + StringTable.bhg(1860001002);
+                str2 = str2 + this.columns[i] + StringTable.Get(1860001002);
+                str3 = str3 + StringTable.Get(1859998706) + this.columns[i] + StringTable.Get(1860001002);
             }
             else
             {
                 str2 += this.columns[i];
-                str3 = str3 + StringTable.bhg(1859998706) + this.columns[i];
+                str3 = str3 + StringTable.Get(1859998706) + this.columns[i];
             }
         }
         this.commandText = string.Format(str, this.tableName, str2, str3);
@@ -491,13 +491,13 @@ public sealed class QueryBuilder
         {
             // Each parameter is named as the prefix plus the column, so one column cannot appear
             // twice in an insert.
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998706) + this.columns[i2], this.values[i2]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.columns[i2], this.values[i2]);
         }
     }
 
     private void BuildUpdate()
     {
-        string str = StringTable.bhg(1859999728);
+        string str = StringTable.Get(1859999728);
         string str2 = string.Empty;
         string str3 = string.Empty;
         int num = 0;
@@ -506,11 +506,11 @@ public sealed class QueryBuilder
         {
             if (i + 1 < num)
             {
-                str2 = str2 + this.columns[i] + StringTable.bhg(1859998698) + this.columns[i] + StringTable.bhg(1860001002);
+                str2 = str2 + this.columns[i] + StringTable.Get(1859998698) + this.columns[i] + StringTable.Get(1860001002);
             }
             else
             {
-                str2 = str2 + this.columns[i] + StringTable.bhg(1859998698) + this.columns[i] + StringTable.bhg(1859999617);
+                str2 = str2 + this.columns[i] + StringTable.Get(1859998698) + this.columns[i] + StringTable.Get(1859999617);
             }
         }
         // Condition parameters add their index to the column name. Two conditions on price become
@@ -518,13 +518,13 @@ public sealed class QueryBuilder
         num = this.conditionColumns.Count;
         for (int j = 0; j < num; j++)
         {
-            str3 = str3 + (string)this.conditionColumns[j] + StringTable.bhg(1859999617) + this.conditionOperators[j] + StringTable.bhg(1859998695) + this.conditionColumns[j] + j.ToString() + StringTable.bhg(1859999617) + this.conditionSuffixes[j] + StringTable.bhg(1859999617);
+            str3 = str3 + (string)this.conditionColumns[j] + StringTable.Get(1859999617) + this.conditionOperators[j] + StringTable.Get(1859998695) + this.conditionColumns[j] + j.ToString() + StringTable.Get(1859999617) + this.conditionSuffixes[j] + StringTable.Get(1859999617);
         }
         // With no conditions, a fixed clause is used instead, so the format string is always
         // filled.
         if (str3.Trim().Equals(string.Empty))
         {
-            str3 = StringTable.bhg(1859999664);
+            str3 = StringTable.Get(1859999664);
         }
         this.commandText = string.Format(str, this.tableName, str2, str3);
         this.command.CommandText = this.commandText;
@@ -533,28 +533,28 @@ public sealed class QueryBuilder
         for (int i2 = 0; i2 < num; i2++)
         {
             // Index i pairs columns[i] with values[i], so both lists must be the same length.
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998706) + this.columns[i2], this.values[i2]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.columns[i2], this.values[i2]);
         }
         num = this.conditionColumns.Count;
         for (int i = 0; i < num; i++)
         {
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998706) + this.conditionColumns[i] + i.ToString(), this.conditionValues[i]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.conditionColumns[i] + i.ToString(), this.conditionValues[i]);
         }
     }
 
     private void BuildConditionStatement()
     {
-        string str = StringTable.bhg(1859999651);
+        string str = StringTable.Get(1859999651);
         string str2 = string.Empty;
         int num = 0;
         num = this.conditionColumns.Count;
         for (int i = 0; i < num; i++)
         {
-            str2 = str2 + this.conditionColumns[i] + StringTable.bhg(1859999617) + this.conditionOperators[i] + StringTable.bhg(1859998695) + this.conditionColumns[i] + i.ToString() + StringTable.bhg(1859999617) + this.conditionSuffixes[i] + StringTable.bhg(1859999617);
+            str2 = str2 + this.conditionColumns[i] + StringTable.Get(1859999617) + this.conditionOperators[i] + StringTable.Get(1859998695) + this.conditionColumns[i] + i.ToString() + StringTable.Get(1859999617) + this.conditionSuffixes[i] + StringTable.Get(1859999617);
         }
         if (str2.Trim().Equals(string.Empty))
         {
-            str2 = StringTable.bhg(1859999664);
+            str2 = StringTable.Get(1859999664);
         }
         this.commandText = string.Format(str, this.tableName, str2);
         this.command.CommandText = this.commandText;
@@ -562,7 +562,7 @@ public sealed class QueryBuilder
         num = this.conditionColumns.Count;
         for (int i2 = 0; i2 < num; i2++)
         {
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998706) + this.conditionColumns[i2] + i2.ToString(), this.conditionValues[i2]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.conditionColumns[i2] + i2.ToString(), this.conditionValues[i2]);
         }
     }
 
@@ -577,7 +577,7 @@ public sealed class QueryBuilder
         num = this.secondKeyValues.Count;
         for (int i = 0; i < num; i++)
         {
-            str = str + StringTable.bhg(1859999554) + this.tableName + StringTable.bhg(1859999612) + this.firstKeyColumn + StringTable.bhg(1859998622) + i.ToString() + StringTable.bhg(1859999512) + this.secondKeyColumn + StringTable.bhg(1859998606) + i.ToString() + StringTable.bhg(1859999547);
+            str = str + StringTable.Get(1859999554) + this.tableName + StringTable.Get(1859999612) + this.firstKeyColumn + StringTable.Get(1859998622) + i.ToString() + StringTable.Get(1859999512) + this.secondKeyColumn + StringTable.Get(1859998606) + i.ToString() + StringTable.Get(1859999547);
         }
         this.commandText = str;
         this.command.CommandText = this.commandText;
@@ -586,8 +586,8 @@ public sealed class QueryBuilder
         // The row count comes from secondKeyValues, and firstKeyValues is read at the same index.
         for (int i = 0; i < num; i++)
         {
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998655) + i.ToString(), this.firstKeyValues[i]);
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998634) + i.ToString(), this.secondKeyValues[i]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998655) + i.ToString(), this.firstKeyValues[i]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998634) + i.ToString(), this.secondKeyValues[i]);
         }
     }
 
@@ -602,7 +602,7 @@ public sealed class QueryBuilder
         num = this.secondKeyValues.Count;
         for (int i = 0; i < num; i++)
         {
-            str = str + StringTable.bhg(1859999554) + this.tableName + StringTable.bhg(1859999612) + this.firstKeyColumn + StringTable.bhg(1859998622) + i.ToString() + StringTable.bhg(1859998630) + this.secondKeyColumn + StringTable.bhg(1859998606) + i.ToString() + StringTable.bhg(1859998551) + this.thirdKeyColumn + StringTable.bhg(1859998529) + i.ToString() + StringTable.bhg(1859998579);
+            str = str + StringTable.Get(1859999554) + this.tableName + StringTable.Get(1859999612) + this.firstKeyColumn + StringTable.Get(1859998622) + i.ToString() + StringTable.Get(1859998630) + this.secondKeyColumn + StringTable.Get(1859998606) + i.ToString() + StringTable.Get(1859998551) + this.thirdKeyColumn + StringTable.Get(1859998529) + i.ToString() + StringTable.Get(1859998579);
         }
         this.commandText = str;
         this.command.CommandText = this.commandText;
@@ -610,9 +610,9 @@ public sealed class QueryBuilder
         num = this.secondKeyValues.Count;
         for (int i = 0; i < num; i++)
         {
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998655) + i.ToString(), this.firstKeyValues[i]);
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998634) + i.ToString(), this.secondKeyValues[i]);
-            this.command.Parameters.AddWithValue(StringTable.bhg(1859998568) + i.ToString(), this.thirdKeyValues[i]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998655) + i.ToString(), this.firstKeyValues[i]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998634) + i.ToString(), this.secondKeyValues[i]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998568) + i.ToString(), this.thirdKeyValues[i]);
         }
     }
 
@@ -622,7 +622,7 @@ public sealed class QueryBuilder
     /// </summary>
     public int CheckExists(string table, string column)
     {
-        string text = string.Format(StringTable.bhg(1859998936), table, column);
+        string text = string.Format(StringTable.Get(1859998936), table, column);
         this.SetCommandText(text);
         int status = -1;
         System.Data.DataTable dataTable = new System.Data.DataTable();
@@ -647,9 +647,9 @@ public sealed class QueryBuilder
     /// </summary>
     public int CheckExistsWithParam(string table, string column, object value)
     {
-        string text = string.Format(StringTable.bhg(1859998565), table, column);
+        string text = string.Format(StringTable.Get(1859998565), table, column);
         this.SetCommandText(text);
-        this.AddParameter(StringTable.bhg(1859998513), value);
+        this.AddParameter(StringTable.Get(1859998513), value);
         int status = -1;
         System.Data.DataTable dataTable = new System.Data.DataTable();
         dataTable.TableName = table;

@@ -142,41 +142,41 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
     {
         string column = string.Empty;
 
-        if (caption == StringTable.bhg(1860029752)) { column = StringTable.bhg(1859985265); }
-        else if (caption == StringTable.bhg(1860029736)) { column = StringTable.bhg(1859992123); }
-        else if (caption == StringTable.bhg(1860029149)) { column = StringTable.bhg(1859992074); }
-        else if (caption == StringTable.bhg(1860029133)) { column = StringTable.bhg(1860029059); }
-        else if (caption == StringTable.bhg(1860029171)) { column = StringTable.bhg(1860029106); }
-        else if (caption == StringTable.bhg(1859992105)) { column = StringTable.bhg(1859992105); }
-        else if (caption == StringTable.bhg(1860032340)) { column = StringTable.bhg(1859992101); }
-        else if (caption == StringTable.bhg(1860029154)) { column = StringTable.bhg(1859989092); }
-        else if (caption == StringTable.bhg(1860034503)) { column = StringTable.bhg(1860034503); }
-        else if (caption == StringTable.bhg(1860029074)) { column = StringTable.bhg(1860029090); }
-        else { column = StringTable.bhg(1859985265); }
+        if (caption == StringTable.Get(1860029752)) { column = StringTable.Get(1859985265); }
+        else if (caption == StringTable.Get(1860029736)) { column = StringTable.Get(1859992123); }
+        else if (caption == StringTable.Get(1860029149)) { column = StringTable.Get(1859992074); }
+        else if (caption == StringTable.Get(1860029133)) { column = StringTable.Get(1860029059); }
+        else if (caption == StringTable.Get(1860029171)) { column = StringTable.Get(1860029106); }
+        else if (caption == StringTable.Get(1859992105)) { column = StringTable.Get(1859992105); }
+        else if (caption == StringTable.Get(1860032340)) { column = StringTable.Get(1859992101); }
+        else if (caption == StringTable.Get(1860029154)) { column = StringTable.Get(1859989092); }
+        else if (caption == StringTable.Get(1860034503)) { column = StringTable.Get(1860034503); }
+        else if (caption == StringTable.Get(1860029074)) { column = StringTable.Get(1860029090); }
+        else { column = StringTable.Get(1859985265); }
 
         return column;
     }
 
     private void SetupGridColumns()
     {
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029752), StringTable.bhg(1859985265), StringTable.bhg(1859985265), 90, false, string.Empty, true, 0);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029010), StringTable.bhg(1859992123), StringTable.bhg(1859992123), 90, false, string.Empty, true, 1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029149), StringTable.bhg(1859992074), StringTable.bhg(1859992074), 250, false, string.Empty, true, 1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029752), StringTable.Get(1859985265), StringTable.Get(1859985265), 90, false, string.Empty, true, 0);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029010), StringTable.Get(1859992123), StringTable.Get(1859992123), 90, false, string.Empty, true, 1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029149), StringTable.Get(1859992074), StringTable.Get(1859992074), 250, false, string.Empty, true, 1);
         if (showExtraColumn)
         {
-            ValueConverter.nx(gridView1, StringTable.bhg(1860029004), StringTable.bhg(1859993054), StringTable.bhg(1859993054), 70, false, StringTable.bhg(1859985997) + AppSettings.IndentSize.ToString(), false, -1);
+            ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029004), StringTable.Get(1859993054), StringTable.Get(1859993054), 70, false, StringTable.Get(1859985997) + AppSettings.IndentSize.ToString(), false, -1);
         }
-        ValueConverter.nx(gridView1, StringTable.bhg(1859980202), StringTable.bhg(1859985250), StringTable.bhg(1859985250), 50, false, string.Empty, true, 1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029049), StringTable.bhg(1859986570), StringTable.bhg(1859986570), 60, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860032344), StringTable.bhg(1859992105), StringTable.bhg(1859992105), 60, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029133), StringTable.bhg(1860029047), StringTable.bhg(1860029047), 100, false, StringTable.bhg(1859985997) + AppSettings.DecimalDigits.ToString(), false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029171), StringTable.bhg(1860029106), StringTable.bhg(1860029106), 150, false, StringTable.bhg(1859985997) + AppSettings.DecimalDigits.ToString(), true, 1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860032340), StringTable.bhg(1859992101), StringTable.bhg(1859992101), 60, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1859982328), StringTable.bhg(1860005473), StringTable.bhg(1860029024), 70, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860028945), StringTable.bhg(1860034503), StringTable.bhg(1860034503), 150, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860029074), StringTable.bhg(1860029090), StringTable.bhg(1860029090), 80, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1860032429), StringTable.bhg(1860028928), StringTable.bhg(1860028928), 80, false, string.Empty, false, -1);
-        ValueConverter.nx(gridView1, StringTable.bhg(1859982328), StringTable.bhg(1860005473), StringTable.bhg(1860005473), 80, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1859980202), StringTable.Get(1859985250), StringTable.Get(1859985250), 50, false, string.Empty, true, 1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029049), StringTable.Get(1859986570), StringTable.Get(1859986570), 60, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860032344), StringTable.Get(1859992105), StringTable.Get(1859992105), 60, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029133), StringTable.Get(1860029047), StringTable.Get(1860029047), 100, false, StringTable.Get(1859985997) + AppSettings.DecimalDigits.ToString(), false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029171), StringTable.Get(1860029106), StringTable.Get(1860029106), 150, false, StringTable.Get(1859985997) + AppSettings.DecimalDigits.ToString(), true, 1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860032340), StringTable.Get(1859992101), StringTable.Get(1859992101), 60, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1859982328), StringTable.Get(1860005473), StringTable.Get(1860029024), 70, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860028945), StringTable.Get(1860034503), StringTable.Get(1860034503), 150, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860029074), StringTable.Get(1860029090), StringTable.Get(1860029090), 80, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1860032429), StringTable.Get(1860028928), StringTable.Get(1860028928), 80, false, string.Empty, false, -1);
+        ValueConverter.AddGridColumn(gridView1, StringTable.Get(1859982328), StringTable.Get(1860005473), StringTable.Get(1860005473), 80, false, string.Empty, false, -1);
     }
     #endregion
     #region Method
@@ -374,7 +374,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
 
         System.Data.DataTable dataTable;
 
-        string tableName = StringTable.bhg(1859986130);
+        string tableName = StringTable.Get(1859986130);
 
         long recordCount = 0;
         long pageTotal = 0;
@@ -391,81 +391,81 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         string columnThird = string.Empty;
         string columnList = string.Empty;
 
-        columnStart = columnStart + StringTable.bhg(1860028979);
-        columnFirst += StringTable.bhg(1860029389);
-        columnSecond += StringTable.bhg(1860029320);
-        columnThird += StringTable.bhg(1860029274);
+        columnStart = columnStart + StringTable.Get(1860028979);
+        columnFirst += StringTable.Get(1860029389);
+        columnSecond += StringTable.Get(1860029320);
+        columnThird += StringTable.Get(1860029274);
         columnList = columnStart + columnFirst + columnSecond + columnThird;
         columnList = columnList.Trim();
         columnList = columnList.Substring(0, columnList.Length - 3);
 
-        string joinPart = StringTable.bhg(1860029288);
-        string wherePart = StringTable.bhg(1860028666);
+        string joinPart = StringTable.Get(1860029288);
+        string wherePart = StringTable.Get(1860028666);
 
-        pageSql = StringTable.bhg(1860028561) + AppSettings.TimeFormat + StringTable.bhg(1860028849);
-        countSql = StringTable.bhg(1860028713);
+        pageSql = StringTable.Get(1860028561) + AppSettings.TimeFormat + StringTable.Get(1860028849);
+        countSql = StringTable.Get(1860028713);
 
         if (includeFirstKind)
         {
-            kindFilter += StringTable.bhg(1860027994);
+            kindFilter += StringTable.Get(1860027994);
         }
         if (includeSecondKind)
         {
-            kindFilter += StringTable.bhg(1860027991);
+            kindFilter += StringTable.Get(1860027991);
         }
         if (includeThirdKind)
         {
-            kindFilter += StringTable.bhg(1860027980);
+            kindFilter += StringTable.Get(1860027980);
         }
         if (includeFourthKind)
         {
-            kindFilter += StringTable.bhg(1860028025);
+            kindFilter += StringTable.Get(1860028025);
         }
         if (kindFilter.Length > 0)
             kindFilter = kindFilter.Substring(0, kindFilter.Length - 1);
 
-        pageSql = pageSql + StringTable.bhg(1860028022) + kindFilter + StringTable.bhg(1860027927) + columnList + StringTable.bhg(1859998551) + joinPart + StringTable.bhg(1860027904) + wherePart + StringTable.bhg(1860027953);
-        countSql = countSql + StringTable.bhg(1860028022) + kindFilter + StringTable.bhg(1860027927) + columnList + StringTable.bhg(1859998551) + joinPart + StringTable.bhg(1860027904) + wherePart + StringTable.bhg(1860027953);
+        pageSql = pageSql + StringTable.Get(1860028022) + kindFilter + StringTable.Get(1860027927) + columnList + StringTable.Get(1859998551) + joinPart + StringTable.Get(1860027904) + wherePart + StringTable.Get(1860027953);
+        countSql = countSql + StringTable.Get(1860028022) + kindFilter + StringTable.Get(1860027927) + columnList + StringTable.Get(1859998551) + joinPart + StringTable.Get(1860027904) + wherePart + StringTable.Get(1860027953);
 
         if (onlyActive)
         {
-            extraConditions += StringTable.bhg(1860027951);
+            extraConditions += StringTable.Get(1860027951);
         }
         if (filterMode == FilterMode.Active)
         {
-            extraConditions += StringTable.bhg(1860028360);
+            extraConditions += StringTable.Get(1860028360);
         }
         else if (filterMode == FilterMode.Inactive)
         {
-            extraConditions += StringTable.bhg(1860028384);
+            extraConditions += StringTable.Get(1860028384);
         }
         if (!codeFilterEdit.Text.Trim().Equals(string.Empty))
         {
-            extraConditions += StringTable.bhg(1860028344);
+            extraConditions += StringTable.Get(1860028344);
         }
         if (!filterComboBox.Text.Trim().Equals(string.Empty))
         {
-            extraConditions += StringTable.bhg(1860028240);
+            extraConditions += StringTable.Get(1860028240);
         }
         pageSql += extraConditions;
         countSql += extraConditions;
 
         countQuery.SetCommandText(countSql);
 
-        countQuery.AddParameter(StringTable.bhg(1859985325), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1860028258), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1860028183), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1860028167), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
+        countQuery.AddParameter(StringTable.Get(1859985325), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860028258), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860028183), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860028167), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
 
-        countQuery.AddParameter(StringTable.bhg(1860028213), StringTable.bhg(1860028266) + firstFilterEdit.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1860028192), StringTable.bhg(1860028266) + firstFilterEdit.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1859984094), StringTable.bhg(1860028266) + firstFilterEdit.Text + StringTable.bhg(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860028213), StringTable.Get(1860028266) + firstFilterEdit.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860028192), StringTable.Get(1860028266) + firstFilterEdit.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1859984094), StringTable.Get(1860028266) + firstFilterEdit.Text + StringTable.Get(1860028266));
 
-        countQuery.AddParameter(StringTable.bhg(1860027613), StringTable.bhg(1860028266) + secondFilterEdit.Text + StringTable.bhg(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860027613), StringTable.Get(1860028266) + secondFilterEdit.Text + StringTable.Get(1860028266));
 
-        countQuery.AddParameter(StringTable.bhg(1860027593), StringTable.bhg(1860028266) + codeFilterEdit.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1859977838), StringTable.bhg(1860028266) + periodComboBox.Text + StringTable.bhg(1860028266));
-        countQuery.AddParameter(StringTable.bhg(1860027640), filterComboBox.Text);
+        countQuery.AddParameter(StringTable.Get(1860027593), StringTable.Get(1860028266) + codeFilterEdit.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1859977838), StringTable.Get(1860028266) + periodComboBox.Text + StringTable.Get(1860028266));
+        countQuery.AddParameter(StringTable.Get(1860027640), filterComboBox.Text);
 
         dataTable = null;
         if (countQuery.FillTable(tableName, ref dataTable) > 0)
@@ -475,7 +475,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
 
         if (dataTable.Rows.Count > 0)
         {
-            recordCount = Convert.ToInt64(dataTable.Rows[0][StringTable.bhg(1860032978)]);
+            recordCount = Convert.ToInt64(dataTable.Rows[0][StringTable.Get(1860032978)]);
         }
         countQuery = null;
 
@@ -518,50 +518,50 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
 
         if (pageTotal == 0)
         {
-            pageLabel.Text = StringTable.bhg(1859997397);
+            pageLabel.Text = StringTable.Get(1859997397);
         }
         else
         {
-            pageLabel.Text = StringTable.bhg(1860027627) + (pageIndex + 1) + StringTable.bhg(1860027616) + pageTotal;
+            pageLabel.Text = StringTable.Get(1860027627) + (pageIndex + 1) + StringTable.Get(1860027616) + pageTotal;
         }
 
         if (recordCount > 0)
         {
-            recordCountLabel.Text = StringTable.bhg(1860027550) + recordCount + StringTable.bhg(1860000085);
+            recordCountLabel.Text = StringTable.Get(1860027550) + recordCount + StringTable.Get(1860000085);
         }
         else
         {
-            recordCountLabel.Text = StringTable.bhg(1860027571);
+            recordCountLabel.Text = StringTable.Get(1860027571);
         }
 
-        pageSql = StringTable.bhg(1860027478) + pYear + StringTable.bhg(1860027451) + pageSql + StringTable.bhg(1860027426) + periodComboBox.Text + StringTable.bhg(1860027788);
+        pageSql = StringTable.Get(1860027478) + pYear + StringTable.Get(1860027451) + pageSql + StringTable.Get(1860027426) + periodComboBox.Text + StringTable.Get(1860027788);
 
         if (sortAscendingButton.Checked)
         {
-            pageSql = pageSql + StringTable.bhg(1860027725) + GetSortColumn(sortComboBox.Text) + StringTable.bhg(1860027772);
+            pageSql = pageSql + StringTable.Get(1860027725) + GetSortColumn(sortComboBox.Text) + StringTable.Get(1860027772);
         }
         else
         {
-            pageSql = pageSql + StringTable.bhg(1860027725) + GetSortColumn(sortComboBox.Text) + StringTable.bhg(1860027752);
+            pageSql = pageSql + StringTable.Get(1860027725) + GetSortColumn(sortComboBox.Text) + StringTable.Get(1860027752);
         }
 
-        pageSql = pageSql + StringTable.bhg(1860027675) + AppSettings.TimeoutSeconds + StringTable.bhg(1860027670) + pageIndex * AppSettings.TimeoutSeconds + StringTable.bhg(1859999617);
+        pageSql = pageSql + StringTable.Get(1860027675) + AppSettings.TimeoutSeconds + StringTable.Get(1860027670) + pageIndex * AppSettings.TimeoutSeconds + StringTable.Get(1859999617);
 
         pageQuery.SetCommandText(pageSql);
 
-        pageQuery.AddParameter(StringTable.bhg(1859985325), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1860028258), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1860028183), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1860028167), StringTable.bhg(1860028266) + searchTextEdit.Text + StringTable.bhg(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1859985325), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860028258), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860028183), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860028167), StringTable.Get(1860028266) + searchTextEdit.Text + StringTable.Get(1860028266));
 
-        pageQuery.AddParameter(StringTable.bhg(1860028213), StringTable.bhg(1860028266) + firstFilterEdit.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1860028192), StringTable.bhg(1860028266) + firstFilterEdit.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1859984094), StringTable.bhg(1860028266) + firstFilterEdit.Text + StringTable.bhg(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860028213), StringTable.Get(1860028266) + firstFilterEdit.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860028192), StringTable.Get(1860028266) + firstFilterEdit.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1859984094), StringTable.Get(1860028266) + firstFilterEdit.Text + StringTable.Get(1860028266));
 
-        pageQuery.AddParameter(StringTable.bhg(1860027613), StringTable.bhg(1860028266) + secondFilterEdit.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1860027593), fixedFilter);
-        pageQuery.AddParameter(StringTable.bhg(1859977838), StringTable.bhg(1860028266) + periodComboBox.Text + StringTable.bhg(1860028266));
-        pageQuery.AddParameter(StringTable.bhg(1860027640), filterComboBox.Text);
+        pageQuery.AddParameter(StringTable.Get(1860027613), StringTable.Get(1860028266) + secondFilterEdit.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860027593), fixedFilter);
+        pageQuery.AddParameter(StringTable.Get(1859977838), StringTable.Get(1860028266) + periodComboBox.Text + StringTable.Get(1860028266));
+        pageQuery.AddParameter(StringTable.Get(1860027640), filterComboBox.Text);
 
         dataTable = null;
         if (pageQuery.FillTable(tableName, ref dataTable) > 0)
@@ -649,27 +649,27 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         try
         {
             sRow = gridView1.GetSelectedRows()[0];
-            t1 = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859985265)).ToString();
+            t1 = gridView1.GetRowCellValue(sRow, StringTable.Get(1859985265)).ToString();
 
-            selectedName = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859992123)).ToString();
-            selectedKind = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859992074)).ToString();
-            selectedGroup = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859985250)).ToString();
-            selectedUnit = gridView1.GetRowCellValue(sRow, StringTable.bhg(1860028928)).ToString();
-            selectedAmount = Convert.ToDouble(gridView1.GetRowCellValue(sRow, StringTable.bhg(1860029059)));
-            selectedLimit = Convert.ToDouble(gridView1.GetRowCellValue(sRow, StringTable.bhg(1860029106)));
-            selectedNote = gridView1.GetRowCellValue(sRow, StringTable.bhg(1860005473)).ToString();
-            selectedStatus = gridView1.GetRowCellValue(sRow, StringTable.bhg(1860034503)).ToString();
-            selectedStartDate = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859992105)).ToString();
-            selectedEndDate = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859992101)).ToString();
-            selectedReference = gridView1.GetRowCellValue(sRow, StringTable.bhg(1859986570)).ToString();
-            selectedOwner = gridView1.GetRowCellValue(sRow, StringTable.bhg(1860029090)).ToString();
+            selectedName = gridView1.GetRowCellValue(sRow, StringTable.Get(1859992123)).ToString();
+            selectedKind = gridView1.GetRowCellValue(sRow, StringTable.Get(1859992074)).ToString();
+            selectedGroup = gridView1.GetRowCellValue(sRow, StringTable.Get(1859985250)).ToString();
+            selectedUnit = gridView1.GetRowCellValue(sRow, StringTable.Get(1860028928)).ToString();
+            selectedAmount = Convert.ToDouble(gridView1.GetRowCellValue(sRow, StringTable.Get(1860029059)));
+            selectedLimit = Convert.ToDouble(gridView1.GetRowCellValue(sRow, StringTable.Get(1860029106)));
+            selectedNote = gridView1.GetRowCellValue(sRow, StringTable.Get(1860005473)).ToString();
+            selectedStatus = gridView1.GetRowCellValue(sRow, StringTable.Get(1860034503)).ToString();
+            selectedStartDate = gridView1.GetRowCellValue(sRow, StringTable.Get(1859992105)).ToString();
+            selectedEndDate = gridView1.GetRowCellValue(sRow, StringTable.Get(1859992101)).ToString();
+            selectedReference = gridView1.GetRowCellValue(sRow, StringTable.Get(1859986570)).ToString();
+            selectedOwner = gridView1.GetRowCellValue(sRow, StringTable.Get(1860029090)).ToString();
 
             selectedCode = t1;
             pickResult = 1;
         }
         catch (Exception)
         {
-            MessageBox.Show(StringTable.bhg(1860027655), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(StringTable.Get(1860027655), AppMessages.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             // Gridde seçili birşey yok 
             pickResult = 0;
             return;
@@ -686,7 +686,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         }
         else if (e.Control)
         {
-            ValueConverter.nx(e.KeyCode, searchTextEdit, selectButton);
+            ValueConverter.MoveFocus(e.KeyCode, searchTextEdit, selectButton);
         }
     }
 
@@ -694,7 +694,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
     {
         if (e.Control)
         {
-            ValueConverter.nx(e.KeyCode, gridControl1, closeButton);
+            ValueConverter.MoveFocus(e.KeyCode, gridControl1, closeButton);
         }
     }
 
@@ -702,7 +702,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
     {
         if (e.Control)
         {
-            ValueConverter.nx(e.KeyCode, selectButton, searchTextEdit);
+            ValueConverter.MoveFocus(e.KeyCode, selectButton, searchTextEdit);
         }
     }
 
@@ -718,7 +718,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         {
             RefreshResults();
         }
-        ValueConverter.nx(e.KeyCode, searchTextEdit, gridControl1);
+        ValueConverter.MoveFocus(e.KeyCode, searchTextEdit, gridControl1);
     }
     #endregion
     #region CheckButton Event
@@ -854,14 +854,14 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         this.topPanel.Controls.Add(this.searchLabel);
         this.topPanel.Dock = System.Windows.Forms.DockStyle.Top;
         this.topPanel.Location = new System.Drawing.Point(0, 0);
-        this.topPanel.Name = StringTable.bhg(1860027098);
+        this.topPanel.Name = StringTable.Get(1860027098);
         this.topPanel.Size = new System.Drawing.Size(651, 70);
         this.topPanel.TabIndex = 0;
         // 
         // codeFilterEdit
         // 
         this.codeFilterEdit.Location = new System.Drawing.Point(89, 169);
-        this.codeFilterEdit.Name = StringTable.bhg(1860027086);
+        this.codeFilterEdit.Name = StringTable.Get(1860027086);
         this.codeFilterEdit.Size = new System.Drawing.Size(136, 20);
         this.codeFilterEdit.TabIndex = 20;
         this.codeFilterEdit.Visible = false;
@@ -869,43 +869,43 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // codeFilterLabel
         // 
         this.codeFilterLabel.Location = new System.Drawing.Point(38, 172);
-        this.codeFilterLabel.Name = StringTable.bhg(1860009176);
+        this.codeFilterLabel.Name = StringTable.Get(1860009176);
         this.codeFilterLabel.Size = new System.Drawing.Size(45, 13);
         this.codeFilterLabel.TabIndex = 19;
-        this.codeFilterLabel.Text = StringTable.bhg(1860027134);
+        this.codeFilterLabel.Text = StringTable.Get(1860027134);
         this.codeFilterLabel.Visible = false;
         // 
         // recordCountLabel
         // 
-        this.recordCountLabel.Appearance.Font = new System.Drawing.Font(StringTable.bhg(1859998037), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.recordCountLabel.Appearance.Font = new System.Drawing.Font(StringTable.Get(1859998037), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.recordCountLabel.Location = new System.Drawing.Point(448, 36);
-        this.recordCountLabel.Name = StringTable.bhg(1860027117);
+        this.recordCountLabel.Name = StringTable.Get(1860027117);
         this.recordCountLabel.Size = new System.Drawing.Size(179, 13);
         this.recordCountLabel.TabIndex = 18;
-        this.recordCountLabel.Text = StringTable.bhg(1860027033);
+        this.recordCountLabel.Text = StringTable.Get(1860027033);
         // 
         // secondFilterHintLabel
         // 
         this.secondFilterHintLabel.Location = new System.Drawing.Point(232, 146);
-        this.secondFilterHintLabel.Name = StringTable.bhg(1860009409);
+        this.secondFilterHintLabel.Name = StringTable.Get(1860009409);
         this.secondFilterHintLabel.Size = new System.Drawing.Size(56, 13);
         this.secondFilterHintLabel.TabIndex = 17;
-        this.secondFilterHintLabel.Text = StringTable.bhg(1860028945);
+        this.secondFilterHintLabel.Text = StringTable.Get(1860028945);
         this.secondFilterHintLabel.Visible = false;
         // 
         // firstFilterHintLabel
         // 
         this.firstFilterHintLabel.Location = new System.Drawing.Point(232, 120);
-        this.firstFilterHintLabel.Name = StringTable.bhg(1860009017);
+        this.firstFilterHintLabel.Name = StringTable.Get(1860009017);
         this.firstFilterHintLabel.Size = new System.Drawing.Size(84, 13);
         this.firstFilterHintLabel.TabIndex = 16;
-        this.firstFilterHintLabel.Text = StringTable.bhg(1860027069);
+        this.firstFilterHintLabel.Text = StringTable.Get(1860027069);
         this.firstFilterHintLabel.Visible = false;
         // 
         // secondFilterEdit
         // 
         this.secondFilterEdit.Location = new System.Drawing.Point(90, 143);
-        this.secondFilterEdit.Name = StringTable.bhg(1860027046);
+        this.secondFilterEdit.Name = StringTable.Get(1860027046);
         this.secondFilterEdit.Size = new System.Drawing.Size(136, 20);
         this.secondFilterEdit.TabIndex = 15;
         this.secondFilterEdit.Visible = false;
@@ -913,7 +913,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // firstFilterEdit
         // 
         this.firstFilterEdit.Location = new System.Drawing.Point(89, 117);
-        this.firstFilterEdit.Name = StringTable.bhg(1860026964);
+        this.firstFilterEdit.Name = StringTable.Get(1860026964);
         this.firstFilterEdit.Size = new System.Drawing.Size(136, 20);
         this.firstFilterEdit.TabIndex = 14;
         this.firstFilterEdit.Visible = false;
@@ -921,25 +921,25 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // secondFilterLabel
         // 
         this.secondFilterLabel.Location = new System.Drawing.Point(17, 146);
-        this.secondFilterLabel.Name = StringTable.bhg(1860008991);
+        this.secondFilterLabel.Name = StringTable.Get(1860008991);
         this.secondFilterLabel.Size = new System.Drawing.Size(66, 13);
         this.secondFilterLabel.TabIndex = 13;
-        this.secondFilterLabel.Text = StringTable.bhg(1860027002);
+        this.secondFilterLabel.Text = StringTable.Get(1860027002);
         this.secondFilterLabel.Visible = false;
         // 
         // firstFilterLabel
         // 
         this.firstFilterLabel.Location = new System.Drawing.Point(17, 119);
-        this.firstFilterLabel.Name = StringTable.bhg(1860009038);
+        this.firstFilterLabel.Name = StringTable.Get(1860009038);
         this.firstFilterLabel.Size = new System.Drawing.Size(66, 13);
         this.firstFilterLabel.TabIndex = 12;
-        this.firstFilterLabel.Text = StringTable.bhg(1860026989);
+        this.firstFilterLabel.Text = StringTable.Get(1860026989);
         this.firstFilterLabel.Visible = false;
         // 
         // sortComboBox
         // 
         this.sortComboBox.Location = new System.Drawing.Point(89, 88);
-        this.sortComboBox.Name = StringTable.bhg(1860026896);
+        this.sortComboBox.Name = StringTable.Get(1860026896);
         this.sortComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
         this.sortComboBox.Size = new System.Drawing.Size(137, 20);
@@ -949,18 +949,18 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // sortLabel
         // 
         this.sortLabel.Location = new System.Drawing.Point(8, 91);
-        this.sortLabel.Name = StringTable.bhg(1860009132);
+        this.sortLabel.Name = StringTable.Get(1860009132);
         this.sortLabel.Size = new System.Drawing.Size(77, 13);
         this.sortLabel.TabIndex = 10;
-        this.sortLabel.Text = StringTable.bhg(1860026892);
+        this.sortLabel.Text = StringTable.Get(1860026892);
         this.sortLabel.Visible = false;
         // 
         // sortDescendingButton
         // 
-        this.sortDescendingButton.Image = ImageResources.ia();
+        this.sortDescendingButton.Image = ImageResources.SortDescendingImage();
         this.sortDescendingButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.sortDescendingButton.Location = new System.Drawing.Point(276, 85);
-        this.sortDescendingButton.Name = StringTable.bhg(1860026933);
+        this.sortDescendingButton.Name = StringTable.Get(1860026933);
         this.sortDescendingButton.Size = new System.Drawing.Size(40, 23);
         this.sortDescendingButton.TabIndex = 9;
         this.sortDescendingButton.Visible = false;
@@ -968,10 +968,10 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // 
         // sortAscendingButton
         // 
-        this.sortAscendingButton.Image = ImageResources.hz();
+        this.sortAscendingButton.Image = ImageResources.SortAscendingImage();
         this.sortAscendingButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.sortAscendingButton.Location = new System.Drawing.Point(232, 85);
-        this.sortAscendingButton.Name = StringTable.bhg(1860026916);
+        this.sortAscendingButton.Name = StringTable.Get(1860026916);
         this.sortAscendingButton.Size = new System.Drawing.Size(38, 23);
         this.sortAscendingButton.TabIndex = 8;
         this.sortAscendingButton.Visible = false;
@@ -980,7 +980,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // filterComboBox
         // 
         this.filterComboBox.Location = new System.Drawing.Point(502, 119);
-        this.filterComboBox.Name = StringTable.bhg(1860027348);
+        this.filterComboBox.Name = StringTable.Get(1860027348);
         this.filterComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
         this.filterComboBox.Size = new System.Drawing.Size(100, 20);
@@ -990,25 +990,25 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // filterLabel
         // 
         this.filterLabel.Location = new System.Drawing.Point(460, 122);
-        this.filterLabel.Name = StringTable.bhg(1859997964);
+        this.filterLabel.Name = StringTable.Get(1859997964);
         this.filterLabel.Size = new System.Drawing.Size(33, 13);
         this.filterLabel.TabIndex = 6;
-        this.filterLabel.Text = StringTable.bhg(1860027335);
+        this.filterLabel.Text = StringTable.Get(1860027335);
         this.filterLabel.Visible = false;
         // 
         // periodLabel
         // 
         this.periodLabel.Location = new System.Drawing.Point(410, 90);
-        this.periodLabel.Name = StringTable.bhg(1859998016);
+        this.periodLabel.Name = StringTable.Get(1859998016);
         this.periodLabel.Size = new System.Drawing.Size(83, 13);
         this.periodLabel.TabIndex = 5;
-        this.periodLabel.Text = StringTable.bhg(1860027377);
+        this.periodLabel.Text = StringTable.Get(1860027377);
         this.periodLabel.Visible = false;
         // 
         // periodComboBox
         // 
         this.periodComboBox.Location = new System.Drawing.Point(502, 88);
-        this.periodComboBox.Name = StringTable.bhg(1860027290);
+        this.periodComboBox.Name = StringTable.Get(1860027290);
         this.periodComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
         this.periodComboBox.Size = new System.Drawing.Size(100, 20);
@@ -1017,20 +1017,20 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // 
         // clearButton
         // 
-        this.clearButton.Image = ImageResources.hk();
+        this.clearButton.Image = ImageResources.ClearImage();
         this.clearButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.clearButton.Location = new System.Drawing.Point(116, 37);
-        this.clearButton.Name = StringTable.bhg(1860027284);
+        this.clearButton.Name = StringTable.Get(1860027284);
         this.clearButton.Size = new System.Drawing.Size(33, 23);
         this.clearButton.TabIndex = 3;
         this.clearButton.Click += new System.EventHandler(this.clearButton_Click);
         // 
         // searchButton
         // 
-        this.searchButton.Image = ImageResources.gt();
+        this.searchButton.Image = ImageResources.SearchImage();
         this.searchButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.searchButton.Location = new System.Drawing.Point(79, 37);
-        this.searchButton.Name = StringTable.bhg(1860027323);
+        this.searchButton.Name = StringTable.Get(1860027323);
         this.searchButton.Size = new System.Drawing.Size(31, 23);
         this.searchButton.TabIndex = 2;
         this.searchButton.Click += new System.EventHandler(this.searchButton_Click);
@@ -1038,7 +1038,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // searchTextEdit
         // 
         this.searchTextEdit.Location = new System.Drawing.Point(79, 10);
-        this.searchTextEdit.Name = StringTable.bhg(1860027317);
+        this.searchTextEdit.Name = StringTable.Get(1860027317);
         this.searchTextEdit.Size = new System.Drawing.Size(568, 20);
         this.searchTextEdit.TabIndex = 1;
         this.searchTextEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.searchTextEdit_KeyDown);
@@ -1046,10 +1046,10 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // searchLabel
         // 
         this.searchLabel.Location = new System.Drawing.Point(13, 13);
-        this.searchLabel.Name = StringTable.bhg(1860009827);
+        this.searchLabel.Name = StringTable.Get(1860009827);
         this.searchLabel.Size = new System.Drawing.Size(60, 13);
         this.searchLabel.TabIndex = 0;
-        this.searchLabel.Text = StringTable.bhg(1860027227);
+        this.searchLabel.Text = StringTable.Get(1860027227);
         // 
         // bottomPanel
         // 
@@ -1059,7 +1059,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         this.bottomPanel.Controls.Add(this.previousPageButton);
         this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
         this.bottomPanel.Location = new System.Drawing.Point(0, 477);
-        this.bottomPanel.Name = StringTable.bhg(1860027215);
+        this.bottomPanel.Name = StringTable.Get(1860027215);
         this.bottomPanel.Size = new System.Drawing.Size(651, 49);
         this.bottomPanel.TabIndex = 2;
         // 
@@ -1070,38 +1070,38 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         this.actionPanel.Controls.Add(this.selectButton);
         this.actionPanel.Dock = System.Windows.Forms.DockStyle.Right;
         this.actionPanel.Location = new System.Drawing.Point(425, 2);
-        this.actionPanel.Name = StringTable.bhg(1860027251);
+        this.actionPanel.Name = StringTable.Get(1860027251);
         this.actionPanel.Size = new System.Drawing.Size(224, 45);
         this.actionPanel.TabIndex = 3;
         // 
         // closeButton
         // 
-        this.closeButton.Image = ImageResources.ih();
+        this.closeButton.Image = ImageResources.CloseImage();
         this.closeButton.Location = new System.Drawing.Point(140, 6);
-        this.closeButton.Name = StringTable.bhg(1860009323);
+        this.closeButton.Name = StringTable.Get(1860009323);
         this.closeButton.Size = new System.Drawing.Size(75, 33);
         this.closeButton.TabIndex = 1;
-        this.closeButton.Text = StringTable.bhg(1860009316);
+        this.closeButton.Text = StringTable.Get(1860009316);
         this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
         this.closeButton.KeyDown += new System.Windows.Forms.KeyEventHandler(this.closeButton_KeyDown);
         // 
         // selectButton
         // 
-        this.selectButton.Image = ImageResources.ga();
+        this.selectButton.Image = ImageResources.ConfirmImage();
         this.selectButton.Location = new System.Drawing.Point(59, 6);
-        this.selectButton.Name = StringTable.bhg(1860008061);
+        this.selectButton.Name = StringTable.Get(1860008061);
         this.selectButton.Size = new System.Drawing.Size(75, 33);
         this.selectButton.TabIndex = 0;
-        this.selectButton.Text = StringTable.bhg(1860009217);
+        this.selectButton.Text = StringTable.Get(1860009217);
         this.selectButton.Click += new System.EventHandler(this.selectButton_Click);
         this.selectButton.KeyDown += new System.Windows.Forms.KeyEventHandler(this.selectButton_KeyDown);
         // 
         // nextPageButton
         // 
-        this.nextPageButton.Image = ImageResources.fs();
+        this.nextPageButton.Image = ImageResources.NextPageImage();
         this.nextPageButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.nextPageButton.Location = new System.Drawing.Point(109, 13);
-        this.nextPageButton.Name = StringTable.bhg(1860027239);
+        this.nextPageButton.Name = StringTable.Get(1860027239);
         this.nextPageButton.Size = new System.Drawing.Size(29, 23);
         this.nextPageButton.TabIndex = 2;
         this.nextPageButton.Click += new System.EventHandler(this.nextPageButton_Click);
@@ -1109,17 +1109,17 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // pageLabel
         // 
         this.pageLabel.Location = new System.Drawing.Point(48, 17);
-        this.pageLabel.Name = StringTable.bhg(1860027158);
+        this.pageLabel.Name = StringTable.Get(1860027158);
         this.pageLabel.Size = new System.Drawing.Size(46, 13);
         this.pageLabel.TabIndex = 1;
-        this.pageLabel.Text = StringTable.bhg(1860027142);
+        this.pageLabel.Text = StringTable.Get(1860027142);
         // 
         // previousPageButton
         // 
-        this.previousPageButton.Image = ImageResources.ft();
+        this.previousPageButton.Image = ImageResources.PreviousPageImage();
         this.previousPageButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.previousPageButton.Location = new System.Drawing.Point(8, 13);
-        this.previousPageButton.Name = StringTable.bhg(1860027190);
+        this.previousPageButton.Name = StringTable.Get(1860027190);
         this.previousPageButton.Size = new System.Drawing.Size(34, 23);
         this.previousPageButton.TabIndex = 0;
         this.previousPageButton.Click += new System.EventHandler(this.previousPageButton_Click);
@@ -1129,7 +1129,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
         this.gridControl1.Location = new System.Drawing.Point(0, 70);
         this.gridControl1.MainView = this.gridView1;
-        this.gridControl1.Name = StringTable.bhg(1860027173);
+        this.gridControl1.Name = StringTable.Get(1860027173);
         this.gridControl1.Size = new System.Drawing.Size(651, 407);
         this.gridControl1.TabIndex = 3;
         this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
@@ -1141,7 +1141,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         // gridView1
         // 
         this.gridView1.GridControl = this.gridControl1;
-        this.gridView1.Name = StringTable.bhg(1860026576);
+        this.gridView1.Name = StringTable.Get(1860026576);
         this.gridView1.OptionsView.ColumnAutoWidth = false;
         this.gridView1.OptionsView.ShowGroupPanel = false;
         // 
@@ -1153,11 +1153,11 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         this.Controls.Add(this.gridControl1);
         this.Controls.Add(this.bottomPanel);
         this.Controls.Add(this.topPanel);
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.bhg(1859997263))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.Get(1859997263))));
         this.KeyPreview = true;
-        this.Name = StringTable.bhg(1860026562);
+        this.Name = StringTable.Get(1860026562);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-        this.Text = StringTable.bhg(1860026614);
+        this.Text = StringTable.Get(1860026614);
         this.Load += new System.EventHandler(this.RecordPickerForm_Load);
         this.Shown += new System.EventHandler(this.RecordPickerForm_Shown);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.RecordPickerForm_KeyDown);

@@ -40,12 +40,12 @@ internal sealed class SqliteDatabase
 		{
 			this.Connect();
 		}
-		DataTable dataTable = this.Query(StringTable.bhg(1859996177));
+		DataTable dataTable = this.Query(StringTable.Get(1859996177));
 		foreach (DataRow dataRow in dataTable.Rows)
 		{
 			// Each row is applied in table order, so if a name appears twice the later row's value
 			// wins.
-			this.ApplySetting(ValueConverter.ToText(dataRow[StringTable.bhg(1859996193)]), ValueConverter.ToText(dataRow[StringTable.bhg(1859996336)]));
+			this.ApplySetting(ValueConverter.ToText(dataRow[StringTable.Get(1859996193)]), ValueConverter.ToText(dataRow[StringTable.Get(1859996336)]));
 		}
 	}
 
@@ -56,147 +56,147 @@ internal sealed class SqliteDatabase
 		value = value.Trim();
 		// Names not matched by any branch are ignored without error, and matching is exact and
 		// case-sensitive.
-		if (name == StringTable.bhg(1859996626))
+		if (name == StringTable.Get(1859996626))
 		{
-			AppSettings.ShowWarnings = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.ShowWarnings = value.Equals(StringTable.Get(1859997661));
 		}
-		else if (name == StringTable.bhg(1859996666))
+		else if (name == StringTable.Get(1859996666))
 		{
-			AppSettings.ShowHints = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.ShowHints = value.Equals(StringTable.Get(1859997661));
 		}
-		else if (name == StringTable.bhg(1859996654))
+		else if (name == StringTable.Get(1859996654))
 		{
 			AppSettings.ReportTitle = value;
 		}
-		else if (name == StringTable.bhg(1859996575))
+		else if (name == StringTable.Get(1859996575))
 		{
 			AppSettings.ReportFooter = value;
 		}
-		else if (name == StringTable.bhg(1859996554))
+		else if (name == StringTable.Get(1859996554))
 		{
-			AppSettings.UseCache = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.UseCache = value.Equals(StringTable.Get(1859997661));
 		}
-		else if (name == StringTable.bhg(1859996605))
+		else if (name == StringTable.Get(1859996605))
 		{
 			AppSettings.CachePath = value;
 		}
-		else if (name == StringTable.bhg(1859996590))
+		else if (name == StringTable.Get(1859996590))
 		{
 			AppSettings.LogPath = value;
 		}
-		else if (name == StringTable.bhg(1859996505))
+		else if (name == StringTable.Get(1859996505))
 		{
 			AppSettings.TemplatePath = value;
 		}
-		else if (name == StringTable.bhg(1859996488))
+		else if (name == StringTable.Get(1859996488))
 		{
-			AppSettings.IsLocked = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.IsLocked = value.Equals(StringTable.Get(1859997661));
 		}
-		else if (name == StringTable.bhg(1859996521))
+		else if (name == StringTable.Get(1859996521))
 		{
 			AppSettings.FirstName = value;
 		}
-		else if (name == StringTable.bhg(1859996437))
+		else if (name == StringTable.Get(1859996437))
 		{
 			AppSettings.LastName = value;
 		}
-		else if (name == StringTable.bhg(1859996471))
+		else if (name == StringTable.Get(1859996471))
 		{
 			AppSettings.Email = value;
 		}
-		else if (name == StringTable.bhg(1859995863))
+		else if (name == StringTable.Get(1859995863))
 		{
 			AppSettings.Phone = value;
 		}
-		else if (name == StringTable.bhg(1859995889))
+		else if (name == StringTable.Get(1859995889))
 		{
 			AppSettings.Address = value;
 		}
-		else if (name == StringTable.bhg(1859995794))
+		else if (name == StringTable.Get(1859995794))
 		{
 			AppSettings.City = value;
 		}
-		else if (name == StringTable.bhg(1859995827))
+		else if (name == StringTable.Get(1859995827))
 		{
 			AppSettings.Group = value;
 		}
-		else if (name == StringTable.bhg(1859995728))
+		else if (name == StringTable.Get(1859995728))
 		{
 			AppSettings.KeyName = value;
 		}
-		else if (name == StringTable.bhg(1859995770))
+		else if (name == StringTable.Get(1859995770))
 		{
 			AppSettings.KeyValue = value;
 		}
-		else if (name == StringTable.bhg(1859995746))
+		else if (name == StringTable.Get(1859995746))
 		{
 			AppSettings.ImportPath = value;
 		}
-		else if (name == StringTable.bhg(1859995656))
+		else if (name == StringTable.Get(1859995656))
 		{
 			AppSettings.Header = value;
 			// The companion field bdd is set only for these two values; any other value leaves bdd
 			// as it was.
-			if (AppSettings.Header.Equals(StringTable.bhg(1859995136)))
+			if (AppSettings.Header.Equals(StringTable.Get(1859995136)))
 			{
-				AppSettings.Footer = StringTable.bhg(1859995199);
+				AppSettings.Footer = StringTable.Get(1859995199);
 			}
-			else if (AppSettings.Header.Equals(StringTable.bhg(1859995188)))
+			else if (AppSettings.Header.Equals(StringTable.Get(1859995188)))
 			{
-				AppSettings.Footer = StringTable.bhg(1859995171);
+				AppSettings.Footer = StringTable.Get(1859995171);
 			}
 		}
-		else if (name == StringTable.bhg(1859995699))
+		else if (name == StringTable.Get(1859995699))
 		{
 			AppSettings.Region = value;
 		}
-		else if (name == StringTable.bhg(1859995687))
+		else if (name == StringTable.Get(1859995687))
 		{
 			AppSettings.PostalCode = value;
 		}
-		else if (name == StringTable.bhg(1859996104))
+		else if (name == StringTable.Get(1859996104))
 		{
 			AppSettings.Country = value;
 		}
-		else if (name == StringTable.bhg(1859996144))
+		else if (name == StringTable.Get(1859996144))
 		{
 			AppSettings.Company = value;
 		}
-		else if (name == StringTable.bhg(1859996135))
+		else if (name == StringTable.Get(1859996135))
 		{
 			AppSettings.Department = value;
 		}
-		else if (name == StringTable.bhg(1859996043))
+		else if (name == StringTable.Get(1859996043))
 		{
 			AppSettings.JobTitle = value;
 		}
-		else if (name == StringTable.bhg(1859996090))
+		else if (name == StringTable.Get(1859996090))
 		{
 			AppSettings.Website = value;
 		}
-		else if (name == StringTable.bhg(1859996075))
+		else if (name == StringTable.Get(1859996075))
 		{
 			AppSettings.Fax = value;
 		}
-		else if (name == StringTable.bhg(1859996068))
+		else if (name == StringTable.Get(1859996068))
 		{
 			AppSettings.Mobile = value;
 		}
-		else if (name == StringTable.bhg(1859995976))
+		else if (name == StringTable.Get(1859995976))
 		{
 			AppSettings.Nickname = value;
 		}
-		else if (name == StringTable.bhg(1859996029))
+		else if (name == StringTable.Get(1859996029))
 		{
 			AppSettings.Gender = value;
 		}
-		else if (name == StringTable.bhg(1859996002))
+		else if (name == StringTable.Get(1859996002))
 		{
 			AppSettings.Nationality = value;
 		}
-		else if (name == StringTable.bhg(1859995924))
+		else if (name == StringTable.Get(1859995924))
 		{
-			if (value.Equals(StringTable.bhg(1859997229)))
+			if (value.Equals(StringTable.Get(1859997229)))
 			{
 				AppSettings.Balance = 0d;
 			}
@@ -205,49 +205,49 @@ internal sealed class SqliteDatabase
 				AppSettings.Balance = System.Convert.ToDouble(value);
 			}
 		}
-		else if (name == StringTable.bhg(1859995964))
+		else if (name == StringTable.Get(1859995964))
 		{
 			AppSettings.CurrencyCode = value;
 		}
-		else if (name == StringTable.bhg(1859995940))
+		else if (name == StringTable.Get(1859995940))
 		{
 			AppSettings.Unit = value;
 		}
-		else if (name == StringTable.bhg(1859995343))
+		else if (name == StringTable.Get(1859995343))
 		{
 			AppSettings.Role = value;
 		}
-		else if (name == StringTable.bhg(1859995379))
+		else if (name == StringTable.Get(1859995379))
 		{
 			AppSettings.Category = value;
 		}
-		else if (name == StringTable.bhg(1859995290))
+		else if (name == StringTable.Get(1859995290))
 		{
-			AppSettings.IsActive = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.IsActive = value.Equals(StringTable.Get(1859997661));
 		}
-		else if (name == StringTable.bhg(1859995267))
+		else if (name == StringTable.Get(1859995267))
 		{
-			AppSettings.IsVisible = value.Equals(StringTable.bhg(1859997661));
+			AppSettings.IsVisible = value.Equals(StringTable.Get(1859997661));
 		}
-		else if (name == StringTable.bhg(1859995307))
+		else if (name == StringTable.Get(1859995307))
 		{
 			// Inverted test: every value except this one turns the flag on, including an empty
 			// value.
-			AppSettings.IsGrouped = !value.Equals(StringTable.bhg(1859997229));
+			AppSettings.IsGrouped = !value.Equals(StringTable.Get(1859997229));
 		}
-		else if (name == StringTable.bhg(1859995218))
+		else if (name == StringTable.Get(1859995218))
 		{
 			AppSettings.Token = value;
 		}
-		else if (name == StringTable.bhg(1859995257))
+		else if (name == StringTable.Get(1859995257))
 		{
 			AppSettings.Secret = value;
 		}
-		else if (name == StringTable.bhg(1859995234))
+		else if (name == StringTable.Get(1859995234))
 		{
 			AppSettings.ExportPath = value;
 		}
-		else if (name == StringTable.bhg(1859995152))
+		else if (name == StringTable.Get(1859995152))
 		{
 			AppSettings.TargetPath = value;
 		}
@@ -262,14 +262,14 @@ internal sealed class SqliteDatabase
 		{
 			// Path is re-read at each connect, so the value set in the constructor is replaced.
 			this.dbPath = AppSettings.LoadStoredValue();
-			this.Connection = new System.Data.SQLite.SQLiteConnection(StringTable.bhg(1859999299) + this.dbPath + StringTable.bhg(1859999344));
+			this.Connection = new System.Data.SQLite.SQLiteConnection(StringTable.Get(1859999299) + this.dbPath + StringTable.Get(1859999344));
 			this.Connection.Open();
 			result = 0;
 		}
 		catch (System.Exception ex)
 		{
 			result = 1;
-			System.Windows.Forms.MessageBox.Show(StringTable.bhg(1859995615) + this.dbPath + StringTable.bhg(1859995639) + ex.Message, AppMessages.Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+			System.Windows.Forms.MessageBox.Show(StringTable.Get(1859995615) + this.dbPath + StringTable.Get(1859995639) + ex.Message, AppMessages.Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 		}
 		return result;
 	}
@@ -281,8 +281,8 @@ internal sealed class SqliteDatabase
 
 	private int ReadFirstInt()
 	{
-		DataTable dataTable = new DataTable(StringTable.bhg(1859995544));
-		string text = StringTable.bhg(1859995530);
+		DataTable dataTable = new DataTable(StringTable.Get(1859995544));
+		string text = StringTable.Get(1859995530);
 		// Stays -1 when there are no rows or the query throws; errors are swallowed without a
 		// message.
 		int result = -1;
@@ -295,7 +295,7 @@ internal sealed class SqliteDatabase
 			reader.Close();
 			if (dataTable.Rows.Count > 0)
 			{
-				result = ValueConverter.ToInt(dataTable.Rows[0][StringTable.bhg(1859995559)]);
+				result = ValueConverter.ToInt(dataTable.Rows[0][StringTable.Get(1859995559)]);
 			}
 		}
 		catch (System.Exception)
@@ -306,7 +306,7 @@ internal sealed class SqliteDatabase
 
 	private void ExecuteForId(int id)
 	{
-		string sql = StringTable.bhg(1859995477) + id;
+		string sql = StringTable.Get(1859995477) + id;
 		this.ExecuteCommand(sql);
 	}
 
@@ -328,7 +328,7 @@ internal sealed class SqliteDatabase
 
 	public System.Data.DataTable Query(string sql)
 	{
-		System.Data.DataTable dataTable = new System.Data.DataTable(StringTable.bhg(1859995544));
+		System.Data.DataTable dataTable = new System.Data.DataTable(StringTable.Get(1859995544));
 		System.Data.SQLite.SQLiteCommand sQLiteCommand = new System.Data.SQLite.SQLiteCommand(this.Connection);
 		sQLiteCommand.CommandText = sql;
 		// On failure the error is shown and an empty table is returned, so callers cannot tell a
@@ -369,7 +369,7 @@ internal sealed class SqliteDatabase
 	public string QueryString(string key)
 	{
 		// Single quotes in the key are doubled so it stays inside the quoted literal.
-		string sql = StringTable.bhg(1859995411) + EscapeSql(key) + StringTable.bhg(1859994843);
+		string sql = StringTable.Get(1859995411) + EscapeSql(key) + StringTable.Get(1859994843);
 		System.Data.DataTable dataTable2 = this.Query(sql);
 		string text = string.Empty;
 		System.Collections.IEnumerator enumerator = dataTable2.Rows.GetEnumerator();
@@ -377,14 +377,14 @@ internal sealed class SqliteDatabase
 		while (enumerator.MoveNext())
 		{
 			System.Data.DataRow dataRow = (System.Data.DataRow)enumerator.Current;
-			text = ValueConverter.ToText(dataRow[StringTable.bhg(1859996336)]);
+			text = ValueConverter.ToText(dataRow[StringTable.Get(1859996336)]);
 		}
 		return text;
 	}
 
 	public int ExecuteUpdate(string name, string value)
 	{
-		string sql = StringTable.bhg(1859994835) + EscapeSql(value) + StringTable.bhg(1859994859) + EscapeSql(name) + StringTable.bhg(1859994843);
+		string sql = StringTable.Get(1859994835) + EscapeSql(value) + StringTable.Get(1859994859) + EscapeSql(name) + StringTable.Get(1859994843);
 		return this.ExecuteCommand(sql);
 	}
 
@@ -423,7 +423,7 @@ internal sealed class SqliteDatabase
 			// Fields and values are paired by index; AddToBatch always adds both, so the lists
 			// stay the same length.
 			text2 = this.batchValues[num].ToString();
-			text = text + StringTable.bhg(1859994768) + EscapeSql(text2) + StringTable.bhg(1859994859) + EscapeSql(str) + StringTable.bhg(1859994799);
+			text = text + StringTable.Get(1859994768) + EscapeSql(text2) + StringTable.Get(1859994859) + EscapeSql(str) + StringTable.Get(1859994799);
 			num++;
 		}
 		// All statements go in one command, so the result reports success or failure of the batch

@@ -51,7 +51,7 @@ internal sealed class ValueConverter
         return IsEmpty(value) ? DateTime.MinValue : Convert.ToDateTime(value);
     }
 
-    public static Image TobyteArrayToImage(object value)
+    public static Image ByteToImage(object value)
     {
         byte[] bytes = IsEmpty(value) ? null : (byte[])value;
         if (bytes == null || bytes.Length == 0)
@@ -61,16 +61,11 @@ internal sealed class ValueConverter
         return Image.FromStream(new MemoryStream(bytes));
     }
 
-    public static Image ByteToImage(object value)
-    {
-        return TobyteArrayToImage(value);
-    }
-
     /// <summary>
     /// Adds a column showing fieldName to the grid view. A format such as n2 shows the field as a
     /// number with that many decimals.
     /// </summary>
-    public static void nx(GridView view, string caption, string fieldName, string name, int width, bool allowEdit, string format, bool visible, int visibleIndex)
+    public static void AddGridColumn(GridView view, string caption, string fieldName, string name, int width, bool allowEdit, string format, bool visible, int visibleIndex)
     {
         GridColumn column = new GridColumn();
         column.Caption = caption;
@@ -91,7 +86,7 @@ internal sealed class ValueConverter
     /// <summary>
     /// Up moves the focus to previous and Down to next; other keys leave it where it is.
     /// </summary>
-    public static void nx(Keys key, Control previous, Control next)
+    public static void MoveFocus(Keys key, Control previous, Control next)
     {
         if (key == Keys.Up)
         {

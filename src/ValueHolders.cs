@@ -58,7 +58,7 @@ internal sealed class DoubleValue : PlainValue
 /// <summary>
 /// Holds a float. Its type id is 21.
 /// </summary>
-internal sealed class DoubleValue2 : PlainValue
+internal sealed class FloatValue : PlainValue
 {
     private float value;
     public float GetValue() { return value; }

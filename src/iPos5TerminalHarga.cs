@@ -190,7 +190,7 @@ internal sealed class UserRecordReader
         }
         if (tableBranch != null && tableBranch.Rows.Count > 0)
         {
-            photoImage = (Image)ValueConverter.ByteToImage(tableBranch.Rows[0]["Photo"]);
+            photoImage = ValueConverter.ByteToImage(tableBranch.Rows[0]["Photo"]);
         }
 
         tableBranch = null;
@@ -498,7 +498,7 @@ internal sealed class SByteValueWrapper
         switch (varType)
         {
             case 19:
-                SetSByteValue(Convert.ToSByte(((ByteValue2)variant).GetValue()));
+                SetSByteValue(Convert.ToSByte(((BoolValue)variant).GetValue()));
                 break;
             case 4:
                 SetSByteValue(((SByteValueWrapper)variant).GetSByteValue());
@@ -534,7 +534,7 @@ internal sealed class SByteValueWrapper
                 SetSByteValue((sbyte)(int)((IntPtrValue)variant).Value());
                 break;
             case 21:
-                SetSByteValue((sbyte)((DoubleValue2)variant).GetValue());
+                SetSByteValue((sbyte)((FloatValue)variant).GetValue());
                 break;
             case 12:
                 SetSByteValue((sbyte)((DoubleValue)variant).GetValue());

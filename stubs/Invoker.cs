@@ -1,8 +1,8 @@
 using System.IO;
 
 // Stand-in for the build's method interpreter. The real one runs method bodies kept in a code
-// resource that is not in the project; they are not restored here. This one runs nothing: Execute,
-// Invoke and ut return at once, Evaluate and InvokeWithResult return null.
+// resource that is not in the project; they are not restored here. This one runs nothing: Execute
+// and Invoke return at once, Evaluate and InvokeWithResult return null.
 internal sealed class OpcodeInterpreter
 {
     public void Execute(Stream codeStream, string key, object[] args)
@@ -22,11 +22,6 @@ internal sealed class OpcodeInterpreter
     public object InvokeWithResult(Stream codeStream, string key, object[] args)
     {
         return Evaluate(codeStream, key, args);
-    }
-
-    public void ut(Stream codeStream, string key, object[] args)
-    {
-        Execute(codeStream, key, args);
     }
 }
 
@@ -50,16 +45,6 @@ internal static class Invoker
     }
 
     public static Stream GetContext()
-    {
-        return GetCodeStream();
-    }
-
-    public static OpcodeInterpreter sp()
-    {
-        return GetInterpreter();
-    }
-
-    public static Stream sq()
     {
         return GetCodeStream();
     }

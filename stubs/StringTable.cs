@@ -13,9 +13,4 @@ internal static class StringTable
     {
         return GetString(id);
     }
-
-    public static string bhg(int id)
-    {
-        return GetString(id);
-    }
 }

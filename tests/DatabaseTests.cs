@@ -148,11 +148,11 @@ public class DatabaseTests
     }
 
     [Fact]
-    public void SqliteDatabase2InsertsUpdatesAndDeletes()
+    public void SqliteStatementBuilderInsertsUpdatesAndDeletes()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
         File.WriteAllBytes(path, new byte[0]);
-        SqliteDatabase2 db = new SqliteDatabase2();
+        SqliteStatementBuilder db = new SqliteStatementBuilder();
         Assert.Equal(0, db.Connect(path));
         db.Prepare("CREATE TABLE item (company_id INTEGER, name TEXT)");
         Assert.Equal(0, db.Execute());

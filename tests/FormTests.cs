@@ -32,13 +32,13 @@ public class FormTests
         ui.Run(() => result = dialog.ShowAndGetResult(),
             () => Ui.Click(dialog, "okButton"),
             () => dialog.Visible && Ui.Click(dialog, "searchButton"),
-            () => ui.Messages.Any(m => m.StartsWith(StringTable.bhg(1859999229) + ": Maaf tidak bisa koneksi ke : ")),
+            () => ui.Messages.Any(m => m.StartsWith(StringTable.Get(1859999229) + ": Maaf tidak bisa koneksi ke : ")),
             () => Ui.Click(dialog, "exitButton"));
         Assert.Equal(2, result);
         // The local settings file does not open (its connection string is hidden), then OK finds no
         // entry chosen and keeps the dialog open.
-        Assert.StartsWith(AppMessages.Title + ": " + StringTable.bhg(1859993959), ui.Messages[0]);
-        Assert.Equal(AppMessages.Title + ": " + StringTable.bhg(1860009798), ui.Messages[1]);
+        Assert.StartsWith(AppMessages.Title + ": " + StringTable.Get(1859993959), ui.Messages[0]);
+        Assert.Equal(AppMessages.Title + ": " + StringTable.Get(1860009798), ui.Messages[1]);
         Assert.Equal(3, ui.Messages.Count);
     }
 
@@ -108,11 +108,11 @@ public class FormTests
             () => picker.Visible && Ui.Key(picker, Keys.Escape));
         Assert.Equal(0, result);
         Assert.Equal(string.Empty, picker.GetSelectedCode());
-        Assert.Equal(new[] { AppMessages.Title + ": " + StringTable.bhg(1860027655) }, ui.Messages);
+        Assert.Equal(new[] { AppMessages.Title + ": " + StringTable.Get(1860027655) }, ui.Messages);
         // The count query is built from hidden strings, so each refresh stops there: no rows, no
         // page count.
         Assert.Null(Ui.Field<GridControl>(picker, "gridControl1").DataSource);
-        Assert.Equal(StringTable.bhg(1860027142), Ui.Field<LabelControl>(picker, "pageLabel").Text);
+        Assert.Equal(StringTable.Get(1860027142), Ui.Field<LabelControl>(picker, "pageLabel").Text);
 
         picker = new RecordPickerForm(false, false, false, false, false, FilterMode.None, string.Empty);
         ui = new Ui();
@@ -127,7 +127,7 @@ public class FormTests
     public void PasswordPromptOpensTheMainWindowOnlyForTheStoredPassword()
     {
         typeof(SqliteDatabase).GetMethod("ApplySetting", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(new SqliteDatabase(), new object[] { StringTable.bhg(1859995234), " rahasia " });
+            .Invoke(new SqliteDatabase(), new object[] { StringTable.Get(1859995234), " rahasia " });
         foreach (bool byEnter in new[] { false, true })
         {
             PasswordPromptForm prompt = new PasswordPromptForm();
@@ -137,7 +137,7 @@ public class FormTests
             ui.Run(() => Ui.Field<SimpleButton>(prompt, "loginButton").PerformClick());
             password.Text = "salah";
             ui.Run(() => Ui.Key(password, Keys.Return));
-            Assert.Equal(new[] { AppMessages.Title + ": " + StringTable.bhg(1860029850), AppMessages.Title + ": " + StringTable.bhg(1860029885) }, ui.Messages);
+            Assert.Equal(new[] { AppMessages.Title + ": " + StringTable.Get(1860029850), AppMessages.Title + ": " + StringTable.Get(1860029885) }, ui.Messages);
             Assert.True(prompt.Visible);
 
             password.Text = "rahasia";

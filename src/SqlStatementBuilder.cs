@@ -64,7 +64,7 @@ internal sealed partial class SqlStatementBuilder
         if (this.database == null)
             return;
         if (this.Mode == TransactionMode.None && table_type == StatementKind.Select)
-            MessageBox.Show(StringTable.bhg(1859998499));
+            MessageBox.Show(StringTable.Get(1859998499));
         this.selectResult = -1;
         this.statementKind = table_type;
         this.columnValues = new ArrayList();
@@ -164,7 +164,7 @@ internal sealed partial class SqlStatementBuilder
         string empty = string.Empty;
         if (this.database == null)
         {
-            what = StringTable.bhg(1859997894);
+            what = StringTable.Get(1859997894);
             return 2;
         }
         if (this.Mode == TransactionMode.None)
@@ -198,11 +198,11 @@ internal sealed partial class SqlStatementBuilder
             {
                 str1 = ex.Message;
                 empty = str1;
-                if (str1.Length >= 34 && str1.Remove(0, 34).Equals(StringTable.bhg(1859997932)))
+                if (str1.Length >= 34 && str1.Remove(0, 34).Equals(StringTable.Get(1859997932)))
                     str1 = str1.Remove(0, 34);
-                if (str1.Equals(StringTable.bhg(1859997882)) || str1.Equals(StringTable.bhg(1859997786)) || str1.Equals(StringTable.bhg(1859997932)))
+                if (str1.Equals(StringTable.Get(1859997882)) || str1.Equals(StringTable.Get(1859997786)) || str1.Equals(StringTable.Get(1859997932)))
                 {
-                    if (MessageBox.Show(StringTable.bhg(1859997766), StringTable.bhg(1859997715), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show(StringTable.Get(1859997766), StringTable.Get(1859997715), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         this.database.Open2();
                         connection = this.database.GetConnection();
@@ -234,7 +234,7 @@ internal sealed partial class SqlStatementBuilder
 
     private string BuildInsert()
     {
-        string str1 = StringTable.bhg(1859997705);
+        string str1 = StringTable.Get(1859997705);
         string str3 = string.Empty;
         string str4 = string.Empty;
         int int32 = Convert.ToInt32(this.columnNames.Count);
@@ -242,13 +242,13 @@ internal sealed partial class SqlStatementBuilder
         {
             if (index + 1 < int32)
             {
-                str3 = str3 + this.columnNames[index] + StringTable.bhg(1860001002);
-                str4 = str4 + StringTable.bhg(1859998706) + this.columnNames[index] + StringTable.bhg(1859997734) + this.statementCount.ToString() + StringTable.bhg(1860001002);
+                str3 = str3 + this.columnNames[index] + StringTable.Get(1860001002);
+                str4 = str4 + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString() + StringTable.Get(1860001002);
             }
             else
             {
                 str3 = str3 + this.columnNames[index];
-                str4 = str4 + StringTable.bhg(1859998706) + this.columnNames[index] + StringTable.bhg(1859997734) + this.statementCount.ToString();
+                str4 = str4 + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString();
             }
         }
         string str5 = string.Format(str1, (object)this.tableName, (object)str3, (object)str4);
@@ -256,7 +256,7 @@ internal sealed partial class SqlStatementBuilder
             this.ClearParameters();
         int num1 = Convert.ToInt32(this.columnValues.Count);
         for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.bhg(1859998706) + (string)this.columnNames[index] + StringTable.bhg(1859997734) + this.statementCount.ToString(), this.columnValues[index]);
+            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString(), this.columnValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str5, this.connection);
@@ -278,31 +278,31 @@ internal sealed partial class SqlStatementBuilder
 
     private string BuildUpdate()
     {
-        string str1 = StringTable.bhg(1859998162);
+        string str1 = StringTable.Get(1859998162);
         string str2 = string.Empty;
         string str3 = string.Empty;
         int int32_1 = Convert.ToInt32(this.columnNames.Count);
         for (int index = 0; index < int32_1; ++index)
         {
             if (index + 1 < int32_1)
-                str2 = str2 + this.columnNames[index] + StringTable.bhg(1859998698) + this.columnNames[index] + StringTable.bhg(1859998196) + this.statementCount.ToString() + StringTable.bhg(1860001002);
+                str2 = str2 + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1860001002);
             else
-                str2 = str2 + this.columnNames[index] + StringTable.bhg(1859998698) + this.columnNames[index] + StringTable.bhg(1859998196) + this.statementCount.ToString() + StringTable.bhg(1859999617);
+                str2 = str2 + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1859999617);
         }
         int int32_2 = Convert.ToInt32(this.whereColumns.Count);
         for (int index = 0; index < int32_2; ++index)
-            str3 = str3 + this.whereColumns[index] + StringTable.bhg(1859999617) + this.whereOperators[index] + StringTable.bhg(1859998695) + this.whereColumns[index] + StringTable.bhg(1859998176) + index.ToString() + this.statementCount.ToString() + StringTable.bhg(1859999617) + this.whereJoins[index] + StringTable.bhg(1859999617);
+            str3 = str3 + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
         if (str3.Trim().Equals(string.Empty))
-            str3 = StringTable.bhg(1859999664);
+            str3 = StringTable.Get(1859999664);
         string str5 = string.Format(str1, (object)this.tableName, (object)str2, (object)str3);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
         int num1 = Convert.ToInt32(this.columnValues.Count);
         for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.bhg(1859998706) + (string)this.columnNames[index] + StringTable.bhg(1859998196) + this.statementCount.ToString(), this.columnValues[index]);
+            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString(), this.columnValues[index]);
         int num2 = Convert.ToInt32(this.whereColumns.Count);
         for (int index = 0; index < num2; ++index)
-            this.AddParameter(StringTable.bhg(1859998706) + (string)this.whereColumns[index] + StringTable.bhg(1859998176) + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
+            this.AddParameter(StringTable.Get(1859998706) + (string)this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str5, this.connection);
@@ -324,19 +324,19 @@ internal sealed partial class SqlStatementBuilder
 
     private string BuildDelete()
     {
-        string str1 = StringTable.bhg(1859998108);
+        string str1 = StringTable.Get(1859998108);
         string str2 = string.Empty;
         int int32 = Convert.ToInt32(this.whereColumns.Count);
         for (int index = 0; index < int32; ++index)
-            str2 = str2 + this.whereColumns[index] + StringTable.bhg(1859999617) + this.whereOperators[index] + StringTable.bhg(1859998695) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString() + StringTable.bhg(1859999617) + this.whereJoins[index] + StringTable.bhg(1859999617);
+            str2 = str2 + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
         if (str2.Trim().Equals(string.Empty))
-            str2 = StringTable.bhg(1859999664);
+            str2 = StringTable.Get(1859999664);
         string s1 = string.Format(str1, (object)this.tableName, (object)str2);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
         int num1 = Convert.ToInt32(this.whereColumns.Count);
         for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.bhg(1859998706) + (string)this.whereColumns[index] + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
+            this.AddParameter(StringTable.Get(1859998706) + (string)this.whereColumns[index] + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(s1, this.connection);
@@ -358,18 +358,18 @@ internal sealed partial class SqlStatementBuilder
 
     private string BuildExecute()
     {
-        string str1 = this.customSql + StringTable.bhg(1859998129);
+        string str1 = this.customSql + StringTable.Get(1859998129);
         int int32 = Convert.ToInt32(this.columnNames.Count);
         for (int index = 0; index < int32; ++index)
         {
-            string str3 = StringTable.bhg(1859998706) + this.columnNames[index].ToString();
-            str1 = str1.Replace(str3, str3 + StringTable.bhg(1859998121) + this.statementCount.ToString());
+            string str3 = StringTable.Get(1859998706) + this.columnNames[index].ToString();
+            str1 = str1.Replace(str3, str3 + StringTable.Get(1859998121) + this.statementCount.ToString());
         }
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
         int num1 = Convert.ToInt32(this.columnValues.Count);
         for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.bhg(1859998706) + (string)this.columnNames[index] + StringTable.bhg(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
+            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.connection);
@@ -396,22 +396,22 @@ internal sealed partial class SqlStatementBuilder
             this.selectResult = 2;
             return string.Empty;
         }
-        string str1 = this.customSql + StringTable.bhg(1859998129);
+        string str1 = this.customSql + StringTable.Get(1859998129);
         int int32 = Convert.ToInt32(this.columnNames.Count);
         this.selectResult = -1;
         for (int index = 0; index < int32; ++index)
         {
-            string str2 = StringTable.bhg(1859998706) + this.columnNames[index].ToString();
-            str1 = str1.Replace(str2, str2 + StringTable.bhg(1859998121) + this.statementCount.ToString());
+            string str2 = StringTable.Get(1859998706) + this.columnNames[index].ToString();
+            str1 = str1.Replace(str2, str2 + StringTable.Get(1859998121) + this.statementCount.ToString());
         }
         this.ClearParameters();
         int num1 = Convert.ToInt32(this.columnValues.Count);
         for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.bhg(1859998706) + (string)this.columnNames[index] + StringTable.bhg(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
+            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
         NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.connection);
         for (int num2 = 0; num2 < this.ParameterCount(); ++num2)
             npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num2].ToString(), this.parameterValues[num2]);
-        DataTable dataTable = new DataTable(StringTable.bhg(1859998117));
+        DataTable dataTable = new DataTable(StringTable.Get(1859998117));
         dataTable.Columns.Clear();
         dataTable.Clear();
         NpgsqlDataAdapter npgsqlDataAdapter = new NpgsqlDataAdapter(npgsqlCommand);

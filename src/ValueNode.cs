@@ -65,7 +65,7 @@ sealed class ByteValue : ValueNode
         {
             // Cases that use Convert.ToByte throw on out-of-range values, while the cases that use
             // a cast narrow the value.
-            case 19: Amount(Convert.ToByte(((ByteValue2)d).GetValue())); break;
+            case 19: Amount(Convert.ToByte(((BoolValue)d).GetValue())); break;
             case 10: Amount(((ByteValue)d).Amount()); break;
             case 13: Amount((byte)((Int16Value)d).GetValue()); break;
             case 8: Amount((byte)((DecimalValue)d).Value()); break;
@@ -73,7 +73,7 @@ sealed class ByteValue : ValueNode
             case 4: Amount((byte)((SByteValueWrapper)d).GetSByteValue()); break;
             case 22: Amount(Convert.ToByte((object)((EnumValueWrapper)d).GetEnumValue())); break;
             case 12: Amount((byte)((DoubleValue)d).GetValue()); break;
-            case 21: Amount((byte)((DoubleValue2)d).GetValue()); break;
+            case 21: Amount((byte)((FloatValue)d).GetValue()); break;
             case 15: Amount((byte)(int)((IntPtrValue)d).Value()); break;
             case 18: Amount((byte)(uint)((PointerValue)d).GetValue()); break;
             case 20: Amount((byte)((UShortValue)d).GetValue()); break;

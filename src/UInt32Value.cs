@@ -76,7 +76,7 @@ internal sealed class UInt32Value : ValueNode
         switch (source.GetTypeId())
         {
         case 19:
-            Value((uint)Convert.ToByte(((ByteValue2)source).GetValue()));
+            Value((uint)Convert.ToByte(((BoolValue)source).GetValue()));
             break;
         case 10:
             Value((uint)((ByteValue)source).Amount());
@@ -115,7 +115,7 @@ internal sealed class UInt32Value : ValueNode
             Value((uint)((PointerValue)source).GetValue());
             break;
         case 21:
-            Value((uint)((DoubleValue2)source).GetValue());
+            Value((uint)((FloatValue)source).GetValue());
             break;
         case 12:
             Value((uint)((DoubleValue)source).GetValue());

@@ -8,7 +8,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Drawing;
 using DevExpress.XtraEditors.ViewInfo;
 
-internal sealed partial class SqliteDatabase2
+internal sealed partial class SqliteStatementBuilder
 {
     /// <summary>
     /// Opened by Connect or ConnectRelative. Disconnect only closes it, so a later Connect replaces
@@ -37,7 +37,7 @@ internal sealed partial class SqliteDatabase2
     private string _whereCondAnd = string.Empty;
     private string _sql;
 
-    public SqliteDatabase2()
+    public SqliteStatementBuilder()
     {
     }
 

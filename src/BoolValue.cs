@@ -1,12 +1,12 @@
 using System;
 
-internal sealed partial class ByteValue2 : PlainValue
+internal sealed partial class BoolValue : PlainValue
 {
     /// <summary>
     /// The single flag this holder wraps. It is false until assigned.
     /// </summary>
     private bool value;
-    public ByteValue2()
+    public BoolValue()
     {
         // Nothing
     }
