@@ -69,9 +69,9 @@ public sealed partial class AppSettings
     public static string TemplatePath = StringTable.Get(1859997229);
     public static string OutputPath = String.Empty;
     public static bool IsDebugMode = false;
-    public static int DebugLevel = 0;
-    public static string Tag = String.Empty;
-    public static string Notes = String.Empty;
+    public static int ServerPort = 0;
+    public static string ServerPassword = String.Empty;
+    public static string ServerUser = String.Empty;
     public static string Comment = String.Empty;
     public static string Label = String.Empty;
     public static bool RequireLogin = true;

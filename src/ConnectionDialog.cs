@@ -83,7 +83,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		this.fillItemListHandler = new ConnectionDialog.UpdateUiHandler(this.FillItemList);
 		this.fillAddressListHandler = new ConnectionDialog.UpdateUiHandler(this.FillAddressList);
 		// Replaces the designer default with the stored port. The field itself is hidden.
-		this.portSpinEdit.Value = (decimal)AppSettings.DebugLevel;
+		this.portSpinEdit.Value = (decimal)AppSettings.ServerPort;
 	}
 
 	public DatabaseConnection GetSession()
@@ -190,8 +190,8 @@ public sealed partial class ConnectionDialog : XtraForm
 	{
 		// The database name comes from the selected list entry, while the server address and port
 		// come from the combo box and the hidden port field.
-		this.connection = new DatabaseConnection(this.itemListBox.SelectedValue.ToString(), AppSettings.Notes, AppSettings.Tag, this.addressComboBox.Text.Trim(), Convert.ToInt32(this.portSpinEdit.Value));
-		int num = this.connection.Open2();
+		this.connection = new DatabaseConnection(this.itemListBox.SelectedValue.ToString(), AppSettings.ServerUser, AppSettings.ServerPassword, this.addressComboBox.Text.Trim(), Convert.ToInt32(this.portSpinEdit.Value));
+		int num = this.connection.Open();
 		this.selectedDatabase = this.addressComboBox.Text.Trim();
 		this.selectedServer = this.itemListBox.Text.Trim();
 		if (num == 0)
@@ -206,18 +206,18 @@ public sealed partial class ConnectionDialog : XtraForm
 	}
 
 	/// <summary>
-	/// a is the server address and b the database name. Returns 1 when the database opened and
+	/// address is the server address and database the database name. Returns 1 when the database opened and
 	/// CheckSetup passed, otherwise -1. It uses the stored port rather than the port field.
 	/// </summary>
-	public int TryConnect(string a, string b)
+	public int TryConnect(string address, string database)
 	{
 		int result = -1;
-		this.connection = new DatabaseConnection(b, AppSettings.Notes, AppSettings.Tag, a, AppSettings.DebugLevel);
-		if (this.connection.Open2() == 0)
+		this.connection = new DatabaseConnection(database, AppSettings.ServerUser, AppSettings.ServerPassword, address, AppSettings.ServerPort);
+		if (this.connection.Open() == 0)
 		{
 			result = 1;
-			this.selectedServer = b;
-			this.selectedDatabase = a;
+			this.selectedServer = database;
+			this.selectedDatabase = address;
 			int num = this.CheckSetup();
 			AppConfig.Handler = this.connection;
 			if (num != 0)
@@ -314,7 +314,7 @@ public sealed partial class ConnectionDialog : XtraForm
 		state.errorMessage = string.Empty;
 		// A null list means the lookup failed. The state object then reports errorMessage on the
 		// UI thread instead of filling the list.
-		System.Collections.ArrayList arrayList = DatabaseConnection.ListTableNames(this.searchAddress, this.searchPort, AppSettings.Notes, AppSettings.Tag, out state.errorMessage);
+		System.Collections.ArrayList arrayList = DatabaseConnection.ListTableNames(this.searchAddress, this.searchPort, AppSettings.ServerUser, AppSettings.ServerPassword, out state.errorMessage);
 		if (arrayList == null)
 		{
 			if (this.InvokeRequired)
@@ -359,9 +359,9 @@ public sealed partial class ConnectionDialog : XtraForm
 		return result;
 	}
 
-	private void ShowWarning(string a)
+	private void ShowWarning(string message)
 	{
-		MessageBox.Show(this, a, StringTable.Get(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		MessageBox.Show(this, message, StringTable.Get(1859999229), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	}
 
 	private void OnSearchClick(object sender, EventArgs e)

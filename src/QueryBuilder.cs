@@ -128,8 +128,8 @@ public sealed class QueryBuilder
         // field is repointed only after a successful reopen.
         if (AppConfig.Handler.GetConnection().State != ConnectionState.Open)
         {
-            AppConfig.Handler.Close2();
-            if (AppConfig.Handler.Open2() == 0)
+            AppConfig.Handler.Close();
+            if (AppConfig.Handler.Open() == 0)
             {
                 this.connection = AppConfig.Handler.GetConnection();
                 this.database = AppConfig.Handler;
@@ -172,8 +172,8 @@ public sealed class QueryBuilder
             }
             else if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
             {
-                AppConfig.Handler.Close2();
-                AppConfig.Handler.Open2();
+                AppConfig.Handler.Close();
+                AppConfig.Handler.Open();
             }
         }
         // Reached on success and on class 1 or unrecognised errors. The early returns leave the
@@ -212,8 +212,8 @@ public sealed class QueryBuilder
             {
                 if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
                 {
-                    AppConfig.Handler.Close2();
-                    AppConfig.Handler.Open2();
+                    AppConfig.Handler.Close();
+                    AppConfig.Handler.Open();
                 }
             }
             else
@@ -387,8 +387,8 @@ public sealed class QueryBuilder
         int status = -1;
         if (AppConfig.Handler.GetConnection().State != ConnectionState.Open)
         {
-            AppConfig.Handler.Close2();
-            if (AppConfig.Handler.Open2() == 0)
+            AppConfig.Handler.Close();
+            if (AppConfig.Handler.Open() == 0)
             {
                 this.connection = AppConfig.Handler.GetConnection();
                 this.database = AppConfig.Handler;

@@ -171,7 +171,7 @@ internal sealed partial class SqlStatementBuilder
         {
             if (connection.State != ConnectionState.Open)
             {
-                int num3 = this.database.Open2();
+                int num3 = this.database.Open();
                 connection = this.database.GetConnection();
 
                 if (num3 != 0)
@@ -204,7 +204,7 @@ internal sealed partial class SqlStatementBuilder
                 {
                     if (MessageBox.Show(StringTable.Get(1859997766), StringTable.Get(1859997715), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        this.database.Open2();
+                        this.database.Open();
                         connection = this.database.GetConnection();
                     }
                     result = 11;

@@ -8,30 +8,30 @@ using Npgsql;
 
 public sealed class DatabaseConnection
 {
-    private string keySambung;
-    private string cetakType;
-    private string koneksinium;
-    private string otakAtikNiumPrinter;
-    private int baudrate;
+    private string databaseName;
+    private string userName;
+    private string userPassword;
+    private string serverAddress;
+    private int serverPort;
     private NpgsqlConnection kon;
-    private string getConnString = String.Empty;
+    private string connectionString = String.Empty;
     public DatabaseConnection()
     {
     }
 
-    public DatabaseConnection(string namaServerKoneksi, string namaUserKoneksi, string passwordKoneksi, string namaDatabaseKoneksi, int baudRate)
+    public DatabaseConnection(string database, string user, string password, string server, int port)
     {
-        keySambung = AppSettings.GLOBALPREFIX + namaServerKoneksi; cetakType = namaUserKoneksi; koneksinium = passwordKoneksi; otakAtikNiumPrinter = namaDatabaseKoneksi; baudrate = baudRate;
-        getConnString = string.Format("Server={0};User Id={1};Password={2};Database={3};Port={4}", otakAtikNiumPrinter, cetakType, koneksinium, keySambung, baudrate);
+        databaseName = AppSettings.GLOBALPREFIX + database; userName = user; userPassword = password; serverAddress = server; serverPort = port;
+        connectionString = string.Format("Server={0};User Id={1};Password={2};Database={3};Port={4}", serverAddress, userName, userPassword, databaseName, serverPort);
     }
-    public DatabaseConnection(string namaServerKoneksi, string namaUserKoneksi, string passwordKoneksi, string namaDatabaseKoneksi, int baudRate, bool lastNameServer)
+    public DatabaseConnection(string database, string user, string password, string server, int port, bool usePrefix)
     {
-        if (lastNameServer)
-            keySambung = AppSettings.GLOBALPREFIX + namaServerKoneksi;
+        if (usePrefix)
+            databaseName = AppSettings.GLOBALPREFIX + database;
         else
-            keySambung = namaServerKoneksi;
-        cetakType = namaUserKoneksi; koneksinium = passwordKoneksi; otakAtikNiumPrinter = namaDatabaseKoneksi; baudrate = baudRate;
-        getConnString = string.Format("Server={0};User Id={1};Password={2};Database={3};Port={4}", otakAtikNiumPrinter, cetakType, koneksinium, keySambung, baudrate);
+            databaseName = database;
+        userName = user; userPassword = password; serverAddress = server; serverPort = port;
+        connectionString = string.Format("Server={0};User Id={1};Password={2};Database={3};Port={4}", serverAddress, userName, userPassword, databaseName, serverPort);
     }
     public NpgsqlConnection GetConnection()
     {
@@ -46,24 +46,23 @@ public sealed class DatabaseConnection
     }
     public string BuildConnectionString()
     {
-        getConnString = string.Format("Server={0};User Id={1};Password={2};Database={3};Port={4}", otakAtikNiumPrinter, cetakType, koneksinium, keySambung, baudrate);
-        return getConnString;
+        connectionString = string.Format("Server={0};User Id={1};Password={2};Database={3};Port={4}", serverAddress, userName, userPassword, databaseName, serverPort);
+        return connectionString;
     }
     public void SetConnectionString(string ConnString)
     {
-        getConnString = ConnString;
+        connectionString = ConnString;
     }
-    public int Open2()
+    public int Open()
     {
         int hasil = -1;
         if (kon != null)
         {
             kon.Close();
         }
-        string connetionString = getConnString;
         try
         {
-            kon = new NpgsqlConnection(connetionString);
+            kon = new NpgsqlConnection(connectionString);
             kon.Open();
             hasil = 0;
         }
@@ -74,7 +73,7 @@ public sealed class DatabaseConnection
         }
         return hasil;
     }
-    public void Close2()
+    public void Close()
     {
         try
         {
@@ -85,13 +84,13 @@ public sealed class DatabaseConnection
             MessageBox.Show("Error number : " + (er as PostgresException)?.SqlState + "\nerror desc. : " + er.Message, "Koneksi database gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }
-    public static ArrayList ListTableNames(string namaUserKoneksi, int baudRate, string namaDatabaseKoneksi, string namaServerKoneksi, out string pesan)
+    public static ArrayList ListTableNames(string server, int port, string user, string password, out string pesan)
     {
         NpgsqlConnection koneksi;
 
         int hasil = -1;
-        ArrayList fordward = new ArrayList();
-        string connetionString = string.Format(StringTable.Get(1859999108), namaUserKoneksi, namaDatabaseKoneksi, namaServerKoneksi, baudRate);
+        ArrayList tableNames = new ArrayList();
+        string connetionString = string.Format(StringTable.Get(1859999108), server, user, password, port);
         try
         {
             koneksi = new NpgsqlConnection(connetionString);
@@ -129,7 +128,7 @@ public sealed class DatabaseConnection
                     {
 
                         namatables = namatables.Substring(3);
-                        fordward.Add(namatables);
+                        tableNames.Add(namatables);
                     }
                 }
 
@@ -139,7 +138,7 @@ public sealed class DatabaseConnection
         }
         pesan = string.Empty;
         koneksi = null;
-        return fordward;
+        return tableNames;
     }
 }
 internal sealed class UserRecordReader

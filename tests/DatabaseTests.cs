@@ -12,9 +12,9 @@ public class DatabaseTests
     public void DatabaseConnectionOpensAndClosesAndReportsAFailedOpen()
     {
         DatabaseConnection connection = new DatabaseConnection("postgres", "postgres", string.Empty, TestDb.Host, TestDb.Port);
-        Assert.Equal(0, connection.Open2());
+        Assert.Equal(0, connection.Open());
         Assert.Equal(1, connection.IsOpen());
-        connection.Close2();
+        connection.Close();
         Assert.Equal(0, connection.IsOpen());
 
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -24,7 +24,7 @@ public class DatabaseTests
         DatabaseConnection nowhere = new DatabaseConnection("postgres", "postgres", string.Empty, TestDb.Host, freePort);
         Ui ui = new Ui();
         int result = 0;
-        ui.Run(() => result = nowhere.Open2());
+        ui.Run(() => result = nowhere.Open());
         Assert.Equal(10, result);
         Assert.Single(ui.Messages);
         Assert.StartsWith("Koneksi database gagal: Error number : ", ui.Messages[0]);
@@ -59,7 +59,7 @@ public class DatabaseTests
 
         builder.SetCommandText("INSERT INTO tidak_ada VALUES (1)");
         Assert.Throws<PostgresException>(() => builder.ExecuteCommand());
-        connection.Close2();
+        connection.Close();
     }
 
     [Fact]
@@ -72,9 +72,9 @@ public class DatabaseTests
             new NpgsqlCommand("CREATE DATABASE kedua", admin).ExecuteNonQuery();
         }
         DatabaseConnection kedua = new DatabaseConnection("kedua", "postgres", string.Empty, TestDb.Host, TestDb.Port);
-        Assert.Equal(0, kedua.Open2());
+        Assert.Equal(0, kedua.Open());
         new NpgsqlCommand("CREATE TABLE tanda (n bigint)", kedua.GetConnection()).ExecuteNonQuery();
-        kedua.Close2();
+        kedua.Close();
         TestDb.OpenShared();
 
         SqlStatementBuilder builder = new SqlStatementBuilder(kedua);
@@ -86,8 +86,8 @@ public class DatabaseTests
         string what;
         Assert.Equal(0, builder.Execute(out what));
         Assert.Equal(1L, new NpgsqlCommand("SELECT count(*) FROM tanda", kedua.GetConnection()).ExecuteScalar());
-        kedua.Close2();
-        AppConfig.Handler.Close2();
+        kedua.Close();
+        AppConfig.Handler.Close();
     }
 
     [Fact]
@@ -123,7 +123,7 @@ public class DatabaseTests
         Assert.Equal(1, AppConfig.Handler.IsOpen());
         int reopened = Backend(new QueryBuilder(AppConfig.Handler));
         Assert.NotEqual(dropped, reopened);
-        AppConfig.Handler.Close2();
+        AppConfig.Handler.Close();
     }
 
     private static int Backend(QueryBuilder builder)
@@ -144,7 +144,7 @@ public class DatabaseTests
         // The statement text is among the hidden strings, so the server rejects its syntax.
         DatabaseException error = Assert.Throws<DatabaseException>(() => builder.ExecuteStatement());
         Assert.Equal("42601", error.Code);
-        connection.Close2();
+        connection.Close();
     }
 
     [Fact]
@@ -241,6 +241,6 @@ public class DatabaseTests
         TestDb.OpenShared();
         // The update's statement is among the hidden strings, so the server refuses it.
         Assert.Equal(1, new TradeDataAccess(AppConfig.Handler).UpdateItemCost("A1", "PCS", 1000, 10, "PCS", 12));
-        AppConfig.Handler.Close2();
+        AppConfig.Handler.Close();
     }
 }

@@ -11,15 +11,15 @@ public class FormTests
     [Fact]
     public void ConnectionDialogPublishesItsConnectionWhileTheSetupCheckRefuses()
     {
-        AppSettings.Notes = "postgres";
-        AppSettings.Tag = string.Empty;
-        AppSettings.DebugLevel = TestDb.Port;
+        AppSettings.ServerUser = "postgres";
+        AppSettings.ServerPassword = string.Empty;
+        AppSettings.ServerPort = TestDb.Port;
         AppConfig.Handler = null;
         ConnectionDialog dialog = new ConnectionDialog();
         Assert.Equal(-1, dialog.TryConnect(TestDb.Host, "postgres"));
         Assert.Same(dialog.GetSession(), AppConfig.Handler);
         Assert.Equal(1, AppConfig.Handler.IsOpen());
-        AppConfig.Handler.Close2();
+        AppConfig.Handler.Close();
         dialog.Dispose();
     }
 
@@ -45,8 +45,8 @@ public class FormTests
     [Fact]
     public void ConnectionDialogClosedAfterTheSetupCheckRefusesReportsNoSuccess()
     {
-        AppSettings.Notes = "postgres";
-        AppSettings.Tag = string.Empty;
+        AppSettings.ServerUser = "postgres";
+        AppSettings.ServerPassword = string.Empty;
         AppConfig.Handler = null;
         ConnectionDialog dialog = new ConnectionDialog();
         Ui ui = new Ui();
@@ -67,7 +67,7 @@ public class FormTests
             () => { dialog.Close(); return true; });
         Assert.Equal(0, result);
         Assert.Equal(1, AppConfig.Handler.IsOpen());
-        AppConfig.Handler.Close2();
+        AppConfig.Handler.Close();
     }
 
     [Fact]
@@ -120,7 +120,7 @@ public class FormTests
             () => picker.Visible && Ui.Key(picker, Keys.Escape));
         Assert.Equal(0, result);
         Assert.Empty(ui.Messages);
-        AppConfig.Handler.Close2();
+        AppConfig.Handler.Close();
     }
 
     [Fact]
@@ -164,6 +164,6 @@ public class FormTests
         Assert.Equal("Barang tidak ditemukan", Ui.Field<LabelControl>(main, "statusLabel").Text);
         Assert.Equal(string.Empty, Ui.Field<LabelControl>(main, "priceValueLabel").Text);
         main.Close();
-        AppConfig.Handler.Close2();
+        AppConfig.Handler.Close();
     }
 }

@@ -103,7 +103,7 @@ internal static class TestDb
     public static DatabaseConnection OpenShared()
     {
         DatabaseConnection connection = new DatabaseConnection("postgres", "postgres", string.Empty, Host, Port);
-        Assert.Equal(0, connection.Open2());
+        Assert.Equal(0, connection.Open());
         AppConfig.Handler = connection;
         return connection;
     }
