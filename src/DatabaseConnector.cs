@@ -16,10 +16,10 @@ sealed class DatabaseConnector
     public static Dictionary<string, string> Values = new Dictionary<string, string>();        
     public static Image HeaderImage = null;
     public static Image FooterImage = null;
-    public DatabaseConnector(string r) 
+    public DatabaseConnector(string connectionString) 
     {
-        ConnectionString = r;
-        conn = new NpgsqlConnection(r);
+        ConnectionString = connectionString;
+        conn = new NpgsqlConnection(connectionString);
         instance = this;
     }
     public DatabaseConnector() { }

@@ -1240,42 +1240,42 @@ internal sealed class LookupService
         dt = null;
     }
 
-    public void FillRepositoryComboItems(RepositoryItemComboBox ap)
+    public void FillRepositoryComboItems(RepositoryItemComboBox comboItem)
     {
-        ap.Items.Clear();
+        comboItem.Items.Clear();
         if (AppSettings.PrimaryPolicy == AppSettings.UserRole.Cashier || AppSettings.PrimaryPolicy == AppSettings.UserRole.Guest)
         {
             foreach (KeyValuePair<string, string> item in LookupTables.RestrictedEntries)
-                ap.Items.Add(item.Key);
+                comboItem.Items.Add(item.Key);
         }
         else
         {
             foreach (KeyValuePair<string, string> item in LookupTables.Entries)
-                ap.Items.Add(item.Key);
+                comboItem.Items.Add(item.Key);
         }
     }
 
-    public void FillRepositoryComboFromList(RepositoryItemComboBox ap)
+    public void FillRepositoryComboFromList(RepositoryItemComboBox comboItem)
     {
-        ap.TextEditStyle = TextEditStyles.DisableTextEditor;
-        ap.Items.Clear();
+        comboItem.TextEditStyle = TextEditStyles.DisableTextEditor;
+        comboItem.Items.Clear();
         foreach (KeyValuePair<string, string> item in LookupTables.FifthEntries)
-            ap.Items.Add(item.Key);
+            comboItem.Items.Add(item.Key);
     }
 
-    public void FillRepositoryComboFromSecondList(RepositoryItemComboBox ap)
+    public void FillRepositoryComboFromSecondList(RepositoryItemComboBox comboItem)
     {
-        ap.TextEditStyle = TextEditStyles.DisableTextEditor;
-        ap.Items.Clear();
+        comboItem.TextEditStyle = TextEditStyles.DisableTextEditor;
+        comboItem.Items.Clear();
         foreach (KeyValuePair<string, string> item in LookupTables.SixthEntries)
-            ap.Items.Add(item.Key);
+            comboItem.Items.Add(item.Key);
     }
 
-    public void FillRepositoryComboFromQuery(RepositoryItemComboBox ap, string key)
+    public void FillRepositoryComboFromQuery(RepositoryItemComboBox comboItem, string key)
     {
         this.query = new QueryBuilder(this.connection);
-        ap.TextEditStyle = TextEditStyles.DisableTextEditor;
-        ap.Items.Clear();
+        comboItem.TextEditStyle = TextEditStyles.DisableTextEditor;
+        comboItem.Items.Clear();
         this.query.SetCommandText(StringTable.Get(1859987328));
         this.query.AddParameter(StringTable.Get(1859985325), key);
         DataTable dt = null;
@@ -1284,17 +1284,17 @@ internal sealed class LookupService
             return;
 
         foreach (DataRow dr in dt.Rows)
-            ap.Items.Add(ValueConverter.ToText(dr[StringTable.Get(1859985250)]));
+            comboItem.Items.Add(ValueConverter.ToText(dr[StringTable.Get(1859985250)]));
 
         dt = null;
     }
 
-    public void FillRepositoryComboFromThirdList(RepositoryItemComboBox ap)
+    public void FillRepositoryComboFromThirdList(RepositoryItemComboBox comboItem)
     {
-        ap.TextEditStyle = TextEditStyles.DisableTextEditor;
-        ap.Items.Clear();
+        comboItem.TextEditStyle = TextEditStyles.DisableTextEditor;
+        comboItem.Items.Clear();
         foreach (KeyValuePair<string, string> item in LookupTables.FourthEntries)
-            ap.Items.Add(item.Key);
+            comboItem.Items.Add(item.Key);
     }
 
     /// <summary>
@@ -1319,14 +1319,14 @@ internal sealed class LookupService
     /// and does not get the default. A missing or non-positive factor becomes 1 so that callers can
     /// divide by it.
     /// </summary>
-    public double GetConversionFactor(string a4)
+    public double GetConversionFactor(string unit)
     {
         double result = 0;
-        string df = a4.Trim();
-        if (a4.Equals(string.Empty))
-            df = AppSettings.DefaultUnit;
+        string unitKey = unit.Trim();
+        if (unit.Equals(string.Empty))
+            unitKey = AppSettings.DefaultUnit;
 
-        LookupTables.ConversionFactors.TryGetValue(df, out result);
+        LookupTables.ConversionFactors.TryGetValue(unitKey, out result);
 
         if (result <= 0)
             result = 1.0;
@@ -1337,35 +1337,35 @@ internal sealed class LookupService
     /// <summary>
     /// A missing key gives an empty symbol, which callers treat as no symbol.
     /// </summary>
-    public string GetUnitSymbol(string a4)
+    public string GetUnitSymbol(string unit)
     {
         string result = string.Empty;
-        string df = a4.Trim();
-        if (a4.Equals(string.Empty))
-            df = AppSettings.DefaultUnit;
+        string unitKey = unit.Trim();
+        if (unit.Equals(string.Empty))
+            unitKey = AppSettings.DefaultUnit;
 
-        if (!LookupTables.UnitSymbols.TryGetValue(df, out result))
+        if (!LookupTables.UnitSymbols.TryGetValue(unitKey, out result))
             result = string.Empty;
 
         return result;
     }
 
     /// <summary>
-    /// Returns 1 on a failed query. It returns 0 with a9 set only when a row exists, and otherwise
+    /// Returns 1 on a failed query. It returns 0 with factor set only when a row exists, and otherwise
     /// returns the raw FillTable result. The four text outputs are written only when classification
     /// display is on.
     /// </summary>
-    public int LoadOptionDetails(string a4, ref double a9, ref string ba, ref string bb, ref string bc, ref string bd)
+    public int LoadOptionDetails(string unit, ref double factor, ref string classification1, ref string classification2, ref string classification3, ref string classification4)
     {
         int result = -1;
         DataTable db;
-        string df = a4.Trim();
-        if (a4.Equals(string.Empty))
-            df = AppSettings.DefaultUnit;
+        string unitKey = unit.Trim();
+        if (unit.Equals(string.Empty))
+            unitKey = AppSettings.DefaultUnit;
 
         this.query = new QueryBuilder(this.connection);
         this.query.SetCommandText(StringTable.Get(1859985604));
-        this.query.AddParameter(StringTable.Get(1859985543), df);
+        this.query.AddParameter(StringTable.Get(1859985543), unitKey);
 
         db = null;
 
@@ -1377,14 +1377,14 @@ internal sealed class LookupService
         if (db.Rows.Count > 0)
         {
             result = 0;
-            a9 = ValueConverter.ToDouble(db.Rows[0][StringTable.Get(1859985591)]);
+            factor = ValueConverter.ToDouble(db.Rows[0][StringTable.Get(1859985591)]);
 
             if (AppSettings.ShowClassification)
             {
-                ba = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985580)]);
-                bb = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985491)]);
-                bc = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985473)]);
-                bd = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985526)]);
+                classification1 = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985580)]);
+                classification2 = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985491)]);
+                classification3 = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985473)]);
+                classification4 = ValueConverter.ToText(db.Rows[0][StringTable.Get(1859985526)]);
             }
         }
 

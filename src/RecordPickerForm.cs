@@ -644,12 +644,12 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
     {
         int sRow = -1;
 
-        string t1 = string.Empty;
+        string code = string.Empty;
 
         try
         {
             sRow = gridView1.GetSelectedRows()[0];
-            t1 = gridView1.GetRowCellValue(sRow, StringTable.Get(1859985265)).ToString();
+            code = gridView1.GetRowCellValue(sRow, StringTable.Get(1859985265)).ToString();
 
             selectedName = gridView1.GetRowCellValue(sRow, StringTable.Get(1859992123)).ToString();
             selectedKind = gridView1.GetRowCellValue(sRow, StringTable.Get(1859992074)).ToString();
@@ -664,7 +664,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
             selectedReference = gridView1.GetRowCellValue(sRow, StringTable.Get(1859986570)).ToString();
             selectedOwner = gridView1.GetRowCellValue(sRow, StringTable.Get(1860029090)).ToString();
 
-            selectedCode = t1;
+            selectedCode = code;
             pickResult = 1;
         }
         catch (Exception)

@@ -105,12 +105,12 @@ internal sealed partial class SqliteStatementBuilder
     }
 
     /// <summary>
-    /// Replaces dT with a new table named t, filled from the command set by Prepare. It always
+    /// Replaces dT with a new table named tableName, filled from the command set by Prepare. It always
     /// returns 0.
     /// </summary>
-    public int FillTable(string t, ref System.Data.DataTable dT)
+    public int FillTable(string tableName, ref System.Data.DataTable dT)
     {
-        dT = new System.Data.DataTable(t);
+        dT = new System.Data.DataTable(tableName);
         using (System.Data.SQLite.SQLiteDataReader sQLiteDataReader = _sQLiteCommand.ExecuteReader())
         {
             dT.Load(sQLiteDataReader);

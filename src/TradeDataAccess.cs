@@ -2938,7 +2938,7 @@ internal sealed partial class TradeDataAccess
         // tanggal plus its milliseconds, with separators stripped, so two calls given the same
         // tanggal still produce the same id.
         Thread.Sleep(100);
-        string z = StringTable.Get(1859991433) + (tanggal.ToString(StringTable.Get(1859991430)) + tanggal.Millisecond)
+        string newId = StringTable.Get(1859991433) + (tanggal.ToString(StringTable.Get(1859991430)) + tanggal.Millisecond)
         .Replace(StringTable.Get(1859999617), "").Replace(StringTable.Get(1860003119), "").Replace(StringTable.Get(1859998706), "");
         string Msql = string.Empty;
         string Msql2 = string.Empty;
@@ -3120,7 +3120,7 @@ internal sealed partial class TradeDataAccess
             Msql = StringTable.Get(1859990424);
             break;
         }
-        H.AddColumn(StringTable.Get(1859990413), z);
+        H.AddColumn(StringTable.Get(1859990413), newId);
         H.AddColumn(StringTable.Get(1859990404), Msql);
         H.AddColumn(StringTable.Get(1859990455), kodemember);
         H.AddColumn(StringTable.Get(1859990435), kodedepartment);
@@ -3153,7 +3153,7 @@ internal sealed partial class TradeDataAccess
         H = null;
         if (Msql2.Equals(string.Empty))
         {
-            return z;
+            return newId;
         }
         else
         {
@@ -3165,7 +3165,7 @@ internal sealed partial class TradeDataAccess
     {
         Thread.Sleep(100);
         string set;
-        string z = StringTable.Get(1859989698) + (tanggal.ToString(StringTable.Get(1859991430)) + tanggal.Millisecond)
+        string newId = StringTable.Get(1859989698) + (tanggal.ToString(StringTable.Get(1859991430)) + tanggal.Millisecond)
         .Replace(StringTable.Get(1859999617), "").Replace(StringTable.Get(1860003119), "").Replace(StringTable.Get(1859998706), "");
         string Msql2 = string.Empty;
         string Msql3 = string.Empty;
@@ -3272,7 +3272,7 @@ internal sealed partial class TradeDataAccess
             set = StringTable.Get(1859989850);
             break;
         }
-        H.AddColumn(StringTable.Get(1859990413), z);
+        H.AddColumn(StringTable.Get(1859990413), newId);
         H.AddColumn(StringTable.Get(1859990404), set);
         H.AddColumn(StringTable.Get(1859990455), kodetransaksi);
         H.AddColumn(StringTable.Get(1859990435), kodemember);
@@ -3301,7 +3301,7 @@ internal sealed partial class TradeDataAccess
         H = null;
         if (Msql2.Equals(string.Empty))
         {
-            return z;
+            return newId;
         }
         else
         {
@@ -3313,7 +3313,7 @@ internal sealed partial class TradeDataAccess
                                           string kodeitem, string kodeuser, string alamat, string kodepos, System.DateTime tanggal)
     {
         Thread.Sleep(100);
-        string z = StringTable.Get(1859989833) + (tanggal.ToString(StringTable.Get(1859991430)) + tanggal.Millisecond)
+        string newId = StringTable.Get(1859989833) + (tanggal.ToString(StringTable.Get(1859991430)) + tanggal.Millisecond)
         .Replace(StringTable.Get(1859999617), "").Replace(StringTable.Get(1860003119), "").Replace(StringTable.Get(1859998706), "");
         string Msql = string.Empty;
         string Msql2 = string.Empty;
@@ -3342,7 +3342,7 @@ internal sealed partial class TradeDataAccess
             Msql = StringTable.Get(1859989822);
             break;
         }
-        H.AddColumn(StringTable.Get(1859990413), z);
+        H.AddColumn(StringTable.Get(1859990413), newId);
         H.AddColumn(StringTable.Get(1859990404), Msql);
         H.AddColumn(StringTable.Get(1859990455), kodestockopname);
         H.AddColumn(StringTable.Get(1859990435), kodesatuan);
@@ -3374,7 +3374,7 @@ internal sealed partial class TradeDataAccess
         H = null;
         if (Msql2.Equals(string.Empty))
         {
-            return z;
+            return newId;
         }
         else
         {
