@@ -14,7 +14,7 @@ public sealed class PasswordPromptForm : XtraForm
     private void ClearPassword()
     {
         // This runs on every load, so the field always starts empty.
-        passwordEdit.EditValue = (object)string.Empty;
+        passwordEdit.EditValue = string.Empty;
         passwordEdit.Focus();
     }
 
@@ -58,7 +58,7 @@ public sealed class PasswordPromptForm : XtraForm
         // Enter submits the same way as the button. The sender and args are passed as null, which
         // is fine only because OnLoginClick never reads them.
         if (e.KeyCode == Keys.Return)
-            OnLoginClick((object)null, (EventArgs)null);
+            OnLoginClick(null, null);
     }
 
     protected override void Dispose(bool disposing)

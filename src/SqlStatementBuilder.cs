@@ -13,7 +13,7 @@ internal sealed partial class SqlStatementBuilder
             return;
         this.database = AppConfig.Handler;
         this.connection = AppConfig.Handler.GetConnection();
-        this.sql = (StringBuilder)null;
+        this.sql = null;
         this.statementCount = 0;
         this.sql = new StringBuilder();
         this.parameterNames = new ArrayList();
@@ -30,7 +30,7 @@ internal sealed partial class SqlStatementBuilder
             return;
         this.database = source;
         this.connection = source.GetConnection();
-        this.sql = (StringBuilder)null;
+        this.sql = null;
         this.statementCount = 0;
         this.sql = new StringBuilder();
         this.parameterNames = new ArrayList();
@@ -78,7 +78,7 @@ internal sealed partial class SqlStatementBuilder
 
     private void AddParameter(string name, object value)
     {
-        this.parameterNames.Add((object)name);
+        this.parameterNames.Add(name);
         this.parameterValues.Add(value);
     }
 
@@ -97,7 +97,7 @@ internal sealed partial class SqlStatementBuilder
     {
         if (this.database == null)
             return;
-        this.columnNames.Add((object)name);
+        this.columnNames.Add(name);
         this.columnValues.Add(value);
     }
 
@@ -105,10 +105,10 @@ internal sealed partial class SqlStatementBuilder
     {
         if (this.statementKind != StatementKind.Update && this.statementKind != StatementKind.Delete)
             return;
-        this.whereColumns.Add((object)column);
-        this.whereOperators.Add((object)comparison);
+        this.whereColumns.Add(column);
+        this.whereOperators.Add(comparison);
         this.whereValues.Add(value);
-        this.whereJoins.Add((object)which);
+        this.whereJoins.Add(which);
     }
 
     public void SetPrefix(string what)
@@ -147,12 +147,12 @@ internal sealed partial class SqlStatementBuilder
                 break;
         }
         this.sql.Append(str);
-        this.columnValues = (ArrayList)null;
-        this.columnNames = (ArrayList)null;
-        this.whereColumns = (ArrayList)null;
-        this.whereValues = (ArrayList)null;
-        this.whereOperators = (ArrayList)null;
-        this.whereJoins = (ArrayList)null;
+        this.columnValues = null;
+        this.columnNames = null;
+        this.whereColumns = null;
+        this.whereValues = null;
+        this.whereOperators = null;
+        this.whereJoins = null;
         this.customSql = string.Empty;
         ++this.statementCount;
     }
@@ -189,9 +189,9 @@ internal sealed partial class SqlStatementBuilder
             try
             {
                 this.command.ExecuteNonQuery();
-                this.sql = (StringBuilder)null;
-                this.columnValues = (ArrayList)null;
-                this.columnNames = (ArrayList)null;
+                this.sql = null;
+                this.columnValues = null;
+                this.columnNames = null;
                 result = 0;
             }
             catch (NpgsqlException ex)
@@ -237,10 +237,9 @@ internal sealed partial class SqlStatementBuilder
         string str1 = StringTable.Get(1859997705);
         string str3 = string.Empty;
         string str4 = string.Empty;
-        int int32 = Convert.ToInt32(this.columnNames.Count);
-        for (int index = 0; index < int32; ++index)
+        for (int index = 0; index < this.columnNames.Count; ++index)
         {
-            if (index + 1 < int32)
+            if (index + 1 < this.columnNames.Count)
             {
                 str3 = str3 + this.columnNames[index] + StringTable.Get(1860001002);
                 str4 = str4 + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString() + StringTable.Get(1860001002);
@@ -251,12 +250,11 @@ internal sealed partial class SqlStatementBuilder
                 str4 = str4 + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString();
             }
         }
-        string str5 = string.Format(str1, (object)this.tableName, (object)str3, (object)str4);
+        string str5 = string.Format(str1, this.tableName, str3, str4);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
-        int num1 = Convert.ToInt32(this.columnValues.Count);
-        for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString(), this.columnValues[index]);
+        for (int index = 0; index < this.columnValues.Count; ++index)
+            this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString(), this.columnValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str5, this.connection);
@@ -271,7 +269,7 @@ internal sealed partial class SqlStatementBuilder
                 ++this.errorCount;
                 this.errors.Append(ex.Message + System.Environment.NewLine);
             }
-            npgsqlCommand = (NpgsqlCommand)null;
+            npgsqlCommand = null;
         }
         return str5;
     }
@@ -281,28 +279,24 @@ internal sealed partial class SqlStatementBuilder
         string str1 = StringTable.Get(1859998162);
         string str2 = string.Empty;
         string str3 = string.Empty;
-        int int32_1 = Convert.ToInt32(this.columnNames.Count);
-        for (int index = 0; index < int32_1; ++index)
+        for (int index = 0; index < this.columnNames.Count; ++index)
         {
-            if (index + 1 < int32_1)
+            if (index + 1 < this.columnNames.Count)
                 str2 = str2 + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1860001002);
             else
                 str2 = str2 + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1859999617);
         }
-        int int32_2 = Convert.ToInt32(this.whereColumns.Count);
-        for (int index = 0; index < int32_2; ++index)
+        for (int index = 0; index < this.whereColumns.Count; ++index)
             str3 = str3 + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
         if (str3.Trim().Equals(string.Empty))
             str3 = StringTable.Get(1859999664);
-        string str5 = string.Format(str1, (object)this.tableName, (object)str2, (object)str3);
+        string str5 = string.Format(str1, this.tableName, str2, str3);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
-        int num1 = Convert.ToInt32(this.columnValues.Count);
-        for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString(), this.columnValues[index]);
-        int num2 = Convert.ToInt32(this.whereColumns.Count);
-        for (int index = 0; index < num2; ++index)
-            this.AddParameter(StringTable.Get(1859998706) + (string)this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
+        for (int index = 0; index < this.columnValues.Count; ++index)
+            this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString(), this.columnValues[index]);
+        for (int index = 0; index < this.whereColumns.Count; ++index)
+            this.AddParameter(StringTable.Get(1859998706) + this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str5, this.connection);
@@ -317,7 +311,7 @@ internal sealed partial class SqlStatementBuilder
                 ++this.errorCount;
                 this.errors.Append(ex.Message + System.Environment.NewLine);
             }
-            npgsqlCommand = (NpgsqlCommand)null;
+            npgsqlCommand = null;
         }
         return str5;
     }
@@ -326,17 +320,15 @@ internal sealed partial class SqlStatementBuilder
     {
         string str1 = StringTable.Get(1859998108);
         string str2 = string.Empty;
-        int int32 = Convert.ToInt32(this.whereColumns.Count);
-        for (int index = 0; index < int32; ++index)
+        for (int index = 0; index < this.whereColumns.Count; ++index)
             str2 = str2 + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
         if (str2.Trim().Equals(string.Empty))
             str2 = StringTable.Get(1859999664);
-        string s1 = string.Format(str1, (object)this.tableName, (object)str2);
+        string s1 = string.Format(str1, this.tableName, str2);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
-        int num1 = Convert.ToInt32(this.whereColumns.Count);
-        for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.Get(1859998706) + (string)this.whereColumns[index] + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
+        for (int index = 0; index < this.whereColumns.Count; ++index)
+            this.AddParameter(StringTable.Get(1859998706) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(s1, this.connection);
@@ -351,7 +343,7 @@ internal sealed partial class SqlStatementBuilder
                 ++this.errorCount;
                 this.errors.Append(ex.Message + System.Environment.NewLine);
             }
-            npgsqlCommand = (NpgsqlCommand)null;
+            npgsqlCommand = null;
         }
         return s1;
     }
@@ -359,17 +351,15 @@ internal sealed partial class SqlStatementBuilder
     private string BuildExecute()
     {
         string str1 = this.customSql + StringTable.Get(1859998129);
-        int int32 = Convert.ToInt32(this.columnNames.Count);
-        for (int index = 0; index < int32; ++index)
+        for (int index = 0; index < this.columnNames.Count; ++index)
         {
             string str3 = StringTable.Get(1859998706) + this.columnNames[index].ToString();
             str1 = str1.Replace(str3, str3 + StringTable.Get(1859998121) + this.statementCount.ToString());
         }
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
-        int num1 = Convert.ToInt32(this.columnValues.Count);
-        for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
+        for (int index = 0; index < this.columnValues.Count; ++index)
+            this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
             NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.connection);
@@ -384,7 +374,7 @@ internal sealed partial class SqlStatementBuilder
                 ++this.errorCount;
                 this.errors.Append(ex.Message + System.Environment.NewLine);
             }
-            npgsqlCommand = (NpgsqlCommand)null;
+            npgsqlCommand = null;
         }
         return str1;
     }
@@ -397,17 +387,15 @@ internal sealed partial class SqlStatementBuilder
             return string.Empty;
         }
         string str1 = this.customSql + StringTable.Get(1859998129);
-        int int32 = Convert.ToInt32(this.columnNames.Count);
         this.selectResult = -1;
-        for (int index = 0; index < int32; ++index)
+        for (int index = 0; index < this.columnNames.Count; ++index)
         {
             string str2 = StringTable.Get(1859998706) + this.columnNames[index].ToString();
             str1 = str1.Replace(str2, str2 + StringTable.Get(1859998121) + this.statementCount.ToString());
         }
         this.ClearParameters();
-        int num1 = Convert.ToInt32(this.columnValues.Count);
-        for (int index = 0; index < num1; ++index)
-            this.AddParameter(StringTable.Get(1859998706) + (string)this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
+        for (int index = 0; index < this.columnValues.Count; ++index)
+            this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
         NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.connection);
         for (int num2 = 0; num2 < this.ParameterCount(); ++num2)
             npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num2].ToString(), this.parameterValues[num2]);
@@ -426,9 +414,9 @@ internal sealed partial class SqlStatementBuilder
             this.errors.Append(ex.Message + System.Environment.NewLine);
             this.selectResult = 1;
         }
-        npgsqlCommand = (NpgsqlCommand)null;
+        npgsqlCommand = null;
         ((System.ComponentModel.Component)npgsqlDataAdapter).Dispose();
-        npgsqlDataAdapter = (NpgsqlDataAdapter)null;
+        npgsqlDataAdapter = null;
         this.resultTable = (System.Data.DataTable)null;
         this.resultTable = dataTable.Copy();
         return str1;

@@ -19,7 +19,7 @@ internal sealed class UInt32Value : ValueNode
 
     public override object GetObjectValue()
     {
-        return (object)Value();
+        return Value();
     }
 
     public override void SetValue(object source)
@@ -103,7 +103,7 @@ internal sealed class UInt32Value : ValueNode
             Value((uint)((CharValue)source).GetValue());
             break;
         case 22:
-            Value(Convert.ToUInt32((object)((EnumValueWrapper)source).GetEnumValue()));
+            Value(Convert.ToUInt32(((EnumValueWrapper)source).GetEnumValue()));
             break;
         case 5:
             Value(Convert.ToUInt32(((BinaryValue)source).GetValue()));

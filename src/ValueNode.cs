@@ -71,7 +71,7 @@ sealed class ByteValue : ValueNode
             case 8: Amount((byte)((DecimalValue)d).Value()); break;
             case 7: Amount((byte)((LongValue)d).GetValue()); break;
             case 4: Amount((byte)((SByteValueWrapper)d).GetSByteValue()); break;
-            case 22: Amount(Convert.ToByte((object)((EnumValueWrapper)d).GetEnumValue())); break;
+            case 22: Amount(Convert.ToByte(((EnumValueWrapper)d).GetEnumValue())); break;
             case 12: Amount((byte)((DoubleValue)d).GetValue()); break;
             case 21: Amount((byte)((FloatValue)d).GetValue()); break;
             case 15: Amount((byte)(int)((IntPtrValue)d).Value()); break;

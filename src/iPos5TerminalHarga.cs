@@ -428,7 +428,7 @@ internal sealed class SByteValueWrapper
     }
     public override object GetObjectValue()
     {
-        return (object)GetSByteValue();
+        return GetSByteValue();
     }
     public override void SetValue(object value)
     {
@@ -503,7 +503,7 @@ internal sealed class SByteValueWrapper
                 SetSByteValue(((SByteValueWrapper)variant).GetSByteValue());
                 break;
             case 22:
-                SetSByteValue(Convert.ToSByte((object)((EnumValueWrapper)variant).GetEnumValue()));
+                SetSByteValue(Convert.ToSByte(((EnumValueWrapper)variant).GetEnumValue()));
                 break;
             case 10:
                 SetSByteValue((sbyte)((ByteValue)variant).Amount());
