@@ -55,7 +55,7 @@ internal sealed class ArrayElement : TypedValue
     /// Only another kind-3 element can be copied in. Afterwards this element refers to the same
     /// array and slot as src.
     /// </summary>
-    public override ValueNode copy(ValueNode src)
+    public override ValueNode CopyFrom(ValueNode src)
     {
         SetValueType(src.GetValueType());
 
@@ -141,7 +141,7 @@ internal sealed class StringValue : ValueNode
     /// Accepts a kind-5 binary value, whose value must be a string or null, or another kind-6
     /// string value. Any other kind throws.
     /// </summary>
-    public override ValueNode copy(ValueNode src)
+    public override ValueNode CopyFrom(ValueNode src)
     {
         SetValueType(src.GetValueType());
 

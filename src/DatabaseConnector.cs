@@ -67,7 +67,7 @@ sealed class DatabaseConnector
             while (dr.Read())
             {                
                 Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
-                add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+                ApplyValue(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
             }
         }
         finally
@@ -95,7 +95,7 @@ sealed class DatabaseConnector
             while (dr.Read())
             {
                 Values.Add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
-                add(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
+                ApplyValue(ValueConverter.ToText(dr.GetValue(0)), ValueConverter.ToText(dr.GetValue(1)));
                 // Only the two matching keys take the third column as an image. For other rows that
                 // column is not read.
                 if (ValueConverter.ToText(dr.GetValue(0)).Equals(StringTable.Get(1859994675)))
@@ -116,7 +116,7 @@ sealed class DatabaseConnector
             conn.Close();
         }
     }
-    private void add(string id, string value)
+    private void ApplyValue(string id, string value)
     {
         if (id == StringTable.Get(1859995095))
         {
@@ -419,7 +419,7 @@ sealed class DatabaseConnector
     /// <summary>
     /// Returns the stored value, or an empty string if the key was never loaded.
     /// </summary>
-    public static string GetValue2(string key)
+    public static string GetValue(string key)
     {
         string found = string.Empty;
         string result = string.Empty;
@@ -440,7 +440,7 @@ sealed class DatabaseConnector
         int lastMonth = 0;
         int startYear = year;
         int nextYear = 0;
-        lastMonth = Convert.ToInt32(GetValue2(StringTable.Get(1859994321)));
+        lastMonth = Convert.ToInt32(GetValue(StringTable.Get(1859994321)));
         // A December close makes the fiscal year match the calendar year. With a date in 2024, the
         // range runs from 1 to 12, both in 2024.
         if (lastMonth == 12)

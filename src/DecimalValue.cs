@@ -71,7 +71,7 @@ internal sealed class DecimalValue : ValueNode
     {
         return 8;
     }
-    public override ValueNode copy(ValueNode source)
+    public override ValueNode CopyFrom(ValueNode source)
     {
         // The tag is copied before the switch, so an unsupported kind still replaces the tag
         // before throwing.

@@ -57,8 +57,8 @@ public sealed class FileBrowser : XtraForm
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FileBrowser));
         this.imageListBoxControl1 = new DevExpress.XtraEditors.ImageListBoxControl();
-        this.simpleButton4 = new DevExpress.XtraEditors.SimpleButton();
-        this.simpleButton3 = new DevExpress.XtraEditors.SimpleButton();
+        this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
+        this.btnSelect = new DevExpress.XtraEditors.SimpleButton();
         this.btnHapus = new DevExpress.XtraEditors.SimpleButton();
         this.btnEdit = new DevExpress.XtraEditors.SimpleButton();
         ((System.ComponentModel.ISupportInitialize)(this.imageListBoxControl1)).BeginInit();
@@ -67,20 +67,20 @@ public sealed class FileBrowser : XtraForm
         this.imageListBoxControl1.Name = StringTable.GetString(1860008003);
         this.imageListBoxControl1.Size = new System.Drawing.Size(289, 220);
         this.imageListBoxControl1.TabIndex = 0;
-        this.simpleButton4.Image = ImageResources.CancelImage();
-        this.simpleButton4.Location = new System.Drawing.Point(227, 240);
-        this.simpleButton4.Name = StringTable.GetString(1860009323);
-        this.simpleButton4.Size = new System.Drawing.Size(75, 32);
-        this.simpleButton4.TabIndex = 4;
-        this.simpleButton4.Text = StringTable.GetString(1860009316);
-        this.simpleButton4.Click += new System.EventHandler(this.simpleButton4_Click);
-        this.simpleButton3.Image = ImageResources.SelectImage();
-        this.simpleButton3.Location = new System.Drawing.Point(146, 240);
-        this.simpleButton3.Name = StringTable.GetString(1860008061);
-        this.simpleButton3.Size = new System.Drawing.Size(75, 32);
-        this.simpleButton3.TabIndex = 3;
-        this.simpleButton3.Text = StringTable.GetString(1860009217);
-        this.simpleButton3.Click += new System.EventHandler(this.simpleButton3_Click);
+        this.btnCancel.Image = ImageResources.CancelImage();
+        this.btnCancel.Location = new System.Drawing.Point(227, 240);
+        this.btnCancel.Name = StringTable.GetString(1860009323);
+        this.btnCancel.Size = new System.Drawing.Size(75, 32);
+        this.btnCancel.TabIndex = 4;
+        this.btnCancel.Text = StringTable.GetString(1860009316);
+        this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+        this.btnSelect.Image = ImageResources.SelectImage();
+        this.btnSelect.Location = new System.Drawing.Point(146, 240);
+        this.btnSelect.Name = StringTable.GetString(1860008061);
+        this.btnSelect.Size = new System.Drawing.Size(75, 32);
+        this.btnSelect.TabIndex = 3;
+        this.btnSelect.Text = StringTable.GetString(1860009217);
+        this.btnSelect.Click += new System.EventHandler(this.btnSelect_Click);
         this.btnHapus.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString(1860008046))));
         this.btnHapus.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
         this.btnHapus.Location = new System.Drawing.Point(58, 240);
@@ -98,8 +98,8 @@ public sealed class FileBrowser : XtraForm
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(314, 283);
-        this.Controls.Add(this.simpleButton4);
-        this.Controls.Add(this.simpleButton3);
+        this.Controls.Add(this.btnCancel);
+        this.Controls.Add(this.btnSelect);
         this.Controls.Add(this.btnHapus);
         this.Controls.Add(this.btnEdit);
         this.Controls.Add(this.imageListBoxControl1);
@@ -117,8 +117,8 @@ public sealed class FileBrowser : XtraForm
     private DevExpress.XtraEditors.ImageListBoxControl imageListBoxControl1;
     private DevExpress.XtraEditors.SimpleButton btnEdit;
     private DevExpress.XtraEditors.SimpleButton btnHapus;
-    private DevExpress.XtraEditors.SimpleButton simpleButton3;
-    private DevExpress.XtraEditors.SimpleButton simpleButton4;
+    private DevExpress.XtraEditors.SimpleButton btnSelect;
+    private DevExpress.XtraEditors.SimpleButton btnCancel;
     /// <summary>
     /// Membuka koneksi ke database
     /// </summary>
@@ -216,7 +216,7 @@ public sealed class FileBrowser : XtraForm
     /// <summary>
     /// Tombol pilih
     /// </summary>
-    private void simpleButton3_Click(object sender, EventArgs e)
+    private void btnSelect_Click(object sender, EventArgs e)
     {
         // When nothing is selected, selectedName is empty but result is still 0.
         this.selectedName = this.ReadSelectedName();
@@ -226,7 +226,7 @@ public sealed class FileBrowser : XtraForm
     /// <summary>
     /// Tombol Batal
     /// </summary>
-    private void simpleButton4_Click(object sender, EventArgs e)
+    private void btnCancel_Click(object sender, EventArgs e)
     {
         this.result = 1;
         this.Close();

@@ -40,7 +40,7 @@ internal sealed class IntPtrValue : ValueNode
     {
         return 15;
     }
-    public override ValueNode copy(ValueNode source)
+    public override ValueNode CopyFrom(ValueNode source)
     {
         // The tag is replaced before the kind is checked, even when the switch throws.
         SetValueType(source.GetValueType());

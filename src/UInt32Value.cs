@@ -70,7 +70,7 @@ internal sealed class UInt32Value : ValueNode
         return 2;
     }
 
-    public override ValueNode copy(ValueNode source)
+    public override ValueNode CopyFrom(ValueNode source)
     {
         SetValueType(source.GetValueType());
         switch (source.GetTypeId())

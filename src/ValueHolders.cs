@@ -11,7 +11,7 @@ internal abstract class PlainValue : ValueNode
         return (ValueNode)MemberwiseClone();
     }
 
-    public override ValueNode copy(ValueNode d)
+    public override ValueNode CopyFrom(ValueNode d)
     {
         SetValueType(d.GetValueType());
         SetValue(d.GetObjectValue());

@@ -5,7 +5,7 @@ abstract partial class ValueNode
     private Type currentType;
     public abstract void SetValue(object obj);
     public abstract ValueNode Clone();
-    public abstract ValueNode copy(ValueNode node);
+    public abstract ValueNode CopyFrom(ValueNode node);
     public abstract object GetObjectValue();
     public abstract int GetTypeId();
     public Type GetValueType() { return currentType; }
@@ -58,7 +58,7 @@ sealed class ByteValue : ValueNode
     /// Overwrites this holder from d, chosen by d's type id. It takes d's value type first and
     /// returns this holder.
     /// </summary>
-    public override ValueNode copy(ValueNode d)
+    public override ValueNode CopyFrom(ValueNode d)
     {
         SetValueType(d.GetValueType());
         switch (d.GetTypeId())

@@ -241,7 +241,7 @@ internal sealed class EnumValueWrapper
         return 22;
     }
 
-    public override ValueNode copy(ValueNode variant)
+    public override ValueNode CopyFrom(ValueNode variant)
     {
         SetValueType(variant.GetValueType());
         int varType = variant.GetTypeId();
@@ -490,7 +490,7 @@ internal sealed class SByteValueWrapper
     {
         return 4;
     }
-    public override ValueNode copy(ValueNode variant)
+    public override ValueNode CopyFrom(ValueNode variant)
     {
         SetValueType(variant.GetValueType());
         int varType = variant.GetTypeId();

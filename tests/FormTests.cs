@@ -79,7 +79,7 @@ public class FormTests
         ui.Run(() => result = browser.ShowPicker(),
             () => Ui.Click(browser, "btnEdit"),
             () => Application.OpenForms.OfType<PageEditForm>().Any(f => f.Visible && Ui.Click(f, "closeButton")),
-            () => !Application.OpenForms.OfType<PageEditForm>().Any() && Ui.Click(browser, "simpleButton4"));
+            () => !Application.OpenForms.OfType<PageEditForm>().Any() && Ui.Click(browser, "btnCancel"));
         Assert.Equal(1, result);
         Assert.Single(ui.Messages);
         Assert.StartsWith(AppMessages.Title + ": " + StringTable.GetString(1859993959), ui.Messages[0]);
@@ -87,7 +87,7 @@ public class FormTests
         browser = new FileBrowser();
         ui = new Ui();
         ui.Run(() => result = browser.ShowPicker(),
-            () => Ui.Field<ImageListBoxControl>(browser, "imageListBoxControl1").Items.Count == 0 && Ui.Click(browser, "simpleButton3"));
+            () => Ui.Field<ImageListBoxControl>(browser, "imageListBoxControl1").Items.Count == 0 && Ui.Click(browser, "btnSelect"));
         Assert.Equal(0, result);
         Assert.Equal(string.Empty, browser.GetSelectedName());
     }
