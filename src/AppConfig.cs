@@ -10,5 +10,5 @@ internal sealed class AppConfig
     /// <summary>
     /// Stays null until code elsewhere assigns a connection.
     /// </summary>
-    public static DatabaseConnection Handler = null;
+    public static DatabaseConnection Connection = null;
 }

@@ -200,7 +200,7 @@ public sealed partial class ConnectionDialog : XtraForm
 			// value: 0 lets the dialog close, while -1 or 5 keeps it open.
 			num = this.CheckSetup();
 			// The shared connection is published even when CheckSetup rejects the installation.
-			AppConfig.Handler = this.connection;
+			AppConfig.Connection = this.connection;
 		}
 		return num;
 	}
@@ -219,7 +219,7 @@ public sealed partial class ConnectionDialog : XtraForm
 			this.selectedServer = database;
 			this.selectedDatabase = address;
 			int num = this.CheckSetup();
-			AppConfig.Handler = this.connection;
+			AppConfig.Connection = this.connection;
 			if (num != 0)
 			{
 				result = -1;

@@ -1689,7 +1689,7 @@ internal sealed class LookupService
     /// </summary>
     public DataTable MergeRateRows(ref DataTable table, string itemCode, double quantity, string arg3, string arg4, string typeCode)
     {
-        TradeDataAccess trade = new TradeDataAccess(AppConfig.Handler);
+        TradeDataAccess trade = new TradeDataAccess(AppConfig.Connection);
         int rate = trade.CalculateRate(itemCode, typeCode, arg3, quantity, arg4);
 
         if (table != null)

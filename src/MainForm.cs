@@ -28,7 +28,7 @@ public sealed class MainForm : XtraForm
         string endDate = string.Empty;
         double amount = 0;
         double limit = 0;
-        ItemLookup itemLookup = new ItemLookup(AppConfig.Handler);
+        ItemLookup itemLookup = new ItemLookup(AppConfig.Connection);
         int result;
         if (byName)
             result = itemLookup.LookupItemByName(codeEdit.Text.Trim(), ref code, ref name, ref kind, ref group, ref amount, ref unit, ref note, ref startDate, ref endDate, ref limit);

@@ -49,7 +49,7 @@ public sealed class QueryBuilder
 
     /// <summary>
     /// The connection comes from the given database object. TryExecute and ExecuteStatement can
-    /// later swap it for the shared AppConfig.Handler connection if that one had to be reopened.
+    /// later swap it for the shared AppConfig.Connection connection if that one had to be reopened.
     /// </summary>
     public QueryBuilder(DatabaseConnection db)
     {
@@ -124,15 +124,15 @@ public sealed class QueryBuilder
     public int TryExecute()
     {
         int status = -1;
-        // The check and reopen use the shared AppConfig.Handler connection, not this.connection. The
+        // The check and reopen use the shared AppConfig.Connection connection, not this.connection. The
         // field is repointed only after a successful reopen.
-        if (AppConfig.Handler.GetConnection().State != ConnectionState.Open)
+        if (AppConfig.Connection.GetConnection().State != ConnectionState.Open)
         {
-            AppConfig.Handler.Close();
-            if (AppConfig.Handler.Open() == 0)
+            AppConfig.Connection.Close();
+            if (AppConfig.Connection.Open() == 0)
             {
-                this.connection = AppConfig.Handler.GetConnection();
-                this.database = AppConfig.Handler;
+                this.connection = AppConfig.Connection.GetConnection();
+                this.database = AppConfig.Connection;
             }
             else
             {
@@ -172,8 +172,8 @@ public sealed class QueryBuilder
             }
             else if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
             {
-                AppConfig.Handler.Close();
-                AppConfig.Handler.Open();
+                AppConfig.Connection.Close();
+                AppConfig.Connection.Open();
             }
         }
         // Reached on success and on class 1 or unrecognised errors. The early returns leave the
@@ -212,8 +212,8 @@ public sealed class QueryBuilder
             {
                 if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
                 {
-                    AppConfig.Handler.Close();
-                    AppConfig.Handler.Open();
+                    AppConfig.Connection.Close();
+                    AppConfig.Connection.Open();
                 }
             }
             else
@@ -385,13 +385,13 @@ public sealed class QueryBuilder
     {
         string str = string.Empty;
         int status = -1;
-        if (AppConfig.Handler.GetConnection().State != ConnectionState.Open)
+        if (AppConfig.Connection.GetConnection().State != ConnectionState.Open)
         {
-            AppConfig.Handler.Close();
-            if (AppConfig.Handler.Open() == 0)
+            AppConfig.Connection.Close();
+            if (AppConfig.Connection.Open() == 0)
             {
-                this.connection = AppConfig.Handler.GetConnection();
-                this.database = AppConfig.Handler;
+                this.connection = AppConfig.Connection.GetConnection();
+                this.database = AppConfig.Connection;
             }
             else
             {

@@ -97,7 +97,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         includeThirdKind = true;
         filterMode = FilterMode.All;
         includeFourthKind = true;
-        lookupService = new LookupService(AppConfig.Handler);
+        lookupService = new LookupService(AppConfig.Connection);
     }
     /// <summary>
     /// Constructor with many parameters
@@ -114,7 +114,7 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
         filterMode = mode;
         onlyActive = activeOnly;
         includeFourthKind = fourthKind;
-        lookupService = new LookupService(AppConfig.Handler);
+        lookupService = new LookupService(AppConfig.Connection);
     }
 
     private void RecordPickerForm_Load(object sender, EventArgs e)
@@ -381,9 +381,9 @@ public sealed class RecordPickerForm : DevExpress.XtraEditors.XtraForm
 
         string pYear = AppSettings.MinLength.ToString();
 
-        countQuery = new QueryBuilder(AppConfig.Handler);
+        countQuery = new QueryBuilder(AppConfig.Connection);
 
-        pageQuery = new QueryBuilder(AppConfig.Handler);
+        pageQuery = new QueryBuilder(AppConfig.Connection);
 
         string columnStart = string.Empty;
         string columnFirst = string.Empty;

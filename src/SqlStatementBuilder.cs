@@ -9,10 +9,10 @@ internal sealed partial class SqlStatementBuilder
 {
     public SqlStatementBuilder()
     {
-        if (AppConfig.Handler == null)
+        if (AppConfig.Connection == null)
             return;
-        this.database = AppConfig.Handler;
-        this.connection = AppConfig.Handler.GetConnection();
+        this.database = AppConfig.Connection;
+        this.connection = AppConfig.Connection.GetConnection();
         this.sql = null;
         this.statementCount = 0;
         this.sql = new StringBuilder();

@@ -152,7 +152,7 @@ internal sealed class UserRecordReader
         System.Data.DataTable tableBaru1;
         string hasil = string.Empty;
 
-        cClassDataset = new QueryBuilder(AppConfig.Handler);
+        cClassDataset = new QueryBuilder(AppConfig.Connection);
 
         cClassDataset.SetCommandText("SELECT PolaKupon FROM TCompSetting WHERE ");
         cClassDataset.AddParameter("TCompSetting.Branch=", branch);
@@ -177,7 +177,7 @@ internal sealed class UserRecordReader
         System.Data.DataTable tableBranch;
         Image photoImage = null;
 
-        cClassDataset = new QueryBuilder(AppConfig.Handler);
+        cClassDataset = new QueryBuilder(AppConfig.Connection);
 
         cClassDataset.SetCommandText("SELECT Photo FROM TCompSetting WHERE ");
         cClassDataset.AddParameter("TCompSetting.Branch=", branch);

@@ -87,7 +87,7 @@ public class DatabaseTests
         Assert.Equal(0, builder.Execute(out what));
         Assert.Equal(1L, new NpgsqlCommand("SELECT count(*) FROM tanda", kedua.GetConnection()).ExecuteScalar());
         kedua.Close();
-        AppConfig.Handler.Close();
+        AppConfig.Connection.Close();
     }
 
     [Fact]
@@ -108,22 +108,22 @@ public class DatabaseTests
         Assert.Equal(10, builder.FillTable("x", ref table));
         Assert.Null(table);
         Assert.Equal(1, connection.IsOpen());
-        Assert.NotEqual(0, Backend(new QueryBuilder(AppConfig.Handler)));
+        Assert.NotEqual(0, Backend(new QueryBuilder(AppConfig.Connection)));
 
-        int dropped = Backend(new QueryBuilder(AppConfig.Handler));
+        int dropped = Backend(new QueryBuilder(AppConfig.Connection));
         using (NpgsqlConnection admin = new NpgsqlConnection("Server=" + TestDb.Host + ";Port=" + TestDb.Port + ";User Id=postgres;Database=postgres"))
         {
             admin.Open();
             new NpgsqlCommand("SELECT pg_terminate_backend(" + dropped + ")", admin).ExecuteNonQuery();
         }
-        builder = new QueryBuilder(AppConfig.Handler);
+        builder = new QueryBuilder(AppConfig.Connection);
         builder.SetCommandText("SELECT 1");
         table = null;
         Assert.Equal(10, builder.FillTable("x", ref table));
-        Assert.Equal(1, AppConfig.Handler.IsOpen());
-        int reopened = Backend(new QueryBuilder(AppConfig.Handler));
+        Assert.Equal(1, AppConfig.Connection.IsOpen());
+        int reopened = Backend(new QueryBuilder(AppConfig.Connection));
         Assert.NotEqual(dropped, reopened);
-        AppConfig.Handler.Close();
+        AppConfig.Connection.Close();
     }
 
     private static int Backend(QueryBuilder builder)
@@ -240,7 +240,7 @@ public class DatabaseTests
     {
         TestDb.OpenShared();
         // The update's statement is among the hidden strings, so the server refuses it.
-        Assert.Equal(1, new TradeDataAccess(AppConfig.Handler).UpdateItemCost("A1", "PCS", 1000, 10, "PCS", 12));
-        AppConfig.Handler.Close();
+        Assert.Equal(1, new TradeDataAccess(AppConfig.Connection).UpdateItemCost("A1", "PCS", 1000, 10, "PCS", 12));
+        AppConfig.Connection.Close();
     }
 }

@@ -14,12 +14,12 @@ public class FormTests
         AppSettings.ServerUser = "postgres";
         AppSettings.ServerPassword = string.Empty;
         AppSettings.ServerPort = TestDb.Port;
-        AppConfig.Handler = null;
+        AppConfig.Connection = null;
         ConnectionDialog dialog = new ConnectionDialog();
         Assert.Equal(-1, dialog.TryConnect(TestDb.Host, "postgres"));
-        Assert.Same(dialog.GetSession(), AppConfig.Handler);
-        Assert.Equal(1, AppConfig.Handler.IsOpen());
-        AppConfig.Handler.Close();
+        Assert.Same(dialog.GetSession(), AppConfig.Connection);
+        Assert.Equal(1, AppConfig.Connection.IsOpen());
+        AppConfig.Connection.Close();
         dialog.Dispose();
     }
 
@@ -47,7 +47,7 @@ public class FormTests
     {
         AppSettings.ServerUser = "postgres";
         AppSettings.ServerPassword = string.Empty;
-        AppConfig.Handler = null;
+        AppConfig.Connection = null;
         ConnectionDialog dialog = new ConnectionDialog();
         Ui ui = new Ui();
         int result = -1;
@@ -63,11 +63,11 @@ public class FormTests
                 Ui.Field<SpinEdit>(dialog, "portSpinEdit").Value = TestDb.Port;
                 return Ui.Click(dialog, "okButton");
             },
-            () => AppConfig.Handler != null && dialog.Visible,
+            () => AppConfig.Connection != null && dialog.Visible,
             () => { dialog.Close(); return true; });
         Assert.Equal(0, result);
-        Assert.Equal(1, AppConfig.Handler.IsOpen());
-        AppConfig.Handler.Close();
+        Assert.Equal(1, AppConfig.Connection.IsOpen());
+        AppConfig.Connection.Close();
     }
 
     [Fact]
@@ -120,7 +120,7 @@ public class FormTests
             () => picker.Visible && Ui.Key(picker, Keys.Escape));
         Assert.Equal(0, result);
         Assert.Empty(ui.Messages);
-        AppConfig.Handler.Close();
+        AppConfig.Connection.Close();
     }
 
     [Fact]
@@ -164,6 +164,6 @@ public class FormTests
         Assert.Equal("Barang tidak ditemukan", Ui.Field<LabelControl>(main, "statusLabel").Text);
         Assert.Equal(string.Empty, Ui.Field<LabelControl>(main, "priceValueLabel").Text);
         main.Close();
-        AppConfig.Handler.Close();
+        AppConfig.Connection.Close();
     }
 }

@@ -104,7 +104,7 @@ internal static class TestDb
     {
         DatabaseConnection connection = new DatabaseConnection("postgres", "postgres", string.Empty, Host, Port);
         Assert.Equal(0, connection.Open());
-        AppConfig.Handler = connection;
+        AppConfig.Connection = connection;
         return connection;
     }
 }
