@@ -146,17 +146,17 @@ public sealed class QueryBuilder
         }
         catch (NpgsqlException exception)
         {
-            int num = new ErrorClassifier
+            int errorClass = new ErrorClassifier
             {
                 Message = exception.Message
             }.Classify();
             // Class 1 resets the shared connection and returns -1, so the caller can retry. Class
             // 2 returns at once, and class 3 also shuts the application down.
-            if (num != 1)
+            if (errorClass != 1)
             {
-                if (num != 2)
+                if (errorClass != 2)
                 {
-                    if (num == 3)
+                    if (errorClass == 3)
                     {
                         // Exit alone does not end the current thread's message loop, so ExitThread
                         // follows. The method still returns 10 to its caller.
@@ -204,11 +204,11 @@ public sealed class QueryBuilder
             // Set before classification, so class 1 and unrecognised errors also report 10. The
             // empty table is still handed back in that case.
             status = 10;
-            int num = new ErrorClassifier
+            int errorClass = new ErrorClassifier
             {
                 Message = exception.Message
             }.Classify();
-            if (num == 1)
+            if (errorClass == 1)
             {
                 if (this.connection.FullState == ConnectionState.Broken || this.connection.State == ConnectionState.Open)
                 {
@@ -218,17 +218,15 @@ public sealed class QueryBuilder
             }
             else
             {
-                if (num == 2)
+                if (errorClass == 2)
                 {
-                    int result = 10;
-                    return result;
+                    return 10;
                 }
-                if (num == 3)
+                if (errorClass == 3)
                 {
                     System.Windows.Forms.Application.Exit();
                     System.Windows.Forms.Application.ExitThread();
-                    int result = 10;
-                    return result;
+                    return 10;
                 }
             }
         }
@@ -463,80 +461,72 @@ public sealed class QueryBuilder
 
     private void BuildInsert()
     {
-        string str = StringTable.Get(1859999265);
-        string str2 = string.Empty;
-        string str3 = string.Empty;
-        int num = 0;
-        num = this.columns.Count;
+        string template = StringTable.Get(1859999265);
+        string columnList = string.Empty;
+        string valueList = string.Empty;
         // The last column skips the trailing separator. For columns a, b the list becomes
         // "a<sep>b", and the value placeholders follow the same pattern with the parameter prefix.
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < this.columns.Count; i++)
         {
-            if (i + 1 < num)
+            if (i + 1 < this.columns.Count)
             {
-                str2 = str2 + this.columns[i] + StringTable.Get(1860001002);
-                str3 = str3 + StringTable.Get(1859998706) + this.columns[i] + StringTable.Get(1860001002);
+                columnList = columnList + this.columns[i] + StringTable.Get(1860001002);
+                valueList = valueList + StringTable.Get(1859998706) + this.columns[i] + StringTable.Get(1860001002);
             }
             else
             {
-                str2 += this.columns[i];
-                str3 = str3 + StringTable.Get(1859998706) + this.columns[i];
+                columnList += this.columns[i];
+                valueList = valueList + StringTable.Get(1859998706) + this.columns[i];
             }
         }
-        this.commandText = string.Format(str, this.tableName, str2, str3);
+        this.commandText = string.Format(template, this.tableName, columnList, valueList);
         this.command.CommandText = this.commandText;
         this.command.Parameters.Clear();
-        num = this.values.Count;
-        for (int i2 = 0; i2 < num; i2++)
+        for (int i = 0; i < this.values.Count; i++)
         {
             // Each parameter is named as the prefix plus the column, so one column cannot appear
             // twice in an insert.
-            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.columns[i2], this.values[i2]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.columns[i], this.values[i]);
         }
     }
 
     private void BuildUpdate()
     {
-        string str = StringTable.Get(1859999728);
-        string str2 = string.Empty;
-        string str3 = string.Empty;
-        int num = 0;
-        num = this.columns.Count;
-        for (int i = 0; i < num; i++)
+        string template = StringTable.Get(1859999728);
+        string setList = string.Empty;
+        string conditionList = string.Empty;
+        for (int i = 0; i < this.columns.Count; i++)
         {
-            if (i + 1 < num)
+            if (i + 1 < this.columns.Count)
             {
-                str2 = str2 + this.columns[i] + StringTable.Get(1859998698) + this.columns[i] + StringTable.Get(1860001002);
+                setList = setList + this.columns[i] + StringTable.Get(1859998698) + this.columns[i] + StringTable.Get(1860001002);
             }
             else
             {
-                str2 = str2 + this.columns[i] + StringTable.Get(1859998698) + this.columns[i] + StringTable.Get(1859999617);
+                setList = setList + this.columns[i] + StringTable.Get(1859998698) + this.columns[i] + StringTable.Get(1859999617);
             }
         }
         // Condition parameters add their index to the column name. Two conditions on price become
         // price0 and price1, so the same column can be tested more than once.
-        num = this.conditionColumns.Count;
-        for (int j = 0; j < num; j++)
+        for (int j = 0; j < this.conditionColumns.Count; j++)
         {
-            str3 = str3 + (string)this.conditionColumns[j] + StringTable.Get(1859999617) + this.conditionOperators[j] + StringTable.Get(1859998695) + this.conditionColumns[j] + j.ToString() + StringTable.Get(1859999617) + this.conditionSuffixes[j] + StringTable.Get(1859999617);
+            conditionList = conditionList + this.conditionColumns[j] + StringTable.Get(1859999617) + this.conditionOperators[j] + StringTable.Get(1859998695) + this.conditionColumns[j] + j.ToString() + StringTable.Get(1859999617) + this.conditionSuffixes[j] + StringTable.Get(1859999617);
         }
         // With no conditions, a fixed clause is used instead, so the format string is always
         // filled.
-        if (str3.Trim().Equals(string.Empty))
+        if (conditionList.Trim().Equals(string.Empty))
         {
-            str3 = StringTable.Get(1859999664);
+            conditionList = StringTable.Get(1859999664);
         }
-        this.commandText = string.Format(str, this.tableName, str2, str3);
+        this.commandText = string.Format(template, this.tableName, setList, conditionList);
         this.command.CommandText = this.commandText;
         this.command.Parameters.Clear();
-        num = this.values.Count;
-        for (int i2 = 0; i2 < num; i2++)
+        for (int i = 0; i < this.values.Count; i++)
         {
             // Index i pairs columns[i] with values[i], so both lists must be the same length.
-            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.columns[i2], this.values[i2]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.columns[i], this.values[i]);
         }
-        num = this.conditionColumns.Count;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < this.conditionColumns.Count; i++)
         {
             this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.conditionColumns[i] + i.ToString(), this.conditionValues[i]);
         }
@@ -544,25 +534,22 @@ public sealed class QueryBuilder
 
     private void BuildConditionStatement()
     {
-        string str = StringTable.Get(1859999651);
-        string str2 = string.Empty;
-        int num = 0;
-        num = this.conditionColumns.Count;
-        for (int i = 0; i < num; i++)
+        string template = StringTable.Get(1859999651);
+        string conditionList = string.Empty;
+        for (int i = 0; i < this.conditionColumns.Count; i++)
         {
-            str2 = str2 + this.conditionColumns[i] + StringTable.Get(1859999617) + this.conditionOperators[i] + StringTable.Get(1859998695) + this.conditionColumns[i] + i.ToString() + StringTable.Get(1859999617) + this.conditionSuffixes[i] + StringTable.Get(1859999617);
+            conditionList = conditionList + this.conditionColumns[i] + StringTable.Get(1859999617) + this.conditionOperators[i] + StringTable.Get(1859998695) + this.conditionColumns[i] + i.ToString() + StringTable.Get(1859999617) + this.conditionSuffixes[i] + StringTable.Get(1859999617);
         }
-        if (str2.Trim().Equals(string.Empty))
+        if (conditionList.Trim().Equals(string.Empty))
         {
-            str2 = StringTable.Get(1859999664);
+            conditionList = StringTable.Get(1859999664);
         }
-        this.commandText = string.Format(str, this.tableName, str2);
+        this.commandText = string.Format(template, this.tableName, conditionList);
         this.command.CommandText = this.commandText;
         this.command.Parameters.Clear();
-        num = this.conditionColumns.Count;
-        for (int i2 = 0; i2 < num; i2++)
+        for (int i = 0; i < this.conditionColumns.Count; i++)
         {
-            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.conditionColumns[i2] + i2.ToString(), this.conditionValues[i2]);
+            this.command.Parameters.AddWithValue(StringTable.Get(1859998706) + this.conditionColumns[i] + i.ToString(), this.conditionValues[i]);
         }
     }
 
@@ -572,19 +559,16 @@ public sealed class QueryBuilder
     /// </summary>
     private void BuildTwoKeyStatement()
     {
-        string str = string.Empty;
-        int num = 0;
-        num = this.secondKeyValues.Count;
-        for (int i = 0; i < num; i++)
+        string statements = string.Empty;
+        for (int i = 0; i < this.secondKeyValues.Count; i++)
         {
-            str = str + StringTable.Get(1859999554) + this.tableName + StringTable.Get(1859999612) + this.firstKeyColumn + StringTable.Get(1859998622) + i.ToString() + StringTable.Get(1859999512) + this.secondKeyColumn + StringTable.Get(1859998606) + i.ToString() + StringTable.Get(1859999547);
+            statements = statements + StringTable.Get(1859999554) + this.tableName + StringTable.Get(1859999612) + this.firstKeyColumn + StringTable.Get(1859998622) + i.ToString() + StringTable.Get(1859999512) + this.secondKeyColumn + StringTable.Get(1859998606) + i.ToString() + StringTable.Get(1859999547);
         }
-        this.commandText = str;
+        this.commandText = statements;
         this.command.CommandText = this.commandText;
         this.command.Parameters.Clear();
-        num = this.secondKeyValues.Count;
         // The row count comes from secondKeyValues, and firstKeyValues is read at the same index.
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < this.secondKeyValues.Count; i++)
         {
             this.command.Parameters.AddWithValue(StringTable.Get(1859998655) + i.ToString(), this.firstKeyValues[i]);
             this.command.Parameters.AddWithValue(StringTable.Get(1859998634) + i.ToString(), this.secondKeyValues[i]);
@@ -597,18 +581,15 @@ public sealed class QueryBuilder
     /// </summary>
     private void BuildThreeKeyStatement()
     {
-        string str = string.Empty;
-        int num = 0;
-        num = this.secondKeyValues.Count;
-        for (int i = 0; i < num; i++)
+        string statements = string.Empty;
+        for (int i = 0; i < this.secondKeyValues.Count; i++)
         {
-            str = str + StringTable.Get(1859999554) + this.tableName + StringTable.Get(1859999612) + this.firstKeyColumn + StringTable.Get(1859998622) + i.ToString() + StringTable.Get(1859998630) + this.secondKeyColumn + StringTable.Get(1859998606) + i.ToString() + StringTable.Get(1859998551) + this.thirdKeyColumn + StringTable.Get(1859998529) + i.ToString() + StringTable.Get(1859998579);
+            statements = statements + StringTable.Get(1859999554) + this.tableName + StringTable.Get(1859999612) + this.firstKeyColumn + StringTable.Get(1859998622) + i.ToString() + StringTable.Get(1859998630) + this.secondKeyColumn + StringTable.Get(1859998606) + i.ToString() + StringTable.Get(1859998551) + this.thirdKeyColumn + StringTable.Get(1859998529) + i.ToString() + StringTable.Get(1859998579);
         }
-        this.commandText = str;
+        this.commandText = statements;
         this.command.CommandText = this.commandText;
         this.command.Parameters.Clear();
-        num = this.secondKeyValues.Count;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < this.secondKeyValues.Count; i++)
         {
             this.command.Parameters.AddWithValue(StringTable.Get(1859998655) + i.ToString(), this.firstKeyValues[i]);
             this.command.Parameters.AddWithValue(StringTable.Get(1859998634) + i.ToString(), this.secondKeyValues[i]);
