@@ -111,9 +111,9 @@ internal sealed partial class SqlStatementBuilder
         this.whereJoins.Add(which);
     }
 
-    public void SetPrefix(string what)
+    public void SetPrefix(string customSql)
     {
-        this.customSql = what;
+        this.customSql = customSql;
     }
 
     public int ExecuteInto(ref System.Data.DataTable table)
@@ -127,26 +127,26 @@ internal sealed partial class SqlStatementBuilder
     {
         if (this.database == null)
             return;
-        string str = string.Empty;
+        string statement = string.Empty;
         switch (this.statementKind)
         {
             case StatementKind.Insert:
-                str = this.BuildInsert();
+                statement = this.BuildInsert();
                 break;
             case StatementKind.Update:
-                str = this.BuildUpdate();
+                statement = this.BuildUpdate();
                 break;
             case StatementKind.Delete:
-                str = this.BuildDelete();
+                statement = this.BuildDelete();
                 break;
             case StatementKind.Execute:
-                str = this.BuildExecute();
+                statement = this.BuildExecute();
                 break;
             case StatementKind.Select:
-                str = this.BuildSelect();
+                statement = this.BuildSelect();
                 break;
         }
-        this.sql.Append(str);
+        this.sql.Append(statement);
         this.columnValues = null;
         this.columnNames = null;
         this.whereColumns = null;
@@ -157,35 +157,34 @@ internal sealed partial class SqlStatementBuilder
         ++this.statementCount;
     }
 
-    public int Execute(out string what)
+    public int Execute(out string error)
     {
-        string str1;
+        string message;
         int result = -1;
-        string empty = string.Empty;
+        string errorText = string.Empty;
         if (this.database == null)
         {
-            what = StringTable.Get(1859997894);
+            error = StringTable.Get(1859997894);
             return 2;
         }
         if (this.Mode == TransactionMode.None)
         {
             if (connection.State != ConnectionState.Open)
             {
-                int num3 = this.database.Open();
+                int openStatus = this.database.Open();
                 connection = this.database.GetConnection();
 
-                if (num3 != 0)
+                if (openStatus != 0)
                 {
-                    what = empty;
+                    error = errorText;
                     return result;
                 }
             }
             this.command = new NpgsqlCommand();
             this.command.Connection = this.connection;
-            string str2 = this.sql.ToString();
-            this.command.CommandText = str2;
-            for (int num1 = 0; num1 < this.ParameterCount(); ++num1)
-                this.command.Parameters.AddWithValue(this.parameterNames[num1].ToString(), this.parameterValues[num1]);
+            this.command.CommandText = this.sql.ToString();
+            for (int i = 0; i < this.ParameterCount(); ++i)
+                this.command.Parameters.AddWithValue(this.parameterNames[i].ToString(), this.parameterValues[i]);
             try
             {
                 this.command.ExecuteNonQuery();
@@ -196,11 +195,11 @@ internal sealed partial class SqlStatementBuilder
             }
             catch (NpgsqlException ex)
             {
-                str1 = ex.Message;
-                empty = str1;
-                if (str1.Length >= 34 && str1.Remove(0, 34).Equals(StringTable.Get(1859997932)))
-                    str1 = str1.Remove(0, 34);
-                if (str1.Equals(StringTable.Get(1859997882)) || str1.Equals(StringTable.Get(1859997786)) || str1.Equals(StringTable.Get(1859997932)))
+                message = ex.Message;
+                errorText = message;
+                if (message.Length >= 34 && message.Remove(0, 34).Equals(StringTable.Get(1859997932)))
+                    message = message.Remove(0, 34);
+                if (message.Equals(StringTable.Get(1859997882)) || message.Equals(StringTable.Get(1859997786)) || message.Equals(StringTable.Get(1859997932)))
                 {
                     if (MessageBox.Show(StringTable.Get(1859997766), StringTable.Get(1859997715), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -218,48 +217,48 @@ internal sealed partial class SqlStatementBuilder
             if (this.errorCount > 0)
             {
                 this.transaction.Rollback();
-                empty = this.errors.ToString();
+                errorText = this.errors.ToString();
                 result = 1;
             }
             else
             {
                 this.transaction.Commit();
-                empty = string.Empty;
+                errorText = string.Empty;
                 result = 0;
             }
         }
-        what = empty;
+        error = errorText;
         return result;
     }
 
     private string BuildInsert()
     {
-        string str1 = StringTable.Get(1859997705);
-        string str3 = string.Empty;
-        string str4 = string.Empty;
+        string template = StringTable.Get(1859997705);
+        string columnList = string.Empty;
+        string valueList = string.Empty;
         for (int index = 0; index < this.columnNames.Count; ++index)
         {
             if (index + 1 < this.columnNames.Count)
             {
-                str3 = str3 + this.columnNames[index] + StringTable.Get(1860001002);
-                str4 = str4 + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString() + StringTable.Get(1860001002);
+                columnList = columnList + this.columnNames[index] + StringTable.Get(1860001002);
+                valueList = valueList + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString() + StringTable.Get(1860001002);
             }
             else
             {
-                str3 = str3 + this.columnNames[index];
-                str4 = str4 + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString();
+                columnList = columnList + this.columnNames[index];
+                valueList = valueList + StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString();
             }
         }
-        string str5 = string.Format(str1, this.tableName, str3, str4);
+        string statement = string.Format(template, this.tableName, columnList, valueList);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
         for (int index = 0; index < this.columnValues.Count; ++index)
             this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859997734) + this.statementCount.ToString(), this.columnValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
-            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str5, this.connection);
-            for (int num2 = 0; num2 < this.ParameterCount(); ++num2)
-                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num2].ToString(), this.parameterValues[num2]);
+            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(statement, this.connection);
+            for (int i = 0; i < this.ParameterCount(); ++i)
+                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[i].ToString(), this.parameterValues[i]);
             try
             {
                 npgsqlCommand.ExecuteNonQuery();
@@ -271,26 +270,26 @@ internal sealed partial class SqlStatementBuilder
             }
             npgsqlCommand = null;
         }
-        return str5;
+        return statement;
     }
 
     private string BuildUpdate()
     {
-        string str1 = StringTable.Get(1859998162);
-        string str2 = string.Empty;
-        string str3 = string.Empty;
+        string template = StringTable.Get(1859998162);
+        string setList = string.Empty;
+        string conditionList = string.Empty;
         for (int index = 0; index < this.columnNames.Count; ++index)
         {
             if (index + 1 < this.columnNames.Count)
-                str2 = str2 + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1860001002);
+                setList = setList + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1860001002);
             else
-                str2 = str2 + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1859999617);
+                setList = setList + this.columnNames[index] + StringTable.Get(1859998698) + this.columnNames[index] + StringTable.Get(1859998196) + this.statementCount.ToString() + StringTable.Get(1859999617);
         }
         for (int index = 0; index < this.whereColumns.Count; ++index)
-            str3 = str3 + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
-        if (str3.Trim().Equals(string.Empty))
-            str3 = StringTable.Get(1859999664);
-        string str5 = string.Format(str1, this.tableName, str2, str3);
+            conditionList = conditionList + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
+        if (conditionList.Trim().Equals(string.Empty))
+            conditionList = StringTable.Get(1859999664);
+        string statement = string.Format(template, this.tableName, setList, conditionList);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
         for (int index = 0; index < this.columnValues.Count; ++index)
@@ -299,9 +298,9 @@ internal sealed partial class SqlStatementBuilder
             this.AddParameter(StringTable.Get(1859998706) + this.whereColumns[index] + StringTable.Get(1859998176) + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
-            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str5, this.connection);
-            for (int num3 = 0; num3 < this.ParameterCount(); ++num3)
-                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num3].ToString(), this.parameterValues[num3]);
+            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(statement, this.connection);
+            for (int i = 0; i < this.ParameterCount(); ++i)
+                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[i].ToString(), this.parameterValues[i]);
             try
             {
                 npgsqlCommand.ExecuteNonQuery();
@@ -313,27 +312,27 @@ internal sealed partial class SqlStatementBuilder
             }
             npgsqlCommand = null;
         }
-        return str5;
+        return statement;
     }
 
     private string BuildDelete()
     {
-        string str1 = StringTable.Get(1859998108);
-        string str2 = string.Empty;
+        string template = StringTable.Get(1859998108);
+        string conditionList = string.Empty;
         for (int index = 0; index < this.whereColumns.Count; ++index)
-            str2 = str2 + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
-        if (str2.Trim().Equals(string.Empty))
-            str2 = StringTable.Get(1859999664);
-        string s1 = string.Format(str1, this.tableName, str2);
+            conditionList = conditionList + this.whereColumns[index] + StringTable.Get(1859999617) + this.whereOperators[index] + StringTable.Get(1859998695) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString() + StringTable.Get(1859999617) + this.whereJoins[index] + StringTable.Get(1859999617);
+        if (conditionList.Trim().Equals(string.Empty))
+            conditionList = StringTable.Get(1859999664);
+        string statement = string.Format(template, this.tableName, conditionList);
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
         for (int index = 0; index < this.whereColumns.Count; ++index)
             this.AddParameter(StringTable.Get(1859998706) + this.whereColumns[index] + index.ToString() + this.statementCount.ToString(), this.whereValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
-            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(s1, this.connection);
-            for (int num2 = 0; num2 < this.ParameterCount(); ++num2)
-                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num2].ToString(), this.parameterValues[num2]);
+            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(statement, this.connection);
+            for (int i = 0; i < this.ParameterCount(); ++i)
+                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[i].ToString(), this.parameterValues[i]);
             try
             {
                 npgsqlCommand.ExecuteNonQuery();
@@ -345,16 +344,16 @@ internal sealed partial class SqlStatementBuilder
             }
             npgsqlCommand = null;
         }
-        return s1;
+        return statement;
     }
 
     private string BuildExecute()
     {
-        string str1 = this.customSql + StringTable.Get(1859998129);
+        string statement = this.customSql + StringTable.Get(1859998129);
         for (int index = 0; index < this.columnNames.Count; ++index)
         {
-            string str3 = StringTable.Get(1859998706) + this.columnNames[index].ToString();
-            str1 = str1.Replace(str3, str3 + StringTable.Get(1859998121) + this.statementCount.ToString());
+            string parameterName = StringTable.Get(1859998706) + this.columnNames[index].ToString();
+            statement = statement.Replace(parameterName, parameterName + StringTable.Get(1859998121) + this.statementCount.ToString());
         }
         if (this.Mode == TransactionMode.Transaction)
             this.ClearParameters();
@@ -362,9 +361,9 @@ internal sealed partial class SqlStatementBuilder
             this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
         if (this.Mode == TransactionMode.Transaction && this.errorCount == 0)
         {
-            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.connection);
-            for (int num2 = 0; num2 < this.ParameterCount(); ++num2)
-                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num2].ToString(), this.parameterValues[num2]);
+            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(statement, this.connection);
+            for (int i = 0; i < this.ParameterCount(); ++i)
+                npgsqlCommand.Parameters.AddWithValue(this.parameterNames[i].ToString(), this.parameterValues[i]);
             try
             {
                 npgsqlCommand.ExecuteNonQuery();
@@ -376,7 +375,7 @@ internal sealed partial class SqlStatementBuilder
             }
             npgsqlCommand = null;
         }
-        return str1;
+        return statement;
     }
 
     private string BuildSelect()
@@ -386,19 +385,19 @@ internal sealed partial class SqlStatementBuilder
             this.selectResult = 2;
             return string.Empty;
         }
-        string str1 = this.customSql + StringTable.Get(1859998129);
+        string statement = this.customSql + StringTable.Get(1859998129);
         this.selectResult = -1;
         for (int index = 0; index < this.columnNames.Count; ++index)
         {
-            string str2 = StringTable.Get(1859998706) + this.columnNames[index].ToString();
-            str1 = str1.Replace(str2, str2 + StringTable.Get(1859998121) + this.statementCount.ToString());
+            string parameterName = StringTable.Get(1859998706) + this.columnNames[index].ToString();
+            statement = statement.Replace(parameterName, parameterName + StringTable.Get(1859998121) + this.statementCount.ToString());
         }
         this.ClearParameters();
         for (int index = 0; index < this.columnValues.Count; ++index)
             this.AddParameter(StringTable.Get(1859998706) + this.columnNames[index] + StringTable.Get(1859998121) + this.statementCount.ToString(), this.columnValues[index]);
-        NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.connection);
-        for (int num2 = 0; num2 < this.ParameterCount(); ++num2)
-            npgsqlCommand.Parameters.AddWithValue(this.parameterNames[num2].ToString(), this.parameterValues[num2]);
+        NpgsqlCommand npgsqlCommand = new NpgsqlCommand(statement, this.connection);
+        for (int i = 0; i < this.ParameterCount(); ++i)
+            npgsqlCommand.Parameters.AddWithValue(this.parameterNames[i].ToString(), this.parameterValues[i]);
         DataTable dataTable = new DataTable(StringTable.Get(1859998117));
         dataTable.Columns.Clear();
         dataTable.Clear();
@@ -419,7 +418,7 @@ internal sealed partial class SqlStatementBuilder
         npgsqlDataAdapter = null;
         this.resultTable = (System.Data.DataTable)null;
         this.resultTable = dataTable.Copy();
-        return str1;
+        return statement;
     }
 
     private NpgsqlConnection connection;
