@@ -125,12 +125,11 @@ public sealed partial class ConnectionDialog : XtraForm
 	/// </summary>
 	public int OpenConnection()
 	{
-		string text = string.Empty;
-		text = AppSettings.LoadStoredValue();
+		string settingsFile = AppSettings.LoadStoredValue();
 		int result = -1;
 		try
 		{
-			this.sqliteConnection = new SQLiteConnection(StringTable.Get(1859999299) + text + StringTable.Get(1859999344));
+			this.sqliteConnection = new SQLiteConnection(StringTable.Get(1859999299) + settingsFile + StringTable.Get(1859999344));
 			this.sqliteConnection.Open();
 			result = 0;
 		}
@@ -191,18 +190,18 @@ public sealed partial class ConnectionDialog : XtraForm
 		// The database name comes from the selected list entry, while the server address and port
 		// come from the combo box and the hidden port field.
 		this.connection = new DatabaseConnection(this.itemListBox.SelectedValue.ToString(), AppSettings.ServerUser, AppSettings.ServerPassword, this.addressComboBox.Text.Trim(), Convert.ToInt32(this.portSpinEdit.Value));
-		int num = this.connection.Open();
+		int status = this.connection.Open();
 		this.selectedDatabase = this.addressComboBox.Text.Trim();
 		this.selectedServer = this.itemListBox.Text.Trim();
-		if (num == 0)
+		if (status == 0)
 		{
 			// CheckSetup runs only after the database opened, and its result becomes the return
 			// value: 0 lets the dialog close, while -1 or 5 keeps it open.
-			num = this.CheckSetup();
+			status = this.CheckSetup();
 			// The shared connection is published even when CheckSetup rejects the installation.
 			AppConfig.Connection = this.connection;
 		}
-		return num;
+		return status;
 	}
 
 	/// <summary>
@@ -218,9 +217,9 @@ public sealed partial class ConnectionDialog : XtraForm
 			result = 1;
 			this.selectedServer = database;
 			this.selectedDatabase = address;
-			int num = this.CheckSetup();
+			int setupStatus = this.CheckSetup();
 			AppConfig.Connection = this.connection;
-			if (num != 0)
+			if (setupStatus != 0)
 			{
 				result = -1;
 			}

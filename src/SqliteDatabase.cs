@@ -413,22 +413,22 @@ internal sealed class SqliteDatabase
 			// -1 means no batch was active, distinct from the 0/1 results of ExecuteCommand.
 			return -1;
 		}
-		string text = string.Empty;
-		string text2 = string.Empty;
-		int num = 0;
+		string statements = string.Empty;
+		string value = string.Empty;
+		int index = 0;
 		System.Collections.IEnumerator enumerator = this.batchFields.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
-			string str = (string)enumerator.Current;
+			string field = (string)enumerator.Current;
 			// Fields and values are paired by index; AddToBatch always adds both, so the lists
 			// stay the same length.
-			text2 = this.batchValues[num].ToString();
-			text = text + StringTable.Get(1859994768) + EscapeSql(text2) + StringTable.Get(1859994859) + EscapeSql(str) + StringTable.Get(1859994799);
-			num++;
+			value = this.batchValues[index].ToString();
+			statements = statements + StringTable.Get(1859994768) + EscapeSql(value) + StringTable.Get(1859994859) + EscapeSql(field) + StringTable.Get(1859994799);
+			index++;
 		}
 		// All statements go in one command, so the result reports success or failure of the batch
 		// as a whole. Batch state is cleared even on failure, so a failed batch must be rebuilt.
-		int result = this.ExecuteCommand(text);
+		int result = this.ExecuteCommand(statements);
 		this.batchFields = null;
 		this.batchValues = null;
 		this.batchActive = false;
