@@ -88,7 +88,7 @@ internal sealed class FieldValue
 /// A seekable byte store over one array. The position and length fields are absolute indexes into
 /// buffer, while Length and Position as seen by callers are relative to origin.
 /// </summary>
-internal sealed class ByteBufferStream : IStreamSource, IDisposable
+internal sealed class ByteBufferStream : Stream, IDisposable
 {
     private byte[] buffer;
     private int origin;
@@ -444,10 +444,10 @@ internal sealed class ByteBufferStream : IStreamSource, IDisposable
     }
 
     /// <summary>
-    /// seekOrigin 0, 1 and 2 count from origin, from the current position and from the end. A
+    /// SeekOrigin Begin, Current and End count from origin, from the current position and from the end. A
     /// target before origin throws IOException; a target past the end is allowed.
     /// </summary>
-    public override long Seek(long offset, int seekOrigin)
+    public override long Seek(long offset, SeekOrigin seekOrigin)
     {
         if (!isOpen)
         {
@@ -459,21 +459,21 @@ internal sealed class ByteBufferStream : IStreamSource, IDisposable
         }
         switch (seekOrigin)
         {
-            case 0:
+            case SeekOrigin.Begin:
                 if (offset < 0L)
                 {
                     throw new IOException();
                 }
                 position = origin + (int)offset;
                 break;
-            case 1:
+            case SeekOrigin.Current:
                 if (offset + position < origin)
                 {
                     throw new IOException();
                 }
                 position += (int)offset;
                 break;
-            case 2:
+            case SeekOrigin.End:
                 if (length + offset < origin)
                 {
                     throw new IOException();
