@@ -207,14 +207,14 @@ internal sealed class ValueHolder
 internal sealed class EnumValueWrapper
     : ValueNode
 {
-    private Enum pvt;
+    private Enum enumValue;
     public EnumValueWrapper(Enum obj)
     {
-        pvt = obj == null ? (Enum)EnumValueWrapper.EmptyMarker.Value : obj;
+        enumValue = obj == null ? (Enum)EnumValueWrapper.EmptyMarker.Value : obj;
     }
     public Enum GetEnumValue()
     {
-        return pvt;
+        return enumValue;
     }
     public void SetEnumValue(Enum obj)
     {
@@ -224,7 +224,7 @@ internal sealed class EnumValueWrapper
         }
         else
         {
-            pvt = obj;
+            enumValue = obj;
         }
     }
     public override object GetObjectValue()
@@ -248,34 +248,34 @@ internal sealed class EnumValueWrapper
         switch (varType)
         {
             case 13:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((Int16Value)variant).GetValue()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((Int16Value)variant).GetValue()));
                 break;
             case 8:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((DecimalValue)variant).Value()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((DecimalValue)variant).Value()));
                 break;
             case 7:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((LongValue)variant).GetValue()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((LongValue)variant).GetValue()));
                 break;
             case 20:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((UShortValue)variant).GetValue()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((UShortValue)variant).GetValue()));
                 break;
             case 2:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((UInt32Value)variant).Value()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((UInt32Value)variant).Value()));
                 break;
             case 11:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((CharValue)variant).GetValue()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((CharValue)variant).GetValue()));
                 break;
             case 4:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((SByteValueWrapper)variant).GetSByteValue()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((SByteValueWrapper)variant).GetSByteValue()));
                 break;
             case 10:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((ByteValue)variant).Amount()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((ByteValue)variant).Amount()));
                 break;
             case 5:
-                SetEnumValue((Enum)Enum.ToObject(pvt.GetType(), ((BinaryValue)variant).GetValue()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((BinaryValue)variant).GetValue()));
                 break;
             case 22:
-                Type thisType = pvt.GetType();
+                Type thisType = enumValue.GetType();
                 Enum value = ((EnumValueWrapper)variant).GetEnumValue();
                 if (value.GetType() == thisType)
                 {
@@ -293,7 +293,7 @@ internal sealed class EnumValueWrapper
     }
     public override ValueNode Clone()
     {
-        EnumValueWrapper newEnum = new EnumValueWrapper(pvt);
+        EnumValueWrapper newEnum = new EnumValueWrapper(enumValue);
         newEnum.SetValueType(GetValueType());
         return newEnum;
     }
