@@ -82,7 +82,7 @@ internal sealed class DecimalValue : ValueNode
                 this.Value(Convert.ToByte(((BoolValue)source).GetValue()));
                 break;
             case 10:
-                this.Value(((ByteValue)source).Amount());
+                this.Value(((ByteValue)source).Value());
                 break;
             case 13:
                 this.Value(((Int16Value)source).GetValue());

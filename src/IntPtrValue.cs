@@ -50,7 +50,7 @@ internal sealed class IntPtrValue : ValueNode
                 this.Value(((IntPtrValue)source).Value());
                 break;
             case 10:
-                this.Value((nint)((ByteValue)source).Amount());
+                this.Value((nint)((ByteValue)source).Value());
                 break;
             case 13:
                 this.Value((nint)((Int16Value)source).GetValue());

@@ -79,7 +79,7 @@ internal sealed class UInt32Value : ValueNode
             Value((uint)Convert.ToByte(((BoolValue)source).GetValue()));
             break;
         case 10:
-            Value((uint)((ByteValue)source).Amount());
+            Value((uint)((ByteValue)source).Value());
             break;
         case 13:
             Value((uint)((Int16Value)source).GetValue());

@@ -269,7 +269,7 @@ internal sealed class EnumValueWrapper
                 SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((SByteValueWrapper)variant).GetSByteValue()));
                 break;
             case 10:
-                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((ByteValue)variant).Amount()));
+                SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((ByteValue)variant).Value()));
                 break;
             case 5:
                 SetEnumValue((Enum)Enum.ToObject(enumValue.GetType(), ((BinaryValue)variant).GetValue()));
@@ -506,7 +506,7 @@ internal sealed class SByteValueWrapper
                 SetSByteValue(Convert.ToSByte(((EnumValueWrapper)variant).GetEnumValue()));
                 break;
             case 10:
-                SetSByteValue((sbyte)((ByteValue)variant).Amount());
+                SetSByteValue((sbyte)((ByteValue)variant).Value());
                 break;
             case 13:
                 SetSByteValue((sbyte)((Int16Value)variant).GetValue());
