@@ -34,7 +34,7 @@ public sealed class PageEditForm : XtraForm
         AutoScaleDimensions = new SizeF(6f, 13f);
         AutoScaleMode = AutoScaleMode.Font;
         ClientSize = new Size(284, 124);
-        Controls.Add((Control)closeButton);
+        Controls.Add(closeButton);
         FormBorderStyle = FormBorderStyle.FixedDialog;
         MaximizeBox = false;
         MinimizeBox = false;

@@ -98,9 +98,9 @@ public sealed class PasswordPromptForm : XtraForm
         AutoScaleDimensions = new SizeF(6f, 13f);
         AutoScaleMode = AutoScaleMode.Font;
         ClientSize = new Size(284, 126);
-        Controls.Add((Control)loginButton);
-        Controls.Add((Control)passwordEdit);
-        Controls.Add((Control)passwordLabel);
+        Controls.Add(loginButton);
+        Controls.Add(passwordEdit);
+        Controls.Add(passwordLabel);
         FormBorderStyle = FormBorderStyle.FixedDialog;
         Icon = (Icon)componentResourceManager.GetObject(StringTable.Get(1859997263));
         MaximizeBox = false;
