@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The part the simple value holders share: a clone keeps the value and the value type, and copy
+/// The part the simple value holders share: a clone keeps the value and the value type, and CopyFrom
 /// takes the other holder's value type, then its value through SetValue.
 /// </summary>
 internal abstract class PlainValue : ValueNode
